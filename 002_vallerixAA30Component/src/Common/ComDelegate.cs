@@ -1,0 +1,13 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace vallerix.AA3_0.Component.Common
+{
+    public class ComDelegate
+    {
+        public ComDelegate()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace vallerix.AA3_0.Container.Common
+{
+	/// <summary>
+	/// Empty class with only a default constructor.
+	/// </summary>
+	public class ComEvent
+	{
+		public ComEvent()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,303 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using System.IO;
+using System.Drawing.Text;
+using System.Drawing.Drawing2D;
+
+using vallerix.AA3_0.Component.Common;
+
+using BelriDex;
+
+namespace vallerix.AA3_0.Component
+{
+	/// <summary>
+	/// Summary description for UpperFolderBox.
+	/// </summary>
+	public class UpperFolderBox : System.Windows.Forms.Control
+	{
+		/// <summary>
+		/// Only the strCurrentPath setter builds the list. Until it runs, mstrArrayItem stays null
+		/// and paint and mouse handling do nothing.
+		/// </summary>
+		private string mstrCurrentPath = "C:\\";
+		private string mstrCurrentPathTemp = "";
+		private string mstrCurrentFolderTemp = "";
+		private const int mintGap = 10;
+		private const int mintItemHeight = 30;
+		private int mintSelectedIndex = -1;
+		/// <summary>
+		/// One row per shown line: [0] indent depth as text, [1] label, [2] full path. Length / 3
+		/// is the row count.
+		/// </summary>
+		private string[,] mstrArrayItem;
+		private string[,] strArrayCurrentFolderItem;
+
+		public event System.EventHandler geventClickItem;
+
+		private System.ComponentModel.Container components = null;
+
+		public UpperFolderBox()
+		{
+			
+            InitializeComponent();
+
+			SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+			this.BackColor = Color.Transparent; 
+		}
+
+		private void InitializeComponent()
+		{
+			this.Name = "UpperFolderBox";
+		}
+
+		#region property
+
+		/// <summary>
+		/// 当前分级路径选择
+		/// </summary>
+		public string strCurrentPath
+		{
+			set
+			{
+				mstrCurrentPath = value;
+				if(mstrCurrentPath == null)
+					return;
+				CalcluateItems();
+			}
+
+			get
+			{
+				return mstrCurrentPath;
+			}
+		}
+
+		/// <summary>
+		/// 项目高度
+		/// </summary>
+		public int intItemHeight
+		{
+			get
+			{
+				return mintItemHeight;
+			}
+		}
+
+		/// <summary>
+		/// 分项目数
+		/// </summary>
+		public int intItemsCount
+		{
+			get
+			{
+				// Valid only after strCurrentPath has been set; before that the array is null.
+				return mstrArrayItem.Length / 3;
+			}
+		}
+
+		/// <summary>
+		/// 缝隙
+		/// </summary>
+		public int intGap
+		{
+			get
+			{
+				return mintGap;
+			}
+		}
+
+		#endregion
+
+		#region override
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{	
+			if(mstrArrayItem == null)
+				return;
+			//用于计算分章所对应的路径
+			mintSelectedIndex = (int)e.Y/ mintItemHeight;
+			// The row comes from Y in 30 px steps, clamped to the last row. Y = 75 gives row 2.
+			if((int)mintSelectedIndex >= (int)mstrArrayItem.Length / 3)
+			{
+				mintSelectedIndex = (int)mstrArrayItem.Length / 3 - 1;
+			}
+			// Writes the field, not the property, so hovering selects a path without rebuilding
+			// the list. strCurrentPath returns that row's path when geventClickItem fires.
+			mstrCurrentPath = mstrArrayItem[mintSelectedIndex,2];
+			
+			Invalidate();
+			Update();			
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			if(geventClickItem != null)
+				geventClickItem(this,new EventArgs());
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if(mstrArrayItem == null)
+				return;
+			int x,y;
+			
+			Graphics g = e.Graphics;
+			
+			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+			for(int i=0;i<mstrArrayItem.Length /3;i++)
+			{
+				y = i * mintItemHeight + mintGap;
+				Int16 shortTemp = Convert.ToInt16(mstrArrayItem[i,0]);
+				// Indent is 10 px per depth level. Depth 0 rows are drives and get the disk icon.
+				x = shortTemp * mintGap + 5;
+				if(shortTemp == 0)
+					g.DrawImage(Common.ComField.gbmpHardDisk,new Point(x,y - 4));
+				else
+					g.DrawImage(Common.ComField.gbmpFolder,new Point(x,y - 4));
+				x += Common.ComField.gbmpFolder.Width + mintGap;
+				g.DrawString(mstrArrayItem[i,1],Font,new SolidBrush(ForeColor),x,y);
+			}
+			
+			//highlight CurrentItem;
+			if(mintSelectedIndex != -1)
+			{
+				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+				ComMethod.DrawFilletRectangle(g,0,mintSelectedIndex * mintItemHeight + 1,this.Width,28,true,false,1,
+					Color.FromArgb(255,255,243,0),Color.White);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				if(components != null)
+					components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#endregion
+
+		#region function
+
+		/// <summary>
+		/// 计算分级路径选择
+		/// </summary>
+		private void CalcluateItems()
+		{
+			if(mstrCurrentPath == null)
+				return;
+			mstrArrayItem = null;
+			strArrayCurrentFolderItem = null;
+
+			DirectoryInfo directoryInfo;
+			directoryInfo = new DirectoryInfo(mstrCurrentPath);
+			string strRoot;
+			strRoot = directoryInfo.Root.ToString();
+
+			string[] items;
+			
+			//如果 mstrCurrentPath 是根目录下翻集
+			if(mstrCurrentPath != strRoot)
+			{
+				// For C:\A\B, backslashes at 2 and 4 give "0,2,4" and three levels: C:\, then A
+				// with path C:\A, then B with the full path. A path with no backslash leaves temp
+				// empty, and Substring(0, -1) throws.
+				string temp = "";
+				int intPointCount = 0;
+				string[] strs;
+				for(int i=0;i<mstrCurrentPath.Length;i++)
+				{
+					if(mstrCurrentPath.Substring(i,1) == "\\")
+					{
+						// The extra count for the leading 0 makes intPointCount one more than the
+						// backslash count, matching strs.Length.
+						if(intPointCount == 0)
+						{
+							temp += "0,";
+							intPointCount ++;
+						}
+						temp += i.ToString() + ",";
+						intPointCount ++;
+					}
+				}
+				temp = temp.Substring(0,temp.Length - 1);
+
+				strs = temp.Split(new char[]{','});
+				strArrayCurrentFolderItem = new string[strs.Length,3];
+				for(int i=0;i<intPointCount;i++)
+				{
+					if(i == 0)
+					{
+						mstrCurrentFolderTemp = strRoot;
+						mstrCurrentPathTemp = strRoot;
+					}
+					if(i > 0 && i < intPointCount - 1)
+					{
+						mstrCurrentFolderTemp = mstrCurrentPath.Substring(Convert.ToInt32(strs[i]) + 1,
+							Convert.ToInt32(strs[i + 1]) - Convert.ToInt32(strs[i]) - 1);
+						mstrCurrentPathTemp = mstrCurrentPath.Substring(0,Convert.ToInt32(strs[i + 1]));
+					}
+					if(i == intPointCount - 1)
+					{
+						mstrCurrentFolderTemp = mstrCurrentPath.Substring(Convert.ToInt32(strs[i]) + 1,
+							mstrCurrentPath.Length - Convert.ToInt32(strs[i]) - 1);
+						mstrCurrentPathTemp = mstrCurrentPath;
+					}
+
+					strArrayCurrentFolderItem[i,0] = i.ToString();
+					strArrayCurrentFolderItem[i,1] = mstrCurrentFolderTemp;
+					strArrayCurrentFolderItem[i,2] = mstrCurrentPathTemp;
+				}
+			}
+			//恢复到最上层
+			Directory.GetLogicalDrives();
+			items = Directory.GetLogicalDrives();
+				
+			
+			if(strArrayCurrentFolderItem != null)
+				mstrArrayItem = new string[items.Length + strArrayCurrentFolderItem.Length / 3 - 1,3];
+			else
+				mstrArrayItem = new string[items.Length,3];
+			int j = 0;
+			foreach(string item in items)
+			{
+				if(strArrayCurrentFolderItem != null)
+				{
+					if(item == strArrayCurrentFolderItem[0,2])
+					{
+						for(int i=0;i<strArrayCurrentFolderItem.Length / 3;i++)
+						{
+							mstrArrayItem[j,0] = strArrayCurrentFolderItem[i,0];
+							mstrArrayItem[j,1] = strArrayCurrentFolderItem[i,1];
+							mstrArrayItem[j,2] = strArrayCurrentFolderItem[i,2];
+							j ++;
+						}
+					}
+					else
+					{
+						mstrArrayItem[j,0] = "0";
+						mstrArrayItem[j,1] = item;
+						mstrArrayItem[j,2] = item;
+						j ++;
+					}
+				}
+				else
+				{
+					mstrArrayItem[j,0] = "0";
+					mstrArrayItem[j,1] = item;
+					mstrArrayItem[j,2] = item;
+					j ++;
+				}
+			}
+			if(mstrArrayItem != null)
+				Height = mintItemHeight * mstrArrayItem.Length / 3;
+			Invalidate();
+			Update();
+		}
+		#endregion
+	}
+}
