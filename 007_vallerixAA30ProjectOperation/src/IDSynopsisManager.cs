@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Collections;
 using vallerix.AA3_0.ProjectOperation;
-using vallerix.AA3_0.DataBaseOperate;
 
 namespace vallerix.AA3_0.ProjectOperation
 {

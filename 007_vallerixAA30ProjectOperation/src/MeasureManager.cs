@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections;
 using System.Windows.Forms;
 using BelriDex;
-using vallerix.AA3_0.DataBaseOperate;
 
 namespace vallerix.AA3_0.ProjectOperation
 {

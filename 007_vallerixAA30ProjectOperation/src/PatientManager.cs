@@ -1,6 +1,5 @@
 namespace vallerix.AA3_0.ProjectOperation
 {
-    using vallerix.AA3_0.DataBase;
     using System;
     using System.Data;
 
