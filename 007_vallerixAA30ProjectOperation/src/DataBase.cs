@@ -14,7 +14,7 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// These statics initialise in textual order, so the folder, path and gDS must stay above
 		/// DataManager, whose constructor reads or creates the file through them.
 		/// </summary>
-		public static string DBFileFolder = @"C:\Vallerix\AA Russian\";
+		public static string DBFileFolder = Environment.GetEnvironmentVariable("PEAKFLOW_DATA") ?? @"C:\Vallerix\AA Russian\";
 		public static string DBFilePath = DataBase.DBFileFolder + "Asthma Analyser3.0.xml";
 		public static DataSet gDS = new DataSet("AA3_0");
 		/// <summary>
