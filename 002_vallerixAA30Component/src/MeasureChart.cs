@@ -9,7 +9,7 @@ using BelriDex;
 
 namespace vallerix.AA3_0.Component
 {
-    public class MeasureChart : Control
+    public class MeasureChart : System.Windows.Forms.Control
 	{
 		/// <summary>
 		/// Width of the value-label strip left of the chart.

@@ -18,7 +18,9 @@ namespace vallerix.AA3_0.Component.Common
 		/// <summary>
 		///  Center align
 		/// </summary>
-		Center = 2
+		Center = 2,
+		left = Left,
+		right = Right
 	}
 
 	/// <summary>
@@ -27,7 +29,10 @@ namespace vallerix.AA3_0.Component.Common
 	public enum enumButtonStyle
 	{
 		PushButtom = 0,
-		CommandButton = 1
+		CommandButton = 1,
+		SwitchButton = PushButtom,
+		RECT = CommandButton,
+		Trigon = CommandButton
 	}
 
 	/// <summary>
@@ -51,7 +56,8 @@ namespace vallerix.AA3_0.Component.Common
 	public enum enumDrawInfStyle
 	{
 		PEF = 0,
-		Variant = 1
+		Variant = 1,
+		Measure = PEF
 	}
 
 	/// <summary>
@@ -60,7 +66,14 @@ namespace vallerix.AA3_0.Component.Common
 	public enum enumScrollFormat
 	{
 		Horizontal = 0,
-		Vertical = 1
+		Vertical = 1,
+		vertical = Vertical,
+		vax = Vertical,
+		Simple = Vertical,
+		style64 = Vertical,
+		bottom = Vertical,
+		horizental = Horizontal,
+		hax = Horizontal
 	}
 	/// <summary>
 	/// Define sections' size in legendsread
@@ -118,7 +131,19 @@ namespace vallerix.AA3_0.Component.Common
 
 		printPEF = 17,
 		printFEV1 = 18,
-		printNoMeasure = 19
+		printNoMeasure = 19,
+		Day31 = days31,
+		Day30 = days30,
+		Day29 = days29,
+		Day28 = days28,
+		Month12 = month,
+		daySet1 = days31,
+		daySet2 = days30,
+		daySet3 = days29,
+		daySet4 = days28,
+		months = month,
+		One = oneColumnFreedom,
+		Combox = oneColumnFreedom
 	}
 
 	/// <summary>
@@ -132,6 +157,17 @@ namespace vallerix.AA3_0.Component.Common
 		Normal = 0,
 		Numeral = 1,
 		NoNumeral = 2,
-		NoSpecial = 3
+		NoSpecial = 3,
+		normal = Normal,
+		number = Numeral,
+		noneNumberic = NoNumeral,
+		isolateName = NoSpecial,
+		Number = Numeral,
+		General = Numeral,
+		IntFormat = Numeral,
+		NoFormat = 4,
+		TimeFormat = 5,
+		ShortTimeFormat = 6,
+		_string = 7
 	}
 }

@@ -23,10 +23,10 @@ namespace vallerix.AA3_0.Container
 
             //With the multi_language show by the string
 
-            pnlPef.strLabelText = Common.globalDefinition.All_PEF;
-            pnlFev1.strLabelText = Common.globalDefinition.All_FEV1;
-            lblPatientName.Text = Common.globalDefinition.DataPanel_Sample;
-            lblBest.Text = Common.globalDefinition.DataPanel_Best_target;
+            pnlPef.strLabelText = Component.Common.globalDefinition.All_PEF;
+            pnlFev1.strLabelText = Component.Common.globalDefinition.All_FEV1;
+            lblPatientName.Text = Component.Common.globalDefinition.DataPanel_Sample;
+            lblBest.Text = Component.Common.globalDefinition.DataPanel_Best_target;
         }
 
         #endregion
@@ -596,7 +596,7 @@ namespace vallerix.AA3_0.Container
             // the no-value text is shown.
             if (strRanks == null)
             {
-                strRankstemp = Common.globalDefinition.DataPanel_No_Value;
+                strRankstemp = Component.Common.globalDefinition.DataPanel_No_Value;
             }
             else
             {
@@ -673,11 +673,11 @@ namespace vallerix.AA3_0.Container
             Argument.SetBestValue();
             if (Argument.gPatient.BestValueType == enumBestValueType.Target)
             {
-                lblBest.Text = Common.globalDefinition.DataPanel_Best_target;
+                lblBest.Text = Component.Common.globalDefinition.DataPanel_Best_target;
             }
             else
             {
-                lblBest.Text = Common.globalDefinition.DataPanel_Best_measured;
+                lblBest.Text = Component.Common.globalDefinition.DataPanel_Best_measured;
             }
             lblBestValue.Text = Argument.gPatient.BestValue.ToString();
         }

@@ -382,11 +382,11 @@ namespace vallerix.AA3_0.Container
         {
             get
             {
-                return this.menumDialogFormat;
+                return menumDialogFormat;
             }
             set
             {
-                this.menumDialogFormat = value;
+                menumDialogFormat = value;
             }
         }
         protected override void Dispose(bool disposing)

@@ -16,7 +16,7 @@ namespace vallerix.AA3_0.Component
     /// Owner-drawn pop-up picker. TableStyle rebuilds the layout from SelectBoxFormate during every
     /// paint. The box hides itself on a click, or when the pointer leaves after moving over it.
     /// </summary>
-    public class SelectBox : System.Windows.Forms.Control
+    public partial class SelectBox : System.Windows.Forms.Control
     {
         private string mstrCell;
         private int mintGapCellX;
@@ -55,6 +55,7 @@ namespace vallerix.AA3_0.Component
         {
             this.SuspendLayout();
 
+            this.Name = "SelectBox";
             this.Size = new System.Drawing.Size(80, 80);
 
             this.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace vallerix.AA3_0.Component
 	/// <summary>
 	/// Summary description for UpperFolderBox.
 	/// </summary>
-	public class UpperFolderBox : System.Windows.Forms.Control
+	public partial class UpperFolderBox : System.Windows.Forms.Control
 	{
 		/// <summary>
 		/// Only the strCurrentPath setter builds the list. Until it runs, mstrArrayItem stays null
@@ -112,61 +112,10 @@ namespace vallerix.AA3_0.Component
 
 		#region override
 
-		protected override void OnMouseMove(MouseEventArgs e)
-		{	
-			if(mstrArrayItem == null)
-				return;
-			//用于计算分章所对应的路径
-			mintSelectedIndex = (int)e.Y/ mintItemHeight;
-			// The row comes from Y in 30 px steps, clamped to the last row. Y = 75 gives row 2.
-			if((int)mintSelectedIndex >= (int)mstrArrayItem.Length / 3)
-			{
-				mintSelectedIndex = (int)mstrArrayItem.Length / 3 - 1;
-			}
-			// Writes the field, not the property, so hovering selects a path without rebuilding
-			// the list. strCurrentPath returns that row's path when geventClickItem fires.
-			mstrCurrentPath = mstrArrayItem[mintSelectedIndex,2];
-			
-			Invalidate();
-			Update();			
-		}
-
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			if(geventClickItem != null)
 				geventClickItem(this,new EventArgs());
-		}
-
-		protected override void OnPaint(PaintEventArgs e)
-		{
-			if(mstrArrayItem == null)
-				return;
-			int x,y;
-			
-			Graphics g = e.Graphics;
-			
-			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-			for(int i=0;i<mstrArrayItem.Length /3;i++)
-			{
-				y = i * mintItemHeight + mintGap;
-				Int16 shortTemp = Convert.ToInt16(mstrArrayItem[i,0]);
-				// Indent is 10 px per depth level. Depth 0 rows are drives and get the disk icon.
-				x = shortTemp * mintGap + 5;
-				if(shortTemp == 0)
-					g.DrawImage(Common.ComField.gbmpHardDisk,new Point(x,y - 4));
-				else
-					g.DrawImage(Common.ComField.gbmpFolder,new Point(x,y - 4));
-				x += Common.ComField.gbmpFolder.Width + mintGap;
-				g.DrawString(mstrArrayItem[i,1],Font,new SolidBrush(ForeColor),x,y);
-			}
-			
-			//highlight CurrentItem;
-			if(mintSelectedIndex != -1)
-			{
-				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-				ComMethod.DrawFilletRectangle(g,0,mintSelectedIndex * mintItemHeight + 1,this.Width,28,true,false,1,
-					Color.FromArgb(255,255,243,0),Color.White);
-			}
 		}
 
 		protected override void Dispose(bool disposing)

@@ -65,6 +65,8 @@ namespace vallerix.AA3_0.ProjectOperation
         Europe = 0,
         Pacific = 1,
         Taiwan = 2,
+        Hospital = 3,
+        Home = 4,
         #endregion
     }
     public struct VersionInf
@@ -82,7 +84,8 @@ namespace vallerix.AA3_0.ProjectOperation
     public enum enumMainState
     {
         Patient = 0,
-        Chart = 1
+        Chart = 1,
+        PEF = Patient
     }
     public struct MainStateInf
     {
@@ -102,7 +105,8 @@ namespace vallerix.AA3_0.ProjectOperation
         Insert = 0,
         Update = 1,
         Delete = 2,
-        None = 3
+        None = 3,
+        NewSave = Insert
     }
     //AppArgument Mix--------一起讀取
     //頭等艙
@@ -172,7 +176,11 @@ namespace vallerix.AA3_0.ProjectOperation
     public enum enumMeasureStyle
     {
         PEF = 0,
-        FEV1 = 1
+        FEV1 = 1,
+        Pef = PEF,
+        Forced = FEV1,
+        SPO2 = FEV1,
+        Manual = PEF
     }
     public struct SettingsSettingInf
     {
@@ -259,7 +267,10 @@ namespace vallerix.AA3_0.ProjectOperation
         TrafficLight = 7,
         Save = 8,
         Print = 9,
-        Setting = 10
+        Setting = 10,
+        Select = Selected,
+        Search = Newpatient,
+        Next = Selected
     }
     /// <summary>
     /// In RevisePatientID only Update moves log rows to the new ID. New and Del both just delete
@@ -269,6 +280,8 @@ namespace vallerix.AA3_0.ProjectOperation
     { 
         New = 0,
         Del = 1,
-        Update = 2
+        Update = 2,
+        editPateintID = Update,
+        deletePateintID = Del
     }
 }

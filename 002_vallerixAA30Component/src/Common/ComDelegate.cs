@@ -3,11 +3,7 @@ using System.Windows.Forms;
 
 namespace vallerix.AA3_0.Component.Common
 {
-    public class ComDelegate
+    public partial class ComDelegate
     {
-        public ComDelegate()
-        {
-
-        }
     }
 }

@@ -3,11 +3,7 @@ using System.Windows.Forms;
 
 namespace vallerix.AA3_0.Component.Common
 {
-    public class ComEnum
+    public partial class ComEnum
     {
-        public ComEnum()
-        {
-
-        }
     }
 }

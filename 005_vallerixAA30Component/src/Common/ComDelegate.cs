@@ -3,7 +3,7 @@ namespace vallerix.AA3_0.Component.Common
 	/// <summary>
 	/// 委托定义
 	/// </summary>
-	public class ComDelegate
+	public partial class ComDelegate
 	{
 		/// <summary>
 		/// Declares no delegates or other members; the class holds no state.

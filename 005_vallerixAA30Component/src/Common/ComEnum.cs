@@ -3,7 +3,7 @@ namespace vallerix.AA3_0.Component.Common
 	/// <summary>
 	/// 枚举数据
 	/// </summary>
-	public class ComEnum
+	public partial class ComEnum
 	{
 		/// <summary>
 		/// Declares no enumerations or other members; the class holds no state.

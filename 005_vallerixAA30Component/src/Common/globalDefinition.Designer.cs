@@ -1193,6 +1193,12 @@ namespace vallerix.AA3_0.Component.Common {
             }
         }
         
+        public static string PrePrint_l {
+            get {
+                return ResourceManager.GetString("PrePrint_l", resourceCulture);
+            }
+        }
+        
         public static string DataTransfer_content_1 {
             get {
                 return ResourceManager.GetString("DataTransfer_content_1", resourceCulture);

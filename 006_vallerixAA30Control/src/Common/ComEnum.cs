@@ -21,7 +21,12 @@ namespace vallerix.AA3_0.Control.Common
         export=7,
         settingForm=8,
         okNoIcon =9,
-        none=10
+        none=10,
+        OK=ok,
+        YesNo=yesNo,
+        MessageBox=ok,
+        Information=ok,
+        Vallerix=export
 
 
 
