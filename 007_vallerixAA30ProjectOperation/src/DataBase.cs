@@ -741,14 +741,13 @@ namespace vallerix.AA3_0.ProjectOperation
 		}
 
 		/// <summary>
-		/// Only "male", in any letter case, returns true. Any other text returns false, including
-		/// the localized value the sample patient uses. A null argument throws
-		/// NullReferenceException.
+		/// Only "Мужской", in any letter case, returns true (code 1, as PatientManager stores it).
+		/// Any other text returns false. A null argument throws NullReferenceException.
 		/// </summary>
 		public static bool ReadBoolenOfSex(string x)
 		{
 			bool val;
-			if (x.ToLower() == "male")
+			if (x.ToLower() == "мужской")
 			{
 				val = true;
 			}

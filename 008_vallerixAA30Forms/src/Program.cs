@@ -1,11 +1,42 @@
 using System;
+using System.Windows.Forms;
+using vallerix.AA3_0.Component.Common;
+using vallerix.AA3_0.Control;
+using vallerix.AA3_0.Control.Common;
+using vallerix.AA3_0.ProjectOperation;
 
 namespace vallerix.AA3_0.Forms
 {
 	/// <summary>
-	/// The program's start.
+	/// The program's start: loads the data file and the settings, then shows the main window.
 	/// </summary>
 	public class Program
 	{
+		[STAThread]
+		public static void Main()
+		{
+			try
+			{
+				Program.Start();
+				Application.Run(new MainForm());
+			}
+			catch (Exception ex)
+			{
+				DialogBox.MessageBox(globalDefinition.MainClass_error, globalDefinition.MainClass_error_content + " " + ex.Message, enumDialogFormat.OK);
+			}
+		}
+
+		/// <summary>
+		/// What the panels read before they are built. The first touch of DataBase loads or makes
+		/// the data file.
+		/// </summary>
+		public static void Start()
+		{
+			Argument.gbolDesignMode = false;
+			DialogManager.FirstSettingOnProjectStart();
+			DialogManager.ImportToArgumentsOfTrafficSetting();
+			Argument.ClearPatient();
+			Argument.gRankSetting = Argument.gRankSettingSample;
+		}
 	}
 }

@@ -1,0 +1,268 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using vallerix.AA3_0.Component;
+using vallerix.AA3_0.Component.Common;
+using vallerix.AA3_0.Container;
+using vallerix.AA3_0.Control;
+using vallerix.AA3_0.Control.Common;
+using vallerix.AA3_0.ProjectOperation;
+
+namespace vallerix.AA3_0.Forms
+{
+	/// <summary>
+	/// The main window: NorthPanel's two tabs over the patient page and the graph page, and
+	/// SouthPanel's buttons below; the panels are laid out from an 800-pixel design width.
+	/// </summary>
+	public class MainForm : Form
+	{
+		public NorthPanel northPanel;
+		public SouthPanel southPanel;
+		public ExtPicturePanel extPicturePanel;
+		public System.Windows.Forms.Panel pnlPatient;
+		public System.Windows.Forms.Panel pnlGraph;
+		public patientButtonPanel patientButtons;
+		public PatientPanel patientPanel;
+		public DataPanel dataPanel;
+		public Button btnRank;
+		public Button btnVar;
+		public Button btnTraffic;
+		public Button btnData;
+		public SelectBox sltMenu;
+
+		public MainForm()
+		{
+			InitializeComponent();
+			this.SetButtonState();
+		}
+
+		private void InitializeComponent()
+		{
+			this.northPanel = new NorthPanel();
+			this.southPanel = new SouthPanel();
+			this.extPicturePanel = new ExtPicturePanel();
+			this.pnlPatient = new System.Windows.Forms.Panel();
+			this.pnlGraph = new System.Windows.Forms.Panel();
+			this.patientButtons = new patientButtonPanel();
+			this.patientPanel = new PatientPanel();
+			this.dataPanel = new DataPanel();
+			this.btnRank = new Button();
+			this.btnVar = new Button();
+			this.btnTraffic = new Button();
+			this.btnData = new Button();
+			this.sltMenu = new SelectBox();
+			this.SuspendLayout();
+			// 
+			// northPanel
+			// 
+			this.northPanel.Dock = DockStyle.Top;
+			this.northPanel.Height = 88;
+			this.northPanel.geventTabPageChange += new EventHandler(this.northPanel_geventTabPageChange);
+			// 
+			// southPanel
+			// 
+			this.southPanel.Dock = DockStyle.Bottom;
+			this.southPanel.Height = 114;
+			this.southPanel.geventButtonClick += new EventHandler(this.southPanel_geventButtonClick);
+			// 
+			// extPicturePanel: the two-tone backdrop behind both pages
+			// 
+			this.extPicturePanel.Dock = DockStyle.Fill;
+			this.extPicturePanel.intSplitLineTop = 84;
+			this.extPicturePanel.Controls.Add(this.pnlPatient);
+			this.extPicturePanel.Controls.Add(this.pnlGraph);
+			this.pnlPatient.BringToFront();
+			this.pnlGraph.BringToFront();
+			// 
+			// pnlPatient
+			// 
+			this.pnlPatient.BackColor = Color.Transparent;
+			this.pnlPatient.Dock = DockStyle.Fill;
+			this.pnlPatient.Controls.Add(this.patientPanel);
+			this.pnlPatient.Controls.Add(this.patientButtons);
+			this.patientButtons.Dock = DockStyle.Top;
+			this.patientButtons.Height = 84;
+			this.patientButtons.geventpatientModeChange += new vallerix.AA3_0.Container.Common.SelectEventHandler(this.patientButtons_geventpatientModeChange);
+			this.patientPanel.Location = new Point(26, 84);
+			this.patientPanel.Size = new Size(747, 300);
+			this.patientPanel.geventSelectedItem += new EventHandler(this.patientPanel_ButtonState);
+			this.patientPanel.ResetButtonState += new EventHandler(this.patientPanel_ButtonState);
+			// 
+			// pnlGraph: DataPanel with its row of four buttons and their menu
+			// 
+			this.pnlGraph.BackColor = Color.Transparent;
+			this.pnlGraph.Dock = DockStyle.Fill;
+			this.pnlGraph.Visible = false;
+			this.pnlGraph.Controls.Add(this.sltMenu);
+			this.pnlGraph.Controls.Add(this.dataPanel);
+			this.pnlGraph.Controls.Add(this.btnRank);
+			this.pnlGraph.Controls.Add(this.btnVar);
+			this.pnlGraph.Controls.Add(this.btnTraffic);
+			this.pnlGraph.Controls.Add(this.btnData);
+			this.dataPanel.Location = new Point(26, 84);
+			this.dataPanel.Size = new Size(747, 300);
+			this.GraphButton(this.btnRank, globalDefinition.GraphBtn_Rank, 419);
+			this.GraphButton(this.btnVar, globalDefinition.GraphBtn_Var, 520);
+			this.GraphButton(this.btnTraffic, globalDefinition.GraphBtn_Traffic, 621);
+			this.GraphButton(this.btnData, globalDefinition.GarphBtn_Data, 722);
+			this.sltMenu.Visible = false;
+			this.sltMenu.Font = Argument.Arial9N;
+			this.sltMenu.MouseLeave += new EventHandler(this.sltMenu_MouseLeave);
+			// 
+			// MainForm
+			// 
+			this.ClientSize = new Size(800, 586);
+			this.Controls.Add(this.extPicturePanel);
+			this.Controls.Add(this.northPanel);
+			this.Controls.Add(this.southPanel);
+			this.FormBorderStyle = FormBorderStyle.FixedSingle;
+			this.MaximizeBox = false;
+			this.Name = "MainForm";
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.Text = globalDefinition.Title;
+			this.ResumeLayout(false);
+		}
+
+		private void GraphButton(Button btn, string strText, int intLeft)
+		{
+			btn.BackColor = Color.FromArgb(156, 182, 214);
+			btn.FlatStyle = FlatStyle.Flat;
+			btn.Font = Argument.Arial9N;
+			btn.ForeColor = Color.FromArgb(8, 97, 173);
+			btn.Location = new Point(intLeft - 20, 30);
+			btn.Size = new Size(96, 40);
+			btn.Text = strText;
+			btn.Click += new EventHandler(this.GraphButton_Click);
+		}
+
+		#region Events
+		private void northPanel_geventTabPageChange(object sender, EventArgs e)
+		{
+			if (this.northPanel.TabPageNo == vallerix.AA3_0.Container.Common.enumTabPage.graphPage)
+			{
+				this.patientPanel.CheckEditWhenExit();
+				this.pnlPatient.Visible = false;
+				this.pnlGraph.Visible = true;
+				this.dataPanel.ChangePatientChartInf();
+			}
+			else
+			{
+				this.sltMenu.Visible = false;
+				this.pnlGraph.Visible = false;
+				this.pnlPatient.Visible = true;
+			}
+		}
+
+		/// <summary>
+		/// 1 New, 2 Delete, 3 Send ID, 4 Data transfer.
+		/// </summary>
+		private void patientButtons_geventpatientModeChange(int intMode)
+		{
+			switch (intMode)
+			{
+				case 1:
+					this.patientPanel.MainCommand = enumMainCommand.Newpatient;
+					break;
+				case 2:
+					if (Argument.gPatient.SelectedID.Length == 0)
+						break;
+					if (DialogBox.MessageBox(globalDefinition.Main_DeleteID_Title, globalDefinition.Main_DeleteID_Content, enumDialogFormat.YesNo) == DialogResult.Yes)
+					{
+						Argument.genumMainCommand = enumMainCommand.DeletePatient;
+						this.patientPanel.DeletePatient(true);
+						Argument.ClearPatient();
+					}
+					break;
+			}
+			this.SetButtonState();
+		}
+
+		private void patientPanel_ButtonState(object sender, EventArgs e)
+		{
+			this.SetButtonState();
+		}
+
+		private void SetButtonState()
+		{
+			this.patientButtons.SetButtonState();
+			bool bolMeter = Argument.gProtocal.bolConnected && Argument.gPatient.SelectedID.Length > 0;
+			this.patientButtons.bolBtnSendEnable = bolMeter;
+			this.patientButtons.bolBtnDataEnable = bolMeter;
+		}
+
+		private void southPanel_geventButtonClick(object sender, EventArgs e)
+		{
+			switch (this.southPanel.TriggerButton)
+			{
+				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.save:
+					this.patientPanel.SaveDataBase();
+					this.SetButtonState();
+					break;
+				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.print:
+					if (PrinterSettings.InstalledPrinters.Count == 0)
+					{
+						DialogBox.MessageBox(globalDefinition.Main_Print_Title, globalDefinition.Main_Add_Printer_1 + " " + globalDefinition.Main_Add_Printer_2, enumDialogFormat.OK);
+					}
+					else
+					{
+						PreviewPrintDialogBox.MessageBox();
+					}
+					break;
+				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.quit:
+					this.Quit();
+					break;
+			}
+		}
+
+		public void Quit()
+		{
+			this.patientPanel.CheckEditWhenExit();
+			DataBase.DataManager.Quit(false);
+		}
+
+		/// <summary>
+		/// Opens the menu of a graph button; each menu names the state it would change to.
+		/// </summary>
+		private void GraphButton_Click(object sender, EventArgs e)
+		{
+			Button btn = (Button)sender;
+			if (btn == this.btnRank)
+				this.sltMenu.SelectBoxFormate = this.dataPanel.bolShowRankingInf ? enumSelectBoxFormate.hideRank : enumSelectBoxFormate.showRank;
+			else if (btn == this.btnVar)
+				this.sltMenu.SelectBoxFormate = this.dataPanel.bolVariatePillar ? enumSelectBoxFormate.hideVariate : enumSelectBoxFormate.showVariate;
+			else if (btn == this.btnTraffic)
+				this.sltMenu.SelectBoxFormate = this.dataPanel.bolTrafficLight ? enumSelectBoxFormate.hideTraffic : enumSelectBoxFormate.showTraffic;
+			else
+				return;
+			this.sltMenu.Location = new Point(Math.Min(btn.Left, this.pnlGraph.Width - 200), btn.Bottom);
+			this.sltMenu.Visible = true;
+			this.sltMenu.BringToFront();
+		}
+
+		private void sltMenu_MouseLeave(object sender, EventArgs e)
+		{
+			string strItem = this.sltMenu.strSelectCellValue;
+			this.sltMenu.Visible = false;
+			this.MenuCommand(strItem);
+		}
+
+		public void MenuCommand(string strItem)
+		{
+			if (strItem == globalDefinition.SelectBox_Set_Parameters)
+			{
+				SetRankDialogBox.MessageBox();
+				this.dataPanel.ReSetMeasureBox();
+			}
+			else if (strItem == globalDefinition.SelectBox_Show_Ranking_list || strItem == globalDefinition.SelectBox_Hide_Ranking_list)
+				this.dataPanel.bolShowRankingInf = strItem == globalDefinition.SelectBox_Show_Ranking_list;
+			else if (strItem == globalDefinition.SelectBox_Simple_Variate)
+				SimpleVariateDialogBox.MessageBox();
+			else if (strItem == globalDefinition.SelectBox_Show_Variate_pillar || strItem == globalDefinition.SelectBox_Hide_Variate_pillar)
+				this.dataPanel.bolVariatePillar = strItem == globalDefinition.SelectBox_Show_Variate_pillar;
+			else if (strItem == globalDefinition.SelectBox_Show_Traffic_light || strItem == globalDefinition.SelectBox_Hide_Traffic_light)
+				this.dataPanel.bolTrafficLight = strItem == globalDefinition.SelectBox_Show_Traffic_light;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Windows.Forms;
+using vallerix.AA3_0.Component;
+using vallerix.AA3_0.Container;
+using vallerix.AA3_0.Control;
+using vallerix.AA3_0.Forms;
+using vallerix.AA3_0.ProjectOperation;
+using Xunit;
+
+namespace PeakFlow.Tests
+{
+	/// <summary>The panels and dialogs as the main window joins them.</summary>
+	public class WindowTests
+	{
+		static patientSelectorPanel List(MainForm form)
+		{
+			return TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector");
+		}
+
+		static string Text(MainForm form, string box)
+		{
+			return TestData.Get<FilletTextBox>(form.patientPanel, box).strText;
+		}
+
+		/// <summary>A click on the arrow square of a FilletTextBox.</summary>
+		public static void ClickArrow(FilletTextBox box)
+		{
+			TestData.Click(box, TestData.Get<int>(box, "mintLeftButton") + 2, TestData.Get<int>(box, "mintStringTop") + 2);
+		}
+
+		[Fact]
+		public void SamplePatientIsListedAndASearchByNameSelectsIt()
+		{
+			MainForm form = TestData.Window();
+			patientSelectorPanel list = List(form);
+			Assert.Equal(new[] { "632003-452" }, new[] { list.strArrayItemDetail[0, 2] });
+			Assert.StartsWith(Argument.gPatientSample.FamilyName, list.strArrayItem[0]);
+
+			list.strSearch = "образец";
+			ClickArrow(TestData.Get<FilletTextBox>(list, "txtSearch"));
+			Assert.Equal(0, list.intSelectedIndex);
+			Assert.Equal("632003-452", Argument.gPatient.SelectedID);
+			Assert.Equal(Argument.gPatientSample.FamilyName, Text(form, "txtFamily"));
+			Assert.Equal("632003-452", Text(form, "txtID"));
+			Assert.Equal("Мужской", Text(form, "txtSex"));
+			form.Close();
+		}
+	
+
+		[Fact]
+		public void AClickOnAnotherRowSelectsItAndAClickOnTheSelectedRowRaisesNothing()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			patientSelectorPanel list = List(form);
+			int raised = 0;
+			list.geventSelectedItem += delegate { raised++; };
+			ListRimBox rows = TestData.Get<ListRimBox>(list, "listRimBox");
+			int before = list.intSelectedIndex;
+
+			TestData.Click(rows, 10, 28 + 14);
+			Assert.Equal(1, raised);
+			Assert.Equal(1, list.intSelectedIndex);
+			Assert.Equal(before, list.intBeforeSelectedIndex);
+			Assert.Equal("632003-452", Argument.gPatient.SelectedID);
+
+			TestData.Click(rows, 10, 14);
+			Assert.Equal(2, raised);
+			Assert.Equal(0, list.intSelectedIndex);
+			Assert.Equal(1, list.intBeforeSelectedIndex);
+			Assert.Equal("Абрамова", Text(form, "txtFamily"));
+
+			TestData.Click(rows, 10, 10);
+			Assert.Equal(2, raised);
+			Assert.Equal(1, list.intBeforeSelectedIndex);
+			form.Close();
+		}
+	}
+}
