@@ -26,7 +26,7 @@ namespace PeakFlow.Tests
 			Argument.gPatient.SelectedID = id;
 		}
 
-		static void SaveReadings(params int[] pefs)
+		public static void SaveReadings(params int[] pefs)
 		{
 			ArrayList list = new ArrayList();
 			for (int i = 0; i < pefs.Length; i++)

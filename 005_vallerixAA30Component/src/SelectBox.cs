@@ -739,7 +739,7 @@ namespace vallerix.AA3_0.Component
                     switch (currentCell)
                     {
                         case (1):
-                            tempStr = Common.globalDefinition.SelectBox_Show_Variate_pillar;
+                            tempStr = Common.globalDefinition.SelectBox_Set_Variate_pillar;
                             break;
                         case (2):
                             tempStr = Common.globalDefinition.SelectBox_Simple_Variate;

@@ -108,7 +108,7 @@ namespace vallerix.AA3_0.Forms
 			this.GraphButton(this.btnData, globalDefinition.GarphBtn_Data, 722);
 			this.sltMenu.Visible = false;
 			this.sltMenu.Font = Argument.Arial9N;
-			this.sltMenu.MouseLeave += new EventHandler(this.sltMenu_MouseLeave);
+			this.sltMenu.VisibleChanged += new EventHandler(this.sltMenu_VisibleChanged);
 			// 
 			// MainForm
 			// 
@@ -240,11 +240,15 @@ namespace vallerix.AA3_0.Forms
 			this.sltMenu.BringToFront();
 		}
 
-		private void sltMenu_MouseLeave(object sender, EventArgs e)
+		/// <summary>
+		/// The menu hides itself on a click, with the chosen item's text, or when the mouse leaves.
+		/// </summary>
+		private void sltMenu_VisibleChanged(object sender, EventArgs e)
 		{
-			string strItem = this.sltMenu.strSelectCellValue;
-			this.sltMenu.Visible = false;
-			this.MenuCommand(strItem);
+			if (!this.sltMenu.Visible)
+			{
+				this.MenuCommand(this.sltMenu.strSelectCellValue);
+			}
 		}
 
 		public void MenuCommand(string strItem)

@@ -1,0 +1,156 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using vallerix.AA3_0.Container;
+using vallerix.AA3_0.Control;
+using vallerix.AA3_0.Forms;
+using vallerix.AA3_0.ProjectOperation;
+using Xunit;
+
+namespace PeakFlow.Tests
+{
+	/// <summary>Each job of the main window, clicked through as a user does.</summary>
+	public class StartTests
+	{
+		static void Type(MainForm form, string box, string text)
+		{
+			TestData.Get<FilletTextBox>(form.patientPanel, box).strText = text;
+		}
+
+		public static void Press(object panel, string button)
+		{
+			TestData.Call(panel, button + "_Click", panel, EventArgs.Empty);
+			Application.DoEvents();
+		}
+
+		static patientSelectorPanel List(MainForm form)
+		{
+			return TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector");
+		}
+
+		static DataRow Patient(string id)
+		{
+			return TestData.OnDisk().Tables["Patient"].Select("ID = '" + id + "'").SingleOrDefault();
+		}
+
+		[Fact]
+		public void NewPatientTypedInAndSavedStandsInTheFileAndTheList()
+		{
+			MainForm form = TestData.Window();
+			Press(form.patientButtons, "BtnNew");
+			Type(form, "txtFamily", "Васильева");
+			Type(form, "txtGiven", "Ольга");
+			Type(form, "txtID", "V-1");
+			Press(form.southPanel, "BtnSave");
+			Assert.Equal("Васильева", Patient("V-1")["FamilyName"]);
+			patientSelectorPanel list = List(form);
+			Assert.Equal("V-1", list.strSelectedItem);
+			Assert.Equal(2, list.intItems);
+			Assert.Empty(TestData.Dialogs);
+			form.Close();
+		}
+	
+
+		static void Select(MainForm form, string id)
+		{
+			List(form).InputIDthenSetSelectedIndex(id);
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void EditedPatientIsSaved()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			Select(form, "Абр");
+			Type(form, "txtGiven", "Мария");
+			Type(form, "txtID", "A-2");
+			Press(form.southPanel, "BtnSave");
+			Assert.Null(Patient("Абр"));
+			Assert.Equal("Мария", Patient("A-2")["GivenNames"]);
+			Assert.Equal("A-2", List(form).strSelectedItem);
+			form.Close();
+		}
+
+		[Fact]
+		public void DeletedPatientLeavesTheFileWithItsReadingsAfterTheUserConfirms()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			Argument.gPatient.SelectedID = "Абр";
+			DataLayerTests.SaveReadings(300, 310);
+			Select(form, "Абр");
+
+			TestData.Answer = box => DialogResult.No;
+			Press(form.patientButtons, "BtnDelete");
+			Assert.NotNull(Patient("Абр"));
+
+			TestData.Answer = box => DialogResult.Yes;
+			Press(form.patientButtons, "BtnDelete");
+			DataSet ds = TestData.OnDisk();
+			Assert.Null(Patient("Абр"));
+			Assert.Empty(ds.Tables["MeasureRec"].Select("ID = 'Абр'"));
+			Assert.NotEmpty(ds.Tables["MeasureRec"].Select("ID = '632003-452'"));
+			Assert.Equal(1, List(form).intItems);
+			Assert.Equal(2, TestData.Dialogs.Count);
+			form.Close();
+		}
+
+		[Fact]
+		public void GraphTabOpensOnlyForASavedPatientAndDrawsItsReadings()
+		{
+			MainForm form = TestData.Window();
+			Press(form.northPanel, "BtnGraph");
+			Assert.False(form.pnlGraph.Visible);
+
+			Select(form, "632003-452");
+			Press(form.northPanel, "BtnGraph");
+			Assert.True(form.pnlGraph.Visible);
+			Assert.False(form.pnlPatient.Visible);
+			Assert.Equal(TestData.OnDisk().Tables["MeasureRec"].Select("ID = '632003-452'").Length, MeasureManager.arryMeasures.Count);
+			Assert.Equal("632003-452", TestData.Get<Label>(form.dataPanel, "lblPatientNo").Text);
+
+			Press(form.northPanel, "Btnpatient");
+			Assert.True(form.pnlPatient.Visible);
+			form.Close();
+		}
+
+		/// <summary>A click on the cell of the graph page's menu.</summary>
+		public static void ChooseMenuCell(MainForm form, int cell)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 20, 8 + (cell - 1) * 20 + 9, 0);
+			TestData.Call(form.sltMenu, "OnMouseMove", e);
+			TestData.Call(form.sltMenu, "OnMouseDown", e);
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void ShowRankingListFillsTheRankingBox()
+		{
+			MainForm form = TestData.Window();
+			Select(form, "632003-452");
+			Press(form.northPanel, "BtnGraph");
+			form.btnRank.PerformClick();
+			Assert.True(form.sltMenu.Visible);
+			ChooseMenuCell(form, 2);
+			Assert.True(form.dataPanel.bolShowRankingInf);
+			Label ranks = TestData.Get<Label>(TestData.Get<MeasureBox>(form.dataPanel, "measureBox"), "lblString");
+			Assert.StartsWith("" + MeasureManager.GetMaxMeasureRecOfPEFValue(), ranks.Text.Trim());
+
+			form.btnRank.PerformClick();
+			ChooseMenuCell(form, 2);
+			Assert.False(form.dataPanel.bolShowRankingInf);
+			form.Close();
+		}
+
+		[Fact]
+		public void QuitOffersToSaveAnEditAndWritesTheFileBack()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			Select(form, "Абр");
+			Type(form, "txtGiven", "Мария");
+			Press(form.southPanel, "BtnQuit");
+			Assert.Single(TestData.Dialogs);
+			Assert.Equal("Мария", Patient("Абр")["GivenNames"]);
+		}
+	}
+}
