@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -30,6 +31,7 @@ namespace vallerix.AA3_0.Forms
 		public Button btnTraffic;
 		public Button btnData;
 		public SelectBox sltMenu;
+		public PFMProtocal protocal;
 
 		public MainForm()
 		{
@@ -121,6 +123,7 @@ namespace vallerix.AA3_0.Forms
 			this.Name = "MainForm";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = globalDefinition.Title;
+			this.Shown += new EventHandler(this.MainForm_Shown);
 			this.ResumeLayout(false);
 		}
 
@@ -174,6 +177,12 @@ namespace vallerix.AA3_0.Forms
 						Argument.ClearPatient();
 					}
 					break;
+				case 3:
+					this.SendID();
+					break;
+				case 4:
+					this.DataTransfer();
+					break;
 			}
 			this.SetButtonState();
 		}
@@ -218,6 +227,7 @@ namespace vallerix.AA3_0.Forms
 		public void Quit()
 		{
 			this.patientPanel.CheckEditWhenExit();
+			PFMDLL.PfmDisconnect();
 			DataBase.DataManager.Quit(false);
 		}
 
@@ -234,7 +244,10 @@ namespace vallerix.AA3_0.Forms
 			else if (btn == this.btnTraffic)
 				this.sltMenu.SelectBoxFormate = this.dataPanel.bolTrafficLight ? enumSelectBoxFormate.hideTraffic : enumSelectBoxFormate.showTraffic;
 			else
+			{
+				this.DataTransfer();
 				return;
+			}
 			this.sltMenu.Location = new Point(Math.Min(btn.Left, this.pnlGraph.Width - 200), btn.Bottom);
 			this.sltMenu.Visible = true;
 			this.sltMenu.BringToFront();
@@ -266,6 +279,132 @@ namespace vallerix.AA3_0.Forms
 				this.dataPanel.bolVariatePillar = strItem == globalDefinition.SelectBox_Show_Variate_pillar;
 			else if (strItem == globalDefinition.SelectBox_Show_Traffic_light || strItem == globalDefinition.SelectBox_Hide_Traffic_light)
 				this.dataPanel.bolTrafficLight = strItem == globalDefinition.SelectBox_Show_Traffic_light;
+		}
+		#endregion
+
+		#region Meter
+		/// <summary>
+		/// The meter is looked for once the window is up; both events are handled before the
+		/// first tick.
+		/// </summary>
+		private void MainForm_Shown(object sender, EventArgs e)
+		{
+			this.protocal = new PFMProtocal();
+			this.protocal.DeviceConnected += new EventHandler(this.protocal_DeviceConnected);
+			this.protocal.DeviceDisconnected += new EventHandler(this.protocal_DeviceDisconnected);
+		}
+
+		/// <summary>
+		/// PFMProtocal stops looking once a meter answers, so a new one keeps watching for the
+		/// meter going away. The meter's ID selects its patient and the meter's clock is set.
+		/// </summary>
+		private void protocal_DeviceConnected(object sender, EventArgs e)
+		{
+			this.MainForm_Shown(sender, e);
+			if (Argument.gProtocal.bolConnected)
+				return;
+			Argument.gProtocal.bolConnected = true;
+			int intFirmwareID = 0;
+			PFMDLL.PfmReadID(ref intFirmwareID);
+			Argument.gProtocal.intFirmWareID = intFirmwareID;
+			this.SetButtonState();
+			DialogBox.MessageBox(globalDefinition.Main_Device_Inf, globalDefinition.Main_AA_Connect_1 + intFirmwareID + globalDefinition.Main_AA_Connect_2, enumDialogFormat.OK);
+			string strID = IDSynopsisManager.InputFirmwareIDReturnID(intFirmwareID);
+			if (strID == "")
+			{
+				DialogBox.MessageBox(globalDefinition.Main_Device_Inf, globalDefinition.Main_PF_NO_ID, enumDialogFormat.OK);
+			}
+			else
+			{
+				this.patientPanel.InputIDthenSetSelectedIndex(strID);
+				if (this.pnlGraph.Visible)
+					this.dataPanel.ChangePatientChartInf();
+			}
+			if (DialogBox.MessageBox(globalDefinition.Main_Device_Inf, globalDefinition.Main_Sync_Time_Content, enumDialogFormat.YesNo) == DialogResult.Yes)
+			{
+				DateTime dtNow = DateTime.Now;
+				PFMDLL.SystemTime time = new PFMDLL.SystemTime();
+				time.wYear = (ushort)dtNow.Year;
+				time.wMonth = (ushort)dtNow.Month;
+				time.wDayOfWeek = (ushort)dtNow.DayOfWeek;
+				time.wDay = (ushort)dtNow.Day;
+				time.wHour = (ushort)dtNow.Hour;
+				time.wMinute = (ushort)dtNow.Minute;
+				time.wSecond = (ushort)dtNow.Second;
+				PFMDLL.PfmWriteTime(time);
+			}
+			this.SetButtonState();
+		}
+
+		/// <summary>
+		/// Raised on every tick while no meter answers: the user is told once, when a connected
+		/// meter goes away.
+		/// </summary>
+		private void protocal_DeviceDisconnected(object sender, EventArgs e)
+		{
+			if (!Argument.gProtocal.bolConnected)
+				return;
+			Argument.gProtocal.bolConnected = false;
+			this.SetButtonState();
+			DialogBox.MessageBox(globalDefinition.Main_Disconnect_Title, globalDefinition.Main_Disconnect_Content, enumDialogFormat.OK);
+		}
+
+		/// <summary>
+		/// Gives the selected patient a meter ID and writes it into the meter.
+		/// </summary>
+		public void SendID()
+		{
+			if (!Argument.gProtocal.bolConnected || Argument.gPatient.SelectedID.Length == 0)
+				return;
+			int intFirmwareID = IDSynopsisManager.DoSendIDAndReturnFirmwareID();
+			if (PFMDLL.PfmWriteID(intFirmwareID) == 1)
+			{
+				Argument.gProtocal.intFirmWareID = intFirmwareID;
+				DialogBox.MessageBox(globalDefinition.Main_SendID_Title, globalDefinition.Main_SendID_Content_1 + Argument.gPatient.SelectedID + globalDefinition.Main_SendID_Content_2 + " "
+					+ globalDefinition.Main_NewFirmwareID_Content_1 + intFirmwareID + globalDefinition.Main_NewFirmwareID_Content_2, enumDialogFormat.OK);
+			}
+		}
+
+		/// <summary>
+		/// Stores the meter's readings under the selected patient, with its best value as the user
+		/// answers, and logs the transfer.
+		/// </summary>
+		public void DataTransfer()
+		{
+			if (!Argument.gProtocal.bolConnected || Argument.gPatient.SelectedID.Length == 0)
+				return;
+			int intTotal = 0;
+			PFMDLL.PfmData data = new PFMDLL.PfmData();
+			if (PFMDLL.PfmReadMemory(ref intTotal, ref data) != 1)
+				return;
+			ArrayList arryMeasures = new ArrayList();
+			for (int i = 0; i < intTotal; i++)
+			{
+				PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
+				PFMDLL.SystemTime time = data.time[i];
+				rec.PFM_DT = new DateTime(time.wYear, time.wMonth, time.wDay, time.wHour, time.wMinute, time.wSecond);
+				rec.PEF_liter = data.PEF[i];
+				rec.FEV_liter = data.FEV1[i];
+				arryMeasures.Add(rec);
+			}
+			int intBest = 0;
+			PFMDLL.PfmReadBestValue(ref intBest);
+			Argument.MeasureBestValue = intBest;
+			Argument.CheckBestValue = "NoChange";
+			if (intBest != Argument.gPatient.BestValue && DialogBox.MessageBox(globalDefinition.Main_Warning, globalDefinition.Main_New_Best_1 + intBest
+				+ globalDefinition.Main_New_Best_2 + globalDefinition.Main_New_Best_3, enumDialogFormat.YesNo) == DialogResult.Yes)
+			{
+				Argument.CheckBestValue = "Update";
+			}
+			MeasureManager.SaveDatabase(arryMeasures);
+			TransferManager.ReadTransfers();
+			TransferManager.SaveDatabase();
+			DialogBox.MessageBox(globalDefinition.GarphBtn_Data, globalDefinition.DataTransfer_content_1 + intTotal + globalDefinition.DataTransfer_content_2, enumDialogFormat.OK);
+			this.patientPanel.dtLastTransferDate = DateTime.Now.Date;
+			MeasureManager.ReadMeasuresRank();
+			Argument.SetBestValue();
+			if (this.pnlGraph.Visible)
+				this.dataPanel.ChangePatientChartInf();
 		}
 		#endregion
 	}
