@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using vallerix.AA3_0.Component;
@@ -218,9 +220,56 @@ namespace vallerix.AA3_0.Forms
 						PreviewPrintDialogBox.MessageBox();
 					}
 					break;
+				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.setting:
+					SettingDialogBox.MessageBox();
+					this.ReloadPatient();
+					break;
+				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.help:
+					this.Help();
+					break;
 				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.quit:
 					this.Quit();
 					break;
+			}
+		}
+
+		/// <summary>
+		/// Reads the patient list again and shows the selected patient anew, after a change of
+		/// the settings or the data.
+		/// </summary>
+		public void ReloadPatient()
+		{
+			string strID = Argument.gPatient.SelectedID;
+			this.patientPanel.ImportToPatientSelectorArray();
+			if (strID.Length > 0)
+				this.patientPanel.InputIDthenSetSelectedIndex(strID);
+			if (this.pnlGraph.Visible)
+				this.dataPanel.ChangePatientChartInf();
+			this.SetButtonState();
+		}
+
+		/// <summary>
+		/// Opens the help file shipped beside the program with the system's viewer.
+		/// </summary>
+		public void Help()
+		{
+			string strHelp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help.pdf");
+			if (!File.Exists(strHelp))
+			{
+				DialogBox.MessageBox(globalDefinition.Main_HelpErr_Title, globalDefinition.Main_HelpErr_Content, enumDialogFormat.OK);
+				return;
+			}
+			try
+			{
+				// Mono opens no document by itself: the desktop's opener is asked on Linux.
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+					Process.Start("xdg-open", "\"" + strHelp + "\"");
+				else
+					Process.Start(strHelp);
+			}
+			catch (Exception)
+			{
+				DialogBox.MessageBox(globalDefinition.Main_Acrobat_No_Title, globalDefinition.Main_Acrobat_No_Content, enumDialogFormat.OK);
 			}
 		}
 
@@ -275,6 +324,16 @@ namespace vallerix.AA3_0.Forms
 				this.dataPanel.bolShowRankingInf = strItem == globalDefinition.SelectBox_Show_Ranking_list;
 			else if (strItem == globalDefinition.SelectBox_Simple_Variate)
 				SimpleVariateDialogBox.MessageBox();
+			else if (strItem == globalDefinition.SelectBox_Set_Variate_pillar)
+			{
+				if (SetVariateDialogBox.MessageBox() == DialogResult.Yes)
+					this.dataPanel.ChangePatientChartInf();
+			}
+			else if (strItem == globalDefinition.SelectBox_Set_Traffic_light)
+			{
+				if (SetTrafficDialogBox.MessageBox() == DialogResult.Yes)
+					this.ReloadPatient();
+			}
 			else if (strItem == globalDefinition.SelectBox_Show_Variate_pillar || strItem == globalDefinition.SelectBox_Hide_Variate_pillar)
 				this.dataPanel.bolVariatePillar = strItem == globalDefinition.SelectBox_Show_Variate_pillar;
 			else if (strItem == globalDefinition.SelectBox_Show_Traffic_light || strItem == globalDefinition.SelectBox_Hide_Traffic_light)

@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using vallerix.AA3_0.Component.Common;
+using vallerix.AA3_0.Control;
+using vallerix.AA3_0.Forms;
+using vallerix.AA3_0.ProjectOperation;
+using Xunit;
+
+namespace PeakFlow.Tests
+{
+	/// <summary>Settings, traffic light, variate pillar and help, as the main window opens them.</summary>
+	public class SettingsTests
+	{
+		static FilletTextBox Box(object owner, string name)
+		{
+			return TestData.Get<FilletTextBox>(owner, name);
+		}
+
+		static void Select(MainForm form, string id)
+		{
+			TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector").InputIDthenSetSelectedIndex(id);
+			Application.DoEvents();
+		}
+
+		static void GraphMenu(MainForm form, Button button, int cell)
+		{
+			StartTests.Press(form.northPanel, "BtnGraph");
+			button.PerformClick();
+			StartTests.ChooseMenuCell(form, cell);
+		}
+
+		[Fact]
+		public void SettingsSavedComeBackAfterARestartAndChangeHowADateShows()
+		{
+			MainForm form = TestData.Window();
+			Select(form, "632003-452");
+			Assert.Equal("08.11.2003", Box(form.patientPanel, "txtLast").strLabel);
+			TestData.Answer = box =>
+			{
+				Box(box, "txtDF").strText = globalDefinition.SelectBox_yyyy;
+				Box(box, "txtTF").strText = globalDefinition.SelectBox_12_hours;
+				Box(box, "txtSF").strText = globalDefinition.Main_ID;
+				TestData.Get<ScrollTextBox>(box, "srltxtInf").strText = "Д-р Иванова\r\nПоликлиника 3";
+				return DialogResult.Yes;
+			};
+			StartTests.Press(form.southPanel, "BtnSetting");
+			Assert.Equal("2003.11.08", Box(form.patientPanel, "txtLast").strLabel);
+			form.Close();
+
+			DataBase.gDS = new DataSet("AA3_0");
+			DataBase.DataManager.SampleDatabase();
+			Argument.gSettingsSetting = new SettingsSettingInf();
+			Program.Start();
+			Assert.Equal("yyyy.mm.dd", Argument.gSettingsSetting.DateFormat);
+			Assert.Equal("ID", Argument.gSettingsSetting.SearchBy);
+			Assert.Equal("24-hours", Argument.gSettingsSetting.TimeFormat);
+			Assert.Equal("Д-р Иванова\r\nПоликлиника 3", Argument.gPhysician.Inf.Replace("\r", "").Replace("\n", "\r\n"));
+
+			MainForm again = new MainForm();
+			again.Show();
+			patientSelectorPanel list = TestData.Get<patientSelectorPanel>(again.patientPanel, "patientSelector");
+			list.strSearch = "632";
+			WindowTests.ClickArrow(TestData.Get<FilletTextBox>(list, "txtSearch"));
+			Assert.Equal("632003-452", list.strSelectedItem);
+			again.Close();
+		}
+
+		[Fact]
+		public void TrafficLightIsStoredWithThePatientAndABadPairOfRatesIsRefused()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			Select(form, "632003-452");
+			GraphMenu(form, form.btnTraffic, 1);
+			Assert.Equal(globalDefinition.Main_Set_Traffoc_Sample, TestData.Dialogs.Single().Split(new[] { ": " }, 3, StringSplitOptions.None)[2]);
+
+			StartTests.Press(form.northPanel, "Btnpatient");
+			Select(form, "Абр");
+			string[] rates = { "50", "60", "101", "60", "85", "60" };
+			int attempt = 0;
+			TestData.Answer = box =>
+			{
+				if (!(box is SetTrafficDialogBox))
+					return DialogResult.Yes;
+				TestData.Get<vallerix.AA3_0.Component.RadioButton>(box, "radSet").Checked = true;
+				Box(box, "txtTarget").strText = "500";
+				Box(box, "txtRateH").strText = rates[attempt++];
+				Box(box, "txtRateL").strText = rates[attempt++];
+				box.btnYes.PerformClick();
+				return DialogResult.None;
+			};
+			GraphMenu(form, form.btnTraffic, 1);
+			Assert.Equal(6, attempt);
+			Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.Main_Set_Traffic_failed_Content));
+			Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.SetTraffic_Not_Allowed));
+			DataRow patient = TestData.OnDisk().Tables["Patient"].Select("ID = 'Абр'").Single();
+			Assert.Equal(new object[] { 85, 60, 500, "Target", 425, 300 }, new[] { patient["RateH"], patient["RateL"], patient["BestValueTarget"], patient["BestValueType"], patient["ValueH"], patient["ValueL"] });
+			Assert.Equal(425, Argument.gTrafficSetting.ValueH);
+			Assert.Equal("Абр", Argument.gPatient.SelectedID);
+			form.Close();
+		}
+
+		[Fact]
+		public void VariatePillarSettingChangesTheRatesTheChartUses()
+		{
+			MainForm form = TestData.Window();
+			Select(form, "632003-452");
+			string[] rates = { "10", "40", "45", "15" };
+			int attempt = 0;
+			TestData.Answer = box =>
+			{
+				if (!(box is SetVariateDialogBox))
+					return DialogResult.Yes;
+				Box(box, "txtRateH").strText = rates[attempt++];
+				Box(box, "txtRateL").strText = rates[attempt++];
+				box.btnYes.PerformClick();
+				return DialogResult.None;
+			};
+			GraphMenu(form, form.btnVar, 1);
+			Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.Setting_Large_Than_1 + " " + globalDefinition.Setting_Large_Than_2));
+			Assert.Equal(45, Argument.gVariateSetting.RateH);
+			Assert.Equal(15, Argument.gVariateSetting.RateL);
+			form.Close();
+		}
+
+		[Fact]
+		public void HelpOpensTheShippedFileOrSaysThatNoViewerOpensIt()
+		{
+			string bin = TestData.Root + "bin-" + Guid.NewGuid().ToString("N");
+			string opened = bin + "/opened.txt";
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(bin + "/xdg-open", "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+			TestData.Chmod(bin + "/xdg-open");
+			string path = Environment.GetEnvironmentVariable("PATH");
+			MainForm form = TestData.Window();
+			try
+			{
+				Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+				StartTests.Press(form.southPanel, "BtnHelp");
+				for (int i = 0; i < 50 && !File.Exists(opened); i++)
+					Thread.Sleep(100);
+				Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help.pdf"), File.ReadAllText(opened).Trim());
+				Assert.True(File.Exists(File.ReadAllText(opened).Trim()));
+				Assert.Empty(TestData.Dialogs);
+
+				File.Delete(bin + "/xdg-open");
+				Environment.SetEnvironmentVariable("PATH", bin);
+				StartTests.Press(form.southPanel, "BtnHelp");
+				Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.Main_Acrobat_No_Content));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+			form.Close();
+		}
+	}
+}
