@@ -157,5 +157,75 @@ namespace PeakFlow.Tests
 			}
 			form.Close();
 		}
+	
+
+		/// <summary>Picks a row of PortDialogBox's folder list, after going to the folder.</summary>
+		static void ChooseRow(DialogBox box, string folder, string name)
+		{
+			LowerFolderSelector selector = TestData.Get<LowerFolderSelector>(box, "lowerFolderSelector");
+			selector.strCurrentPath = folder;
+			LowerFolderBox rows = TestData.Get<LowerFolderBox>(selector, "lowerFolderBox");
+			string[,] items = TestData.Get<string[,]>(rows, "mstrArrayItem");
+			int row = Enumerable.Range(0, items.GetLength(0)).First(i => items[i, 0] == name);
+			TestData.Call(rows, "LowerFolderBox_MouseDown", rows, new MouseEventArgs(MouseButtons.Left, 1, 5, row * 30 + 15, 0));
+		}
+
+		/// <summary>
+		/// Settings' export, import or CSV button; the port dialog picks the rows named, one a
+		/// time, and is closed when none is left.
+		/// </summary>
+		static void Port(MainForm form, string button, string folder, params string[] rows)
+		{
+			int next = 0;
+			TestData.Answer = box =>
+			{
+				if (box is SettingDialogBox)
+				{
+					TestData.Get<Button>(box, button).PerformClick();
+					return DialogResult.No;
+				}
+				if (!(box is vallerix.AA3_0.Container.PortDialogBox))
+					return DialogResult.Yes;
+				if (next == rows.Length)
+					return DialogResult.No;
+				ChooseRow(box, folder, rows[next++]);
+				if (button == "btnImport")
+					TestData.Get<vallerix.AA3_0.Component.RoundConnerButton>(box, "btnImport").PerformClick();
+				else
+					box.btnYes.PerformClick();
+				return DialogResult.None;
+			};
+			StartTests.Press(form.southPanel, "BtnSetting");
+		}
+
+		[Fact]
+		public void ExportOfTwoPatientsComesBackWholeInAnEmptyFileAndCsvWritesTheCurrentPatient()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			Argument.gPatient.SelectedID = "Абр";
+			DataLayerTests.SaveReadings(300, 310);
+			string folder = TestData.Root + "port-" + Guid.NewGuid().ToString("N");
+			Directory.CreateDirectory(folder + "/out");
+			Port(form, "btnExport", folder, "out");
+			Assert.Equal(new[] { "632003-452.datAA3XML", "Абр.datAA3XML" }, Directory.GetFiles(folder + "/out").Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray());
+
+			Select(form, "Абр");
+			Port(form, "btnCSV", folder, "out");
+			string[] csv = File.ReadAllLines(folder + "/out/Абр.csv");
+			Assert.Equal("Фамилия,Абрамова", csv[0].TrimStart('\uFEFF'));
+			Assert.Equal(new[] { "300", "310" }, csv.Skip(10).Select(l => l.Split(',')[2]).ToArray());
+
+			TestData.Fresh();
+			foreach (DataTable table in DataBase.gDS.Tables)
+				table.Rows.Clear();
+			DataBase.WriteIntoXml();
+			Port(form, "btnImport", folder + "/out", "632003-452.datAA3XML", "Абр.datAA3XML");
+			DataSet ds = TestData.OnDisk();
+			Assert.Equal("Абрамова", ds.Tables["Patient"].Select("ID = 'Абр'").Single()["FamilyName"]);
+			Assert.Equal(new[] { 300, 310 }, ds.Tables["MeasureRec"].Select("ID = 'Абр'", "MeasureID ASC").Select(r => (int)r["PEFValue"]).ToArray());
+			Assert.Equal(28, ds.Tables["MeasureRec"].Select("ID = '632003-452'").Length);
+			Assert.Equal(2, TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector").intItems);
+			form.Close();
+		}
 	}
 }

@@ -437,7 +437,7 @@ namespace vallerix.AA3_0.Container
             int iFlag = 0;
             for (int i = 0; i < appPath.Length; i++)
             {
-                if (appPath.Substring(i, 1) == "\\")
+                if (appPath.Substring(i, 1) == "\\" || appPath[i] == System.IO.Path.DirectorySeparatorChar)
                 {
                     iFlag++;
                 }

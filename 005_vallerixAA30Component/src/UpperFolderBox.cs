@@ -160,7 +160,7 @@ namespace vallerix.AA3_0.Component
 				string[] strs;
 				for(int i=0;i<mstrCurrentPath.Length;i++)
 				{
-					if(mstrCurrentPath.Substring(i,1) == "\\")
+					if(mstrCurrentPath.Substring(i,1) == "\\" || mstrCurrentPath[i] == Path.DirectorySeparatorChar)
 					{
 						// The extra count for the leading 0 makes intPointCount one more than the
 						// backslash count, matching strs.Length.

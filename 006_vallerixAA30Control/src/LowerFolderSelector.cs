@@ -99,7 +99,7 @@ namespace vallerix.AA3_0.Control
 			this.lowerFolderBox.Location = new System.Drawing.Point(16, 16);
 			this.lowerFolderBox.Name = "lowerFolderBox";
 			this.lowerFolderBox.Size = new System.Drawing.Size(456, 360);
-			this.lowerFolderBox.strCurrentPath = "C:\\";
+			this.lowerFolderBox.strCurrentPath = "/";
 			this.lowerFolderBox.TabIndex = 1;
             this.lowerFolderBox.geventChangeCurrentPath += new System.EventHandler(this.lowerFolderBox_geventChangeCurrentPath);
 			this.lowerFolderBox.geventSelectedItem += new System.EventHandler(this.lowerFolderBox_geventSelectedItem);
