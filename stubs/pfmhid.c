@@ -138,21 +138,6 @@ int16_t PfmWriteID(int32_t id)
     return (int16_t)(id >= 0 && store("id", id));
 }
 
-int16_t PfmReadTime(SystemTime *st)
-{
-    Meter m;
-    struct tm tm;
-    time_t t;
-    if (!st || !load(&m)) return 0;
-    t = time(NULL) + (time_t)m.clock_offset;
-    localtime_r(&t, &tm);
-    st->wYear = (uint16_t)(tm.tm_year + 1900); st->wMonth = (uint16_t)(tm.tm_mon + 1);
-    st->wDayOfWeek = (uint16_t)tm.tm_wday;     st->wDay = (uint16_t)tm.tm_mday;
-    st->wHour = (uint16_t)tm.tm_hour;          st->wMinute = (uint16_t)tm.tm_min;
-    st->wSecond = (uint16_t)tm.tm_sec;         st->wMilliseconds = 0;
-    return 1;
-}
-
 int16_t PfmWriteTime(SystemTime st)   /* passed by value */
 {
     Meter m;
@@ -192,11 +177,6 @@ int16_t PfmReadBestValue(int32_t *best)
     if (!best || !load(&m)) return 0;
     *best = m.best;
     return 1;
-}
-
-int16_t PfmWriteBestValue(int32_t best)
-{
-    return (int16_t)(best >= 0 && store("best", best));
 }
 
 int32_t PfmDisconnect(void)
