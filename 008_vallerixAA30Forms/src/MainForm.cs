@@ -392,7 +392,6 @@ namespace vallerix.AA3_0.Forms
 				time.wSecond = (ushort)dtNow.Second;
 				PFMDLL.PfmWriteTime(time);
 			}
-			this.SetButtonState();
 		}
 
 		/// <summary>
