@@ -54,7 +54,7 @@ namespace PeakFlow.Tests
 			Tick(form);
 			Assert.True(Argument.gProtocal.bolConnected);
 			Assert.Equal("Абр", Argument.gPatient.SelectedID);
-			Assert.Equal("Абр", TestData.Get<vallerix.AA3_0.Control.patientSelectorPanel>(form.patientPanel, "patientSelector").strSelectedItem);
+			Assert.Equal("Абр", TestData.List(form).strSelectedItem);
 			Assert.InRange(int.Parse(Line("clock_offset")), -5, 5);
 			Assert.True(Said(globalDefinition.Main_AA_Connect_1 + 5 + globalDefinition.Main_AA_Connect_2));
 
@@ -77,7 +77,7 @@ namespace PeakFlow.Tests
 			MainForm form = TestData.Window("Абрамова");
 			File.WriteAllText(meter, "id 0\n");
 			Tick(form);
-			TestData.Get<vallerix.AA3_0.Control.patientSelectorPanel>(form.patientPanel, "patientSelector").InputIDthenSetSelectedIndex("Абр");
+			TestData.Select(form, "Абр");
 			StartTests.Press(form.patientButtons, "BtnSend");
 			Assert.Equal("1", Line("id"));
 			Assert.Equal("Абр", IDSynopsisManager.InputFirmwareIDReturnID(1));
@@ -91,7 +91,7 @@ namespace PeakFlow.Tests
 			MainForm form = TestData.Window("Абрамова", "Борисова");
 			File.WriteAllText(meter, "id 0\nbest 480\nreading 2026-12-01 08:00:00 420 3.10\nreading 2026-12-02 20:30:00 440 3.25\n");
 			Tick(form);
-			TestData.Get<vallerix.AA3_0.Control.patientSelectorPanel>(form.patientPanel, "patientSelector").InputIDthenSetSelectedIndex("Абр");
+			TestData.Select(form, "Абр");
 			TestData.Answer = box => DialogResult.Yes;
 			StartTests.Press(form.patientButtons, "BtnData");
 			DataSet ds = TestData.OnDisk();
@@ -103,7 +103,7 @@ namespace PeakFlow.Tests
 			Assert.Single(ds.Tables["DataTransferLog"].Select("ID = 'Абр'"));
 			Assert.True(Said(globalDefinition.DataTransfer_content_1 + 2 + globalDefinition.DataTransfer_content_2));
 
-			TestData.Get<vallerix.AA3_0.Control.patientSelectorPanel>(form.patientPanel, "patientSelector").InputIDthenSetSelectedIndex("Бор");
+			TestData.Select(form, "Бор");
 			TestData.Answer = box => DialogResult.No;
 			StartTests.Press(form.patientButtons, "BtnData");
 			rows = TestData.OnDisk().Tables["MeasureRec"].Select("ID = 'Бор'");
@@ -119,7 +119,7 @@ namespace PeakFlow.Tests
 			Tick(form);
 			Tick(form);
 			Assert.False(Argument.gProtocal.bolConnected);
-			TestData.Get<vallerix.AA3_0.Control.patientSelectorPanel>(form.patientPanel, "patientSelector").InputIDthenSetSelectedIndex("Абр");
+			TestData.Select(form, "Абр");
 			StartTests.Press(form.patientButtons, "BtnData");
 			StartTests.Press(form.patientButtons, "BtnSend");
 			Assert.Empty(TestData.Dialogs);

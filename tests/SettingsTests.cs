@@ -15,17 +15,6 @@ namespace PeakFlow.Tests
 	/// <summary>Settings, traffic light, variate pillar and help, as the main window opens them.</summary>
 	public class SettingsTests
 	{
-		static FilletTextBox Box(object owner, string name)
-		{
-			return TestData.Get<FilletTextBox>(owner, name);
-		}
-
-		static void Select(MainForm form, string id)
-		{
-			TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector").InputIDthenSetSelectedIndex(id);
-			Application.DoEvents();
-		}
-
 		static void GraphMenu(MainForm form, Button button, int cell)
 		{
 			StartTests.Press(form.northPanel, "BtnGraph");
@@ -37,18 +26,18 @@ namespace PeakFlow.Tests
 		public void SettingsSavedComeBackAfterARestartAndChangeHowADateShows()
 		{
 			MainForm form = TestData.Window();
-			Select(form, "632003-452");
-			Assert.Equal("08.11.2003", Box(form.patientPanel, "txtLast").strLabel);
+			TestData.Select(form, "632003-452");
+			Assert.Equal("08.11.2003", TestData.Box(form.patientPanel, "txtLast").strLabel);
 			TestData.Answer = box =>
 			{
-				Box(box, "txtDF").strText = globalDefinition.SelectBox_yyyy;
-				Box(box, "txtTF").strText = globalDefinition.SelectBox_12_hours;
-				Box(box, "txtSF").strText = globalDefinition.Main_ID;
+				TestData.Box(box, "txtDF").strText = globalDefinition.SelectBox_yyyy;
+				TestData.Box(box, "txtTF").strText = globalDefinition.SelectBox_12_hours;
+				TestData.Box(box, "txtSF").strText = globalDefinition.Main_ID;
 				TestData.Get<ScrollTextBox>(box, "srltxtInf").strText = "Д-р Иванова\r\nПоликлиника 3";
 				return DialogResult.Yes;
 			};
 			StartTests.Press(form.southPanel, "BtnSetting");
-			Assert.Equal("2003.11.08", Box(form.patientPanel, "txtLast").strLabel);
+			Assert.Equal("2003.11.08", TestData.Box(form.patientPanel, "txtLast").strLabel);
 			form.Close();
 
 			DataBase.gDS = new DataSet("AA3_0");
@@ -62,7 +51,7 @@ namespace PeakFlow.Tests
 
 			MainForm again = new MainForm();
 			again.Show();
-			patientSelectorPanel list = TestData.Get<patientSelectorPanel>(again.patientPanel, "patientSelector");
+			patientSelectorPanel list = TestData.List(again);
 			list.strSearch = "632";
 			WindowTests.ClickArrow(TestData.Get<FilletTextBox>(list, "txtSearch"));
 			Assert.Equal("632003-452", list.strSelectedItem);
@@ -73,12 +62,12 @@ namespace PeakFlow.Tests
 		public void TrafficLightIsStoredWithThePatientAndABadPairOfRatesIsRefused()
 		{
 			MainForm form = TestData.Window("Абрамова");
-			Select(form, "632003-452");
+			TestData.Select(form, "632003-452");
 			GraphMenu(form, form.btnTraffic, 1);
 			Assert.Equal(globalDefinition.Main_Set_Traffoc_Sample, TestData.Dialogs.Single().Split(new[] { ": " }, 3, StringSplitOptions.None)[2]);
 
 			StartTests.Press(form.northPanel, "Btnpatient");
-			Select(form, "Абр");
+			TestData.Select(form, "Абр");
 			string[] rates = { "50", "60", "101", "60", "85", "60" };
 			int attempt = 0;
 			TestData.Answer = box =>
@@ -86,9 +75,9 @@ namespace PeakFlow.Tests
 				if (!(box is SetTrafficDialogBox))
 					return DialogResult.Yes;
 				TestData.Get<vallerix.AA3_0.Component.RadioButton>(box, "radSet").Checked = true;
-				Box(box, "txtTarget").strText = "500";
-				Box(box, "txtRateH").strText = rates[attempt++];
-				Box(box, "txtRateL").strText = rates[attempt++];
+				TestData.Box(box, "txtTarget").strText = "500";
+				TestData.Box(box, "txtRateH").strText = rates[attempt++];
+				TestData.Box(box, "txtRateL").strText = rates[attempt++];
 				box.btnYes.PerformClick();
 				return DialogResult.None;
 			};
@@ -107,15 +96,15 @@ namespace PeakFlow.Tests
 		public void VariatePillarSettingChangesTheRatesTheChartUses()
 		{
 			MainForm form = TestData.Window();
-			Select(form, "632003-452");
+			TestData.Select(form, "632003-452");
 			string[] rates = { "10", "40", "45", "15" };
 			int attempt = 0;
 			TestData.Answer = box =>
 			{
 				if (!(box is SetVariateDialogBox))
 					return DialogResult.Yes;
-				Box(box, "txtRateH").strText = rates[attempt++];
-				Box(box, "txtRateL").strText = rates[attempt++];
+				TestData.Box(box, "txtRateH").strText = rates[attempt++];
+				TestData.Box(box, "txtRateL").strText = rates[attempt++];
 				box.btnYes.PerformClick();
 				return DialogResult.None;
 			};
@@ -209,7 +198,7 @@ namespace PeakFlow.Tests
 			Port(form, "btnExport", folder, "out");
 			Assert.Equal(new[] { "632003-452.datAA3XML", "Абр.datAA3XML" }, Directory.GetFiles(folder + "/out").Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray());
 
-			Select(form, "Абр");
+			TestData.Select(form, "Абр");
 			Port(form, "btnCSV", folder, "out");
 			string[] csv = File.ReadAllLines(folder + "/out/Абр.csv");
 			Assert.Equal("Фамилия,Абрамова", csv[0].TrimStart('\uFEFF'));
@@ -224,7 +213,7 @@ namespace PeakFlow.Tests
 			Assert.Equal("Абрамова", ds.Tables["Patient"].Select("ID = 'Абр'").Single()["FamilyName"]);
 			Assert.Equal(new[] { 300, 310 }, ds.Tables["MeasureRec"].Select("ID = 'Абр'", "MeasureID ASC").Select(r => (int)r["PEFValue"]).ToArray());
 			Assert.Equal(28, ds.Tables["MeasureRec"].Select("ID = '632003-452'").Length);
-			Assert.Equal(2, TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector").intItems);
+			Assert.Equal(2, TestData.List(form).intItems);
 			form.Close();
 		}
 	}

@@ -13,20 +13,10 @@ namespace PeakFlow.Tests
 	/// <summary>Each job of the main window, clicked through as a user does.</summary>
 	public class StartTests
 	{
-		static void Type(MainForm form, string box, string text)
-		{
-			TestData.Get<FilletTextBox>(form.patientPanel, box).strText = text;
-		}
-
 		public static void Press(object panel, string button)
 		{
 			TestData.Call(panel, button + "_Click", panel, EventArgs.Empty);
 			Application.DoEvents();
-		}
-
-		static patientSelectorPanel List(MainForm form)
-		{
-			return TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector");
 		}
 
 		static DataRow Patient(string id)
@@ -39,12 +29,12 @@ namespace PeakFlow.Tests
 		{
 			MainForm form = TestData.Window();
 			Press(form.patientButtons, "BtnNew");
-			Type(form, "txtFamily", "Васильева");
-			Type(form, "txtGiven", "Ольга");
-			Type(form, "txtID", "V-1");
+			TestData.Box(form.patientPanel, "txtFamily").strText = "Васильева";
+			TestData.Box(form.patientPanel, "txtGiven").strText = "Ольга";
+			TestData.Box(form.patientPanel, "txtID").strText = "V-1";
 			Press(form.southPanel, "BtnSave");
 			Assert.Equal("Васильева", Patient("V-1")["FamilyName"]);
-			patientSelectorPanel list = List(form);
+			patientSelectorPanel list = TestData.List(form);
 			Assert.Equal("V-1", list.strSelectedItem);
 			Assert.Equal(2, list.intItems);
 			Assert.Empty(TestData.Dialogs);
@@ -52,23 +42,17 @@ namespace PeakFlow.Tests
 		}
 	
 
-		static void Select(MainForm form, string id)
-		{
-			List(form).InputIDthenSetSelectedIndex(id);
-			Application.DoEvents();
-		}
-
 		[Fact]
 		public void EditedPatientIsSaved()
 		{
 			MainForm form = TestData.Window("Абрамова");
-			Select(form, "Абр");
-			Type(form, "txtGiven", "Мария");
-			Type(form, "txtID", "A-2");
+			TestData.Select(form, "Абр");
+			TestData.Box(form.patientPanel, "txtGiven").strText = "Мария";
+			TestData.Box(form.patientPanel, "txtID").strText = "A-2";
 			Press(form.southPanel, "BtnSave");
 			Assert.Null(Patient("Абр"));
 			Assert.Equal("Мария", Patient("A-2")["GivenNames"]);
-			Assert.Equal("A-2", List(form).strSelectedItem);
+			Assert.Equal("A-2", TestData.List(form).strSelectedItem);
 			form.Close();
 		}
 
@@ -78,7 +62,7 @@ namespace PeakFlow.Tests
 			MainForm form = TestData.Window("Абрамова");
 			Argument.gPatient.SelectedID = "Абр";
 			DataLayerTests.SaveReadings(300, 310);
-			Select(form, "Абр");
+			TestData.Select(form, "Абр");
 
 			TestData.Answer = box => DialogResult.No;
 			Press(form.patientButtons, "BtnDelete");
@@ -90,7 +74,7 @@ namespace PeakFlow.Tests
 			Assert.Null(Patient("Абр"));
 			Assert.Empty(ds.Tables["MeasureRec"].Select("ID = 'Абр'"));
 			Assert.NotEmpty(ds.Tables["MeasureRec"].Select("ID = '632003-452'"));
-			Assert.Equal(1, List(form).intItems);
+			Assert.Equal(1, TestData.List(form).intItems);
 			Assert.Equal(2, TestData.Dialogs.Count);
 			form.Close();
 		}
@@ -102,7 +86,7 @@ namespace PeakFlow.Tests
 			Press(form.northPanel, "BtnGraph");
 			Assert.False(form.pnlGraph.Visible);
 
-			Select(form, "632003-452");
+			TestData.Select(form, "632003-452");
 			Press(form.northPanel, "BtnGraph");
 			Assert.True(form.pnlGraph.Visible);
 			Assert.False(form.pnlPatient.Visible);
@@ -127,7 +111,7 @@ namespace PeakFlow.Tests
 		public void ShowRankingListFillsTheRankingBox()
 		{
 			MainForm form = TestData.Window();
-			Select(form, "632003-452");
+			TestData.Select(form, "632003-452");
 			Press(form.northPanel, "BtnGraph");
 			form.btnRank.PerformClick();
 			Assert.True(form.sltMenu.Visible);
@@ -146,8 +130,8 @@ namespace PeakFlow.Tests
 		public void QuitOffersToSaveAnEditAndWritesTheFileBack()
 		{
 			MainForm form = TestData.Window("Абрамова");
-			Select(form, "Абр");
-			Type(form, "txtGiven", "Мария");
+			TestData.Select(form, "Абр");
+			TestData.Box(form.patientPanel, "txtGiven").strText = "Мария";
 			Press(form.southPanel, "BtnQuit");
 			Assert.Single(TestData.Dialogs);
 			Assert.Equal("Мария", Patient("Абр")["GivenNames"]);

@@ -12,16 +12,6 @@ namespace PeakFlow.Tests
 	/// <summary>The panels and dialogs as the main window joins them.</summary>
 	public class WindowTests
 	{
-		static patientSelectorPanel List(MainForm form)
-		{
-			return TestData.Get<patientSelectorPanel>(form.patientPanel, "patientSelector");
-		}
-
-		static string Text(MainForm form, string box)
-		{
-			return TestData.Get<FilletTextBox>(form.patientPanel, box).strText;
-		}
-
 		/// <summary>A click on the arrow square of a FilletTextBox.</summary>
 		public static void ClickArrow(FilletTextBox box)
 		{
@@ -32,7 +22,7 @@ namespace PeakFlow.Tests
 		public void SamplePatientIsListedAndASearchByNameSelectsIt()
 		{
 			MainForm form = TestData.Window();
-			patientSelectorPanel list = List(form);
+			patientSelectorPanel list = TestData.List(form);
 			Assert.Equal(new[] { "632003-452" }, new[] { list.strArrayItemDetail[0, 2] });
 			Assert.StartsWith(Argument.gPatientSample.FamilyName, list.strArrayItem[0]);
 
@@ -40,9 +30,9 @@ namespace PeakFlow.Tests
 			ClickArrow(TestData.Get<FilletTextBox>(list, "txtSearch"));
 			Assert.Equal(0, list.intSelectedIndex);
 			Assert.Equal("632003-452", Argument.gPatient.SelectedID);
-			Assert.Equal(Argument.gPatientSample.FamilyName, Text(form, "txtFamily"));
-			Assert.Equal("632003-452", Text(form, "txtID"));
-			Assert.Equal("Мужской", Text(form, "txtSex"));
+			Assert.Equal(Argument.gPatientSample.FamilyName, TestData.Box(form.patientPanel, "txtFamily").strText);
+			Assert.Equal("632003-452", TestData.Box(form.patientPanel, "txtID").strText);
+			Assert.Equal("Мужской", TestData.Box(form.patientPanel, "txtSex").strText);
 			form.Close();
 		}
 	
@@ -51,7 +41,7 @@ namespace PeakFlow.Tests
 		public void AClickOnAnotherRowSelectsItAndAClickOnTheSelectedRowRaisesNothing()
 		{
 			MainForm form = TestData.Window("Абрамова");
-			patientSelectorPanel list = List(form);
+			patientSelectorPanel list = TestData.List(form);
 			int raised = 0;
 			list.geventSelectedItem += delegate { raised++; };
 			ListRimBox rows = TestData.Get<ListRimBox>(list, "listRimBox");
@@ -67,7 +57,7 @@ namespace PeakFlow.Tests
 			Assert.Equal(2, raised);
 			Assert.Equal(0, list.intSelectedIndex);
 			Assert.Equal(1, list.intBeforeSelectedIndex);
-			Assert.Equal("Абрамова", Text(form, "txtFamily"));
+			Assert.Equal("Абрамова", TestData.Box(form.patientPanel, "txtFamily").strText);
 
 			TestData.Click(rows, 10, 10);
 			Assert.Equal(2, raised);
