@@ -196,6 +196,9 @@ namespace vallerix.AA3_0.Component
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged (e);
+			// Under Mono a paint that changes the window's shape is lost, so the ellipse is set
+			// here, before the first paint.
+			PaintButtonBackGround();
 			Invalidate() ;
 			Update() ;
 		}
