@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using vallerix.AA3_0.Component;
 using vallerix.AA3_0.Container;
 using vallerix.AA3_0.Control;
 using vallerix.AA3_0.Forms;
@@ -25,34 +26,41 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void NewPatientTypedInAndSavedStandsInTheFileAndTheList()
+		public void NewPatientTypedInAndSavedStandsInTheFileAndTheListSelectedAndShown()
 		{
-			MainForm form = TestData.Window();
+			// A click on the first row, then on the sample patient: the row left is the one that
+			// the new patient's row takes.
+			MainForm form = TestData.Window("Абрамова");
+			TestData.Click(TestData.Get<ListRimBox>(TestData.List(form), "listRimBox"), 10, 14);
+			TestData.Click(TestData.Get<ListRimBox>(TestData.List(form), "listRimBox"), 10, 28 + 14);
 			Press(form.patientButtons, "BtnNew");
-			TestData.Box(form.patientPanel, "txtFamily").strText = "Васильева";
+			TestData.Box(form.patientPanel, "txtFamily").strText = "Петрова";
 			TestData.Box(form.patientPanel, "txtGiven").strText = "Ольга";
-			TestData.Box(form.patientPanel, "txtID").strText = "V-1";
+			TestData.Box(form.patientPanel, "txtID").strText = "P-1";
 			Press(form.southPanel, "BtnSave");
-			Assert.Equal("Васильева", Patient("V-1")["FamilyName"]);
+			Assert.Equal("Петрова", Patient("P-1")["FamilyName"]);
 			patientSelectorPanel list = TestData.List(form);
-			Assert.Equal("V-1", list.strSelectedItem);
-			Assert.Equal(2, list.intItems);
+			Assert.Equal("P-1", list.strSelectedItem);
+			Assert.Equal(3, list.intItems);
+			Assert.Equal("Петрова", TestData.Box(form.patientPanel, "txtFamily").strText);
 			Assert.Empty(TestData.Dialogs);
 			form.Close();
 		}
-	
 
 		[Fact]
-		public void EditedPatientIsSaved()
+		public void EditedPatientWhoseRowMovesIsSavedSelectedAndShown()
 		{
 			MainForm form = TestData.Window("Абрамова");
 			TestData.Select(form, "Абр");
-			TestData.Box(form.patientPanel, "txtGiven").strText = "Мария";
-			TestData.Box(form.patientPanel, "txtID").strText = "A-2";
+			TestData.Box(form.patientPanel, "txtFamily").strText = "Яковлева";
+			TestData.Box(form.patientPanel, "txtID").strText = "Я-2";
 			Press(form.southPanel, "BtnSave");
 			Assert.Null(Patient("Абр"));
-			Assert.Equal("Мария", Patient("A-2")["GivenNames"]);
-			Assert.Equal("A-2", TestData.List(form).strSelectedItem);
+			Assert.Equal("Яковлева", Patient("Я-2")["FamilyName"]);
+			Assert.Equal("Я-2", TestData.List(form).strSelectedItem);
+			Assert.Equal(1, TestData.List(form).intSelectedIndex);
+			Assert.Equal("Яковлева", TestData.Box(form.patientPanel, "txtFamily").strText);
+			Assert.Equal("Я-2", Argument.gPatient.SelectedID);
 			form.Close();
 		}
 
@@ -127,9 +135,17 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void QuitOffersToSaveAnEditAndWritesTheFileBack()
+		public void QuitOffersToSaveAnEditOnceAndWritesTheFileBackOnYesOnly()
 		{
 			MainForm form = TestData.Window("Абрамова");
+			TestData.Select(form, "Абр");
+			TestData.Box(form.patientPanel, "txtGiven").strText = "Мария";
+			TestData.Answer = box => DialogResult.No;
+			Press(form.southPanel, "BtnQuit");
+			Assert.Single(TestData.Dialogs);
+			Assert.Equal("Анна", Patient("Абр")["GivenNames"]);
+
+			form = TestData.Window("Абрамова");
 			TestData.Select(form, "Абр");
 			TestData.Box(form.patientPanel, "txtGiven").strText = "Мария";
 			Press(form.southPanel, "BtnQuit");

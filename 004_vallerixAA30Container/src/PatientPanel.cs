@@ -1203,7 +1203,8 @@ namespace vallerix.AA3_0.Container
                     strSelectedIDTemp = this.patientSelector.strSelectedIDTarget;
 
                     // The list is rebuilt from the database, so the selection is restored by ID,
-                    // not by index.
+                    // not by index: the old index names another row once the rows have moved.
+                    this.patientSelector.intSelectedIndex = -1;
                     this.ReSet();
                     if ((enumTemp == enumMainCommand.Select))
                     {

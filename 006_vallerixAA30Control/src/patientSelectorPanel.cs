@@ -236,7 +236,8 @@ namespace vallerix.AA3_0.Control
 
 		#region Public Property
 		/// <summary>
-		/// The rows as shown; the getter returns the very array set. The selection is kept.
+		/// The rows as shown; the getter returns the very array set. The selection is kept (the
+		/// list is rebuilt with the same rows when edits are dropped); the row left before is not.
 		/// </summary>
 		public string[] strArrayItem
 		{
@@ -244,6 +245,7 @@ namespace vallerix.AA3_0.Control
 			set
 			{
 				this.mstrArrayItem = value;
+				this.mintBeforeSelectedIndex = -1;
 				this.listRimBox.strArrayItem = value;
 				this.ControlsLocation();
 			}
@@ -302,11 +304,12 @@ namespace vallerix.AA3_0.Control
 		}
 
 		/// <summary>
-		/// The ID to select again once the list is reloaded: the selected row's ID.
+		/// The ID to select again once the list is reloaded: the one the selected patient has now,
+		/// which a save of a changed ID has just stored in Argument.gPatient.SelectedID.
 		/// </summary>
 		public string strSelectedIDTarget
 		{
-			get		{return this.strSelectedItem;}
+			get		{return Argument.gPatient.SelectedID;}
 		}
 
 		/// <summary>

@@ -276,6 +276,9 @@ namespace vallerix.AA3_0.Forms
 		public void Quit()
 		{
 			this.patientPanel.CheckEditWhenExit();
+			// After No the boxes still hold the edit; shown anew from the list, they hold none,
+			// so PatientPanel.Dispose asks no second question while the program closes.
+			this.patientPanel.ReSet();
 			PFMDLL.PfmDisconnect();
 			DataBase.DataManager.Quit(false);
 		}

@@ -18,6 +18,9 @@ namespace vallerix.AA3_0.Forms
 			try
 			{
 				Program.Start();
+				// Mono would otherwise print an exception of an event handler and close every
+				// window, leaving this loop running: it is to reach the catch below.
+				Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { throw e.Exception; };
 				Application.Run(new MainForm());
 			}
 			catch (Exception ex)
