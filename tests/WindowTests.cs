@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using vallerix.AA3_0.Component;
+using vallerix.AA3_0.Component.Common;
 using vallerix.AA3_0.Container;
 using vallerix.AA3_0.Control;
 using vallerix.AA3_0.Forms;
@@ -63,6 +64,31 @@ namespace PeakFlow.Tests
 			Assert.Equal(2, raised);
 			Assert.Equal(1, list.intBeforeSelectedIndex);
 			form.Close();
+		}
+
+		[Fact]
+		public void PrintAsksForAPatientFirstAndOnTheGraphPageOffersThePefAndFev1Reports()
+		{
+			MainForm form = TestData.Window();
+			StartTests.Press(form.southPanel, "BtnPrint");
+			Assert.EndsWith(globalDefinition.Main_Print_Select, Assert.Single(TestData.Dialogs));
+
+			TestData.Select(form, "632003-452");
+			StartTests.Press(form.northPanel, "BtnGraph");
+			Assert.Equal("", PrintReportsDisabled());
+			StartTests.Press(form.northPanel, "Btnpatient");
+			Assert.Equal(globalDefinition.PrePrint_PEF + "," + globalDefinition.PrePrint_FEV1, PrintReportsDisabled());
+			form.Close();
+		}
+
+		/// <summary>The reports that the print preview, as it loads, offers greyed out.</summary>
+		static string PrintReportsDisabled()
+		{
+			using (PreviewPrintDialogBox box = new PreviewPrintDialogBox())
+			{
+				TestData.Call(box, "PreviewPrintDialogBox_Load", box, EventArgs.Empty);
+				return TestData.Get<SelectBox>(box, "sltBox").strDisableItems;
+			}
 		}
 	}
 }

@@ -535,6 +535,9 @@ namespace vallerix.AA3_0.Container
             // Landscape is set again on the same document before printing, so the printout keeps
             // the orientation it was previewed in.
             mpd.DefaultPageSettings.Landscape = true;
+            // Under Mono the document keeps the preview's print controller, which sends nothing
+            // to the printer.
+            mpd.PrintController = new StandardPrintController();
             mpd.Print();
 
             this.Activate();

@@ -147,6 +147,7 @@ namespace vallerix.AA3_0.Forms
 			if (this.northPanel.TabPageNo == vallerix.AA3_0.Container.Common.enumTabPage.graphPage)
 			{
 				this.patientPanel.CheckEditWhenExit();
+				Argument.gMainState.Inf = enumMainState.Chart;
 				this.pnlPatient.Visible = false;
 				this.pnlGraph.Visible = true;
 				this.dataPanel.ChangePatientChartInf();
@@ -154,6 +155,7 @@ namespace vallerix.AA3_0.Forms
 			else
 			{
 				this.sltMenu.Visible = false;
+				Argument.gMainState.Inf = enumMainState.Patient;
 				this.pnlGraph.Visible = false;
 				this.pnlPatient.Visible = true;
 			}
@@ -211,7 +213,11 @@ namespace vallerix.AA3_0.Forms
 					this.SetButtonState();
 					break;
 				case vallerix.AA3_0.Container.Common.enumSouthPanelButton.print:
-					if (PrinterSettings.InstalledPrinters.Count == 0)
+					if (Argument.gPatient.SelectedID.Length == 0)
+					{
+						DialogBox.MessageBox(globalDefinition.Main_Print_Title, globalDefinition.Main_Print_Select, enumDialogFormat.OK);
+					}
+					else if (PrinterSettings.InstalledPrinters.Count == 0)
 					{
 						DialogBox.MessageBox(globalDefinition.Main_Print_Title, globalDefinition.Main_Add_Printer_1 + " " + globalDefinition.Main_Add_Printer_2, enumDialogFormat.OK);
 					}
