@@ -18,7 +18,8 @@
  *   clock_offset -30                       meter clock minus host local clock, seconds
  *   best 450                               personal best PEF, L/min; absent = 0
  *   reading 2026-12-01 08:00:00 420 3.10   stored reading: local date, time,
- *                                          PEF (L/min), FEV1 (L); at most 400
+ *                                          PEF (L/min), FEV1 (L); at most 400;
+ *                                          PfmClearMemory drops these lines
  *
  * Entry points (C# signatures in PFMDLL.cs): functions returning C# bool return
  * a 4-byte BOOL (1 true, 0 false); functions returning C# short return 1 on
@@ -85,9 +86,10 @@ static int load(Meter *m)
     return 1;
 }
 
-/* Sets "key value" in the state file: replaces the first line for key, or
- * appends one; all other lines are kept.  Writes a temp file, then renames. */
-static int store(const char *key, long long value)
+/* Rewrites the state file: with a value, sets "key value" (replaces the first
+ * line for key, or appends one); without one, drops every line for key.  All
+ * other lines are kept.  Writes a temp file, then renames. */
+static int rewrite(const char *key, const long long *value)
 {
     const char *path = state_path();
     FILE *in = path ? fopen(path, "r") : NULL, *out;
@@ -97,18 +99,23 @@ static int store(const char *key, long long value)
     snprintf(tmp, sizeof tmp, "%s.tmp", path);
     if (!(out = fopen(tmp, "w"))) { fclose(in); return 0; }
     while (fgets(line, sizeof line, in)) {
-        if (!done && sscanf(line, " %63s", k) == 1 && strcmp(k, key) == 0) {
-            fprintf(out, "%s %lld\n", key, value);
+        if ((!value || !done) && sscanf(line, " %63s", k) == 1 && strcmp(k, key) == 0) {
+            if (value) fprintf(out, "%s %lld\n", key, *value);
             done = 1;
         } else {
             fputs(line, out);
             if (!strchr(line, '\n')) fputc('\n', out);
         }
     }
-    if (!done) fprintf(out, "%s %lld\n", key, value);
+    if (!done && value) fprintf(out, "%s %lld\n", key, *value);
     fclose(in);
     if (fclose(out) != 0 || rename(tmp, path) != 0) { remove(tmp); return 0; }
     return 1;
+}
+
+static int store(const char *key, long long value)
+{
+    return rewrite(key, &value);
 }
 
 static uint16_t day_of_week(int y, int m, int d)   /* 0 = Sunday (Sakamoto) */
@@ -169,6 +176,12 @@ int16_t PfmReadMemory(int32_t *total, PfmData *data)
     }
     *total = m.count;
     return 1;
+}
+
+/* Empties the meter's memory: the reading lines go, the rest stays. */
+int16_t PfmClearMemory(void)
+{
+    return (int16_t)rewrite("reading", NULL);
 }
 
 int16_t PfmReadBestValue(int32_t *best)

@@ -33,6 +33,16 @@ namespace PeakFlow.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>The transfer's progress bar run to its end, one tick at a time.</summary>
+		static void FinishBar(MainForm form)
+		{
+			while (!form.progressBar.IsDisposed)
+				TestData.Call(form.progressBar, "Timer1_Tick", null, EventArgs.Empty);
+			Application.DoEvents();
+		}
+
+		const string Readings = "reading 2026-12-01 08:00:00 420 3.10\nreading 2026-12-02 20:30:00 440 3.25\n";
+
 		static bool Said(string text)
 		{
 			return TestData.Dialogs.Any(d => d.EndsWith(": " + text));
@@ -50,8 +60,11 @@ namespace PeakFlow.Tests
 			Argument.gPatient.SelectedID = "Абр";
 			IDSynopsisManager.SaveDatabase(5);
 			Argument.gPatient.SelectedID = "";
-			File.WriteAllText(meter, "id 5\nclock_offset 3600\n");
+			File.WriteAllText(meter, "id 5\nclock_offset 3600\n" + Readings);
 			Tick(form);
+			FinishBar(form);
+			Assert.True(Said(globalDefinition.Main_Has_Data_Content));
+			Assert.Equal(2, TestData.OnDisk().Tables["MeasureRec"].Select("ID = 'Абр'").Length);
 			Assert.True(Argument.gProtocal.bolConnected);
 			Assert.Equal("Абр", Argument.gPatient.SelectedID);
 			Assert.Equal("Абр", TestData.List(form).strSelectedItem);
@@ -86,26 +99,38 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void DataTransferStoresTheReadingsWithALogRowAndTheBestValueAsTheUserAnswers()
+		public void DataTransferStoresTheReadingsOnceWithALogRowAfterTheBarAndAsksTheBestValueOnce()
 		{
 			MainForm form = TestData.Window("Абрамова", "Борисова");
-			File.WriteAllText(meter, "id 0\nbest 480\nreading 2026-12-01 08:00:00 420 3.10\nreading 2026-12-02 20:30:00 440 3.25\n");
+			File.WriteAllText(meter, "id 0\nbest 430\n");
 			Tick(form);
+			File.AppendAllText(meter, Readings);
 			TestData.Select(form, "Абр");
 			TestData.Answer = box => DialogResult.Yes;
 			StartTests.Press(form.patientButtons, "BtnData");
+			Assert.DoesNotContain("reading", File.ReadAllText(meter));
+			Assert.False(Said(globalDefinition.DataTransfer_content_1 + 2 + globalDefinition.DataTransfer_content_2));
+			FinishBar(form);
 			DataSet ds = TestData.OnDisk();
 			DataRow[] rows = ds.Tables["MeasureRec"].Select("ID = 'Абр'", "MeasureID ASC");
 			Assert.Equal(new[] { 420, 440 }, rows.Select(r => (int)r["PEFValue"]).ToArray());
 			Assert.Equal(new DateTime(2026, 12, 2, 20, 30, 0), rows[1]["MeasureDate"]);
 			Assert.Equal(3.25f, (float)rows[1]["FEV1Value"]);
-			Assert.All(rows, r => Assert.Equal(480, (int)r["BestValue"]));
+			Assert.All(rows, r => Assert.Equal(430, (int)r["BestValue"]));
 			Assert.Single(ds.Tables["DataTransferLog"].Select("ID = 'Абр'"));
 			Assert.True(Said(globalDefinition.DataTransfer_content_1 + 2 + globalDefinition.DataTransfer_content_2));
 
+			TestData.Dialogs.Clear();
+			StartTests.Press(form.patientButtons, "BtnData");
+			FinishBar(form);
+			Assert.Equal(2, TestData.OnDisk().Tables["MeasureRec"].Select("ID = 'Абр'").Length);
+			Assert.Single(TestData.Dialogs);
+
+			File.AppendAllText(meter, Readings);
 			TestData.Select(form, "Бор");
 			TestData.Answer = box => DialogResult.No;
 			StartTests.Press(form.patientButtons, "BtnData");
+			FinishBar(form);
 			rows = TestData.OnDisk().Tables["MeasureRec"].Select("ID = 'Бор'");
 			Assert.Equal(2, rows.Length);
 			Assert.All(rows, r => Assert.Equal(0, (int)r["BestValue"]));

@@ -34,6 +34,8 @@ namespace vallerix.AA3_0.Forms
 		public Button btnData;
 		public SelectBox sltMenu;
 		public PFMProtocal protocal;
+		public vallerix.AA3_0.Component.ProgressBar progressBar;
+		private int intTransferred;
 
 		public MainForm()
 		{
@@ -401,6 +403,13 @@ namespace vallerix.AA3_0.Forms
 				time.wSecond = (ushort)dtNow.Second;
 				PFMDLL.PfmWriteTime(time);
 			}
+			int intTotal = 0;
+			PFMDLL.PfmData data = new PFMDLL.PfmData();
+			if (PFMDLL.PfmReadMemory(ref intTotal, ref data) == 1 && intTotal > 0
+				&& DialogBox.MessageBox(globalDefinition.Main_Has_Data_Title, globalDefinition.Main_Has_Data_Content, enumDialogFormat.YesNo) == DialogResult.Yes)
+			{
+				this.DataTransfer();
+			}
 		}
 
 		/// <summary>
@@ -458,20 +467,34 @@ namespace vallerix.AA3_0.Forms
 			PFMDLL.PfmReadBestValue(ref intBest);
 			Argument.MeasureBestValue = intBest;
 			Argument.CheckBestValue = "NoChange";
-			if (intBest != Argument.gPatient.BestValue && DialogBox.MessageBox(globalDefinition.Main_Warning, globalDefinition.Main_New_Best_1 + intBest
+			if (intBest != Argument.gPatient.MeasureBestValue && DialogBox.MessageBox(globalDefinition.Main_Warning, globalDefinition.Main_New_Best_1 + intBest
 				+ globalDefinition.Main_New_Best_2 + globalDefinition.Main_New_Best_3, enumDialogFormat.YesNo) == DialogResult.Yes)
 			{
 				Argument.CheckBestValue = "Update";
 			}
 			MeasureManager.SaveDatabase(arryMeasures);
+			PFMDLL.PfmClearMemory();
 			TransferManager.ReadTransfers();
-			TransferManager.SaveDatabase();
-			DialogBox.MessageBox(globalDefinition.GarphBtn_Data, globalDefinition.DataTransfer_content_1 + intTotal + globalDefinition.DataTransfer_content_2, enumDialogFormat.OK);
+			// The bar stores the transfer log and counts from where it stopped: one a transfer.
+			this.intTransferred = intTotal;
+			this.progressBar = new vallerix.AA3_0.Component.ProgressBar();
+			this.progressBar.Bounds = new Rectangle((this.ClientSize.Width - 300) / 2, this.ClientSize.Height / 2, 300, 12);
+			this.progressBar.geventAfterProgress += new EventHandler(this.progressBar_geventAfterProgress);
+			this.Controls.Add(this.progressBar);
+			this.progressBar.BringToFront();
+			this.progressBar.TriggerProgress();
 			this.patientPanel.dtLastTransferDate = DateTime.Now.Date;
 			MeasureManager.ReadMeasuresRank();
 			Argument.SetBestValue();
 			if (this.pnlGraph.Visible)
 				this.dataPanel.ChangePatientChartInf();
+		}
+
+		private void progressBar_geventAfterProgress(object sender, EventArgs e)
+		{
+			this.Controls.Remove((System.Windows.Forms.Control)sender);
+			((System.Windows.Forms.Control)sender).Dispose();
+			DialogBox.MessageBox(globalDefinition.GarphBtn_Data, globalDefinition.DataTransfer_content_1 + this.intTransferred + globalDefinition.DataTransfer_content_2, enumDialogFormat.OK);
 		}
 		#endregion
 	}
