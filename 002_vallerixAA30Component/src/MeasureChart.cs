@@ -1157,17 +1157,19 @@ namespace vallerix.AA3_0.Component
 			int intVariation = 0;
 			Color color = Color.FromArgb(230, 250, 255);
 
-            for (int i = 0; i < MeasureManager.arryMeasures.Count; i++)
+            // One pass more than there are readings flushes the last day's bar as well.
+            for (int i = 0; i <= MeasureManager.arryMeasures.Count; i++)
 			{
-				Argument.gMeasure = (MeasureInf)MeasureManager.arryMeasures[i];
+				if (i < MeasureManager.arryMeasures.Count)
+					Argument.gMeasure = (MeasureInf)MeasureManager.arryMeasures[i];
                 dt = Argument.gMeasure.DayMeasure;
 
                 float fltLeft = GetXFromDate(Argument.gMeasure.DayMeasure);
 
                 // A day's bar is flushed when the next reading falls on a different day of the
-                // month, before that reading is added. The bar is therefore drawn at `left`, the
-                // column of the previous reading.
-                if ((dt.Day != dtMax.Day && i != 0) || (i == MeasureManager.arryMeasures.Count - 1))
+                // month, before that reading is added, or after the last reading. The bar is
+                // therefore drawn at `left`, the column of the previous reading.
+                if ((dt.Day != dtMax.Day && i != 0) || (i == MeasureManager.arryMeasures.Count))
 				{
 					// No bar height when one half of the day has no reading, or the morning low
 					// exceeds the afternoon high.
@@ -1264,9 +1266,10 @@ namespace vallerix.AA3_0.Component
 			}
 			mbolShowVariantInf = false;
 
-            for (int i = 0; i < MeasureManager.arryMeasures.Count; i++)
+            for (int i = 0; i <= MeasureManager.arryMeasures.Count; i++)
 			{
-				Argument.gMeasure = (MeasureInf) MeasureManager.arryMeasures[i];
+				if (i < MeasureManager.arryMeasures.Count)
+					Argument.gMeasure = (MeasureInf) MeasureManager.arryMeasures[i];
 				dt = Argument.gMeasure.DayMeasure;
 
 				intX = GetXFromDate(Argument.gMeasure.DayMeasure);
@@ -1276,7 +1279,7 @@ namespace vallerix.AA3_0.Component
 				// Uses the same grouping and formula as DrawVariationPillar so that the hit areas
 				// line up with the drawn bars. A zero-variation bar is 2 px tall, matching the 2
 				// px lift in the drawing.
-				if ((dt.Day != dtMax.Day && i != 0) || (i == MeasureManager.arryMeasures.Count - 1))
+				if ((dt.Day != dtMax.Day && i != 0) || (i == MeasureManager.arryMeasures.Count))
 				{					
                     intVariation = (int)Math.Floor((float)Math.Round(((fltMax - fltMin) / ((fltMax + fltMin) / 2) * mfltPercentMax), 2));
 					mstrInf = ((float)Math.Round(((fltMax - fltMin)/((fltMax + fltMin)/2)*mfltPercentMax), 2)).ToString() + " %";
@@ -1337,7 +1340,7 @@ namespace vallerix.AA3_0.Component
 			if (mintVariantSelectedIndex != mintVariantSelectedIndex2)
 			{
 		        mstrMeasureInf="Variant  " + mstrInf + "\n";
-		        mstrMeasureInf+=BirdDateTime.DateTimeFormat(Argument.gMeasure.DayMeasure,Argument.gSettingsSetting.DateFormat);
+		        mstrMeasureInf+=BirdDateTime.DateTimeFormat(dtMax,Argument.gSettingsSetting.DateFormat);
 				
 				mintInfBoxX = intX;
 				mintInfBoxY = intY - 45;

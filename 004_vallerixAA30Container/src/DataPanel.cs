@@ -449,6 +449,9 @@ namespace vallerix.AA3_0.Container
 
             //change the comment into databse
             CommentManager.SaveDatabase(enumSaveStyle.Update);
+            // The comment bar saves the list's copy when a comment is dragged, so the list is read
+            // again with the new text.
+            CommentManager.ReSetCommentManager();
         }
 
         #endregion

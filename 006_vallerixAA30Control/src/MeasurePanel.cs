@@ -527,8 +527,8 @@ namespace vallerix.AA3_0.Control
 			}
 			set
 			{
-				// Setting the same style returns early, so the day bar and scroll range are not
-				// recomputed.
+				// Setting the same style returns early, so the scroll range is not recomputed. The
+				// day bar keeps the chart's days: the style does not change them.
 				if (this.measureChart.MeasureStyle == value)
 				{
 					return;
@@ -536,7 +536,6 @@ namespace vallerix.AA3_0.Control
 				else
 				{
 					measureChart.MeasureStyle = value;
-					this.CommentBar.SetMeasureAndBarDay();
 					this.scrollBarV.intSections = this.measureChart.intSectionsV - this.measureChart.intSectionsDisplayV;
 					// This is the inverse of the vertical scroll handlers' mapping, so the bar
 					// thumb matches the chart after the range changes.

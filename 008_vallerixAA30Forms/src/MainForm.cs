@@ -152,7 +152,7 @@ namespace vallerix.AA3_0.Forms
 				Argument.gMainState.Inf = enumMainState.Chart;
 				this.pnlPatient.Visible = false;
 				this.pnlGraph.Visible = true;
-				this.dataPanel.ChangePatientChartInf();
+				this.ChangePatientChartInf();
 			}
 			else
 			{
@@ -191,6 +191,16 @@ namespace vallerix.AA3_0.Forms
 					break;
 			}
 			this.SetButtonState();
+		}
+
+		/// <summary>
+		/// DataPanel fills the comment box from the comment list as it finds it, before its chart
+		/// reads the patient's comments: the list is read for the patient first.
+		/// </summary>
+		private void ChangePatientChartInf()
+		{
+			CommentManager.ReSetCommentManager();
+			this.dataPanel.ChangePatientChartInf();
 		}
 
 		private void patientPanel_ButtonState(object sender, EventArgs e)
@@ -252,7 +262,7 @@ namespace vallerix.AA3_0.Forms
 			if (strID.Length > 0)
 				this.patientPanel.InputIDthenSetSelectedIndex(strID);
 			if (this.pnlGraph.Visible)
-				this.dataPanel.ChangePatientChartInf();
+				this.ChangePatientChartInf();
 			this.SetButtonState();
 		}
 
@@ -338,7 +348,7 @@ namespace vallerix.AA3_0.Forms
 			else if (strItem == globalDefinition.SelectBox_Set_Variate_pillar)
 			{
 				if (SetVariateDialogBox.MessageBox() == DialogResult.Yes)
-					this.dataPanel.ChangePatientChartInf();
+					this.ChangePatientChartInf();
 			}
 			else if (strItem == globalDefinition.SelectBox_Set_Traffic_light)
 			{
@@ -388,7 +398,7 @@ namespace vallerix.AA3_0.Forms
 			{
 				this.patientPanel.InputIDthenSetSelectedIndex(strID);
 				if (this.pnlGraph.Visible)
-					this.dataPanel.ChangePatientChartInf();
+					this.ChangePatientChartInf();
 			}
 			if (DialogBox.MessageBox(globalDefinition.Main_Device_Inf, globalDefinition.Main_Sync_Time_Content, enumDialogFormat.YesNo) == DialogResult.Yes)
 			{
@@ -487,7 +497,7 @@ namespace vallerix.AA3_0.Forms
 			MeasureManager.ReadMeasuresRank();
 			Argument.SetBestValue();
 			if (this.pnlGraph.Visible)
-				this.dataPanel.ChangePatientChartInf();
+				this.ChangePatientChartInf();
 		}
 
 		private void progressBar_geventAfterProgress(object sender, EventArgs e)
