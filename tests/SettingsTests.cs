@@ -198,6 +198,23 @@ namespace PeakFlow.Tests
 			Port(form, "btnExport", folder, "out");
 			Assert.Equal(new[] { "632003-452.datAA3XML", "Абр.datAA3XML" }, Directory.GetFiles(folder + "/out").Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray());
 
+			// New folder, pressed twice in the folder chosen in the upper list.
+			TestData.Answer = box =>
+			{
+				if (box is SettingDialogBox)
+				{
+					TestData.Get<Button>(box, "btnExport").PerformClick();
+					return DialogResult.No;
+				}
+				TestData.Get<UpperFolderSelector>(box, "upperFolderSelector").strCurrentPath = folder;
+				TestData.Call(box, "upperFolderSelector_geventClickItem", box, EventArgs.Empty);
+				TestData.Call(box, "mbmpFolder_Click", box, EventArgs.Empty);
+				TestData.Call(box, "mbmpFolder_Click", box, EventArgs.Empty);
+				return DialogResult.No;
+			};
+			StartTests.Press(form.southPanel, "BtnSetting");
+			Assert.Equal(new[] { "NewFolder", "NewFolder (2)", "out" }, Directory.GetDirectories(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray());
+
 			TestData.Select(form, "Абр");
 			Port(form, "btnCSV", folder, "out");
 			string[] csv = File.ReadAllLines(folder + "/out/Абр.csv");

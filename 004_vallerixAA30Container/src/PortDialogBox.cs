@@ -211,7 +211,7 @@ namespace vallerix.AA3_0.Container
             this.upperFolderSelector.Visible = false;
             string strDirectory;
             System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(mstrCurrentPath);
-            // A root such as "C:\" already ends with a separator, so no extra backslash is added
+            // A root such as "C:\" or "/" already ends with a separator, so no extra one is added
             // there.
             if (mstrCurrentPath == dir.Root.ToString())
             {
@@ -219,7 +219,7 @@ namespace vallerix.AA3_0.Container
             }
             else
             {
-                strDirectory = mstrCurrentPath + "\\" + "NewFolder";
+                strDirectory = mstrCurrentPath + System.IO.Path.DirectorySeparatorChar + "NewFolder";
             }
             // Any error from listing or creating the folder is swallowed, so the view is not
             // refreshed and the user gets no message.
