@@ -413,9 +413,10 @@ namespace vallerix.AA3_0.Forms
 				time.wSecond = (ushort)dtNow.Second;
 				PFMDLL.PfmWriteTime(time);
 			}
+			// Held readings are offered for the meter's own patient, who is now selected.
 			int intTotal = 0;
 			PFMDLL.PfmData data = new PFMDLL.PfmData();
-			if (PFMDLL.PfmReadMemory(ref intTotal, ref data) == 1 && intTotal > 0
+			if (strID != "" && PFMDLL.PfmReadMemory(ref intTotal, ref data) == 1 && intTotal > 0
 				&& DialogBox.MessageBox(globalDefinition.Main_Has_Data_Title, globalDefinition.Main_Has_Data_Content, enumDialogFormat.YesNo) == DialogResult.Yes)
 			{
 				this.DataTransfer();
