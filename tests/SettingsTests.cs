@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using vallerix.AA3_0.Component;
 using vallerix.AA3_0.Component.Common;
+using vallerix.AA3_0.Container;
 using vallerix.AA3_0.Control;
 using vallerix.AA3_0.Forms;
 using vallerix.AA3_0.ProjectOperation;
@@ -112,6 +114,41 @@ namespace PeakFlow.Tests
 			Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.Setting_Large_Than_1 + " " + globalDefinition.Setting_Large_Than_2));
 			Assert.Equal(45, Argument.gVariateSetting.RateH);
 			Assert.Equal(15, Argument.gVariateSetting.RateL);
+			form.Close();
+		}
+
+		/// <summary>Opens a date field's list with its arrow and clicks the value's cell on screen.</summary>
+		static void Pick(DialogBox box, string field, int value)
+		{
+			WindowTests.ClickArrow(TestData.Box(box, field));
+			SelectBox list = TestData.Get<SelectBox>(box, "sltBox");
+			list.Refresh();
+			int gap = TestData.Get<int>(list, "mintGapTableToBorder"), columns = TestData.Get<int>(list, "mintTableColumn");
+			int width = TestData.Get<int>(list, "mintCellWidth") + TestData.Get<int>(list, "mintGapCellX");
+			int height = TestData.Get<int>(list, "mintCellHeight") + TestData.Get<int>(list, "mintGapCellY");
+			TestData.ClickOnScreen(list.PointToScreen(new System.Drawing.Point(gap + (value - 1) % columns * width + width / 2, gap + (value - 1) / columns * height + height / 2)));
+		}
+
+		[Fact]
+		public void SimpleVariationIsWorkedOutOverTheDaysPickedFromItsLists()
+		{
+			MainForm form = TestData.Window();
+			TestData.Select(form, "632003-452");
+			string[] picked = null;
+			TestData.Answer = box =>
+			{
+				if (!(box is SimpleVariateDialogBox))
+					return DialogResult.Yes;
+				TestData.Get<vallerix.AA3_0.Component.RadioButton>(box, "radBoth").Checked = true;
+				Pick(box, "txtDayS", 1);
+				Pick(box, "txtMonthS", 11);
+				Pick(box, "txtDayE", 5);
+				TestData.Get<RoundConnerButton>(box, "BtnPrint").PerformClick();
+				picked = new[] { TestData.Box(box, "txtDayS").strText, TestData.Box(box, "txtMonthS").strText, TestData.Box(box, "txtDayE").strText, TestData.Get<Label>(box, "lblSimpleVaraite").Text };
+				return DialogResult.No;
+			};
+			GraphMenu(form, form.btnVar, 2);
+			Assert.Equal(new[] { "1", "11", "5", " 19.58 %" }, picked);
 			form.Close();
 		}
 

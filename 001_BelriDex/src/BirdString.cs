@@ -150,7 +150,7 @@ namespace BelriDex
                 case "Мужской":
                     SexValue = "1";
                     break;
-                case "Разнообразие":
+                case "Другой":
                     SexValue = "2";
                     break;
                 case "0":
@@ -160,7 +160,7 @@ namespace BelriDex
                     SexValue = "Мужской";
                     break;
                 case "2":
-                    SexValue = "Разнообразие";
+                    SexValue = "Другой";
                     break;
                 default:
                     SexValue = "";

@@ -578,7 +578,7 @@ namespace vallerix.AA3_0.Container
             this.sltBox.TabIndex = 19;
             this.sltBox.TabStop = false;
             this.sltBox.Text = "selectBox1";
-            this.sltBox.TextAlign = vallerix.AA3_0.Component.Common.enumAlign.right;
+            this.sltBox.TextAlign = vallerix.AA3_0.Component.Common.enumAlign.Center;
             this.sltBox.Visible = false;
             this.sltBox.MouseLeave += new System.EventHandler(this.sltBox_MouseLeave);
             // 

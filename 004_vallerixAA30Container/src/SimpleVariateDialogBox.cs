@@ -533,6 +533,10 @@ namespace vallerix.AA3_0.Container
 
         private void SimpleVariateDialogBox_Load(object sender, EventArgs e)
         {
+            // Under Mono the windows are not stacked in the order of the Controls.Add lines, which
+            // left the date lists and this caption under the panels. Raising the caption once the
+            // handles exist restacks every child in that order.
+            label2.BringToFront();
             SetArgumentsToUI();
         }
 

@@ -816,7 +816,7 @@ namespace vallerix.AA3_0.ProjectOperation
                     }
                     else if (Argument.gPatient.Sex == "2")
                     {
-                        strSex = "Разнообразие";
+                        strSex = "Другой";
                     }
                     else
                     {

@@ -61,7 +61,7 @@ namespace vallerix.AA3_0.ProjectOperation
                         num = 1;
                         break;
 
-                    case "Разнообразие":
+                    case "Другой":
                         num = 2;
                         break;
 
