@@ -172,6 +172,10 @@ namespace PeakFlow.Tests
 			TestData.Fresh();
 			SavePatient("E1", "Экспортов", enumMainCommand.Newpatient, "");
 			SaveReadings(400, 350, 420);
+			DataRow patient = Rows(DataBase.gDS, "Patient", "E1")[0];
+			patient["RateH"] = 85;
+			patient["RateL"] = 55;
+			DataBase.WriteIntoXml();
 			Argument.gCommentTemp.CommentID = 0;
 			Argument.gCommentTemp.DayStart = new DateTime(2026, 12, 1);
 			Argument.gCommentTemp.DayEnd = new DateTime(2026, 12, 1);
@@ -186,13 +190,15 @@ namespace PeakFlow.Tests
 			Assert.Equal("Фамилия,Экспортов", csv[0]);
 			Assert.Equal("Идентификатор,E1", csv[2]);
 			Assert.Equal("Дата,Время,PEF(л/мин.),FEV1(л.),", csv[9]);
-			Assert.Equal(new[] { "2026/12/1,8:5 ,400,2.5", "2026/12/2,8:5 ,350,2.5", "2026/12/3,8:5 ,420,2.5" }, csv.Skip(10).Take(3).Select(l => l.Replace(',' + "2,5", ",2.5")).ToArray());
+			Assert.Equal(new[] { "2026/12/1,8:05 ,400,2.5", "2026/12/2,8:05 ,350,2.5", "2026/12/3,8:05 ,420,2.5" }, csv.Skip(10).Take(3).Select(l => l.Replace(',' + "2,5", ",2.5")).ToArray());
 
 			TestData.Fresh();
+			Argument.ClearPatient();
 			PortManager.DataManager.Import(Path.Combine(folder, "E1.datAA3XML"), "E1.datAA3XML");
 			DataSet ds = TestData.OnDisk();
 			Assert.Equal("Экспортов", Rows(ds, "Patient", "E1")[0]["FamilyName"]);
 			Assert.Equal(new DateTime(1980, 3, 4), Rows(ds, "Patient", "E1")[0]["Birthday"]);
+			Assert.Equal(new object[] { 85, 55 }, new[] { Rows(ds, "Patient", "E1")[0]["RateH"], Rows(ds, "Patient", "E1")[0]["RateL"] });
 			Assert.Equal(new[] { 400, 350, 420 }, ds.Tables["MeasureRec"].Select("ID = 'E1'", "MeasureID ASC").Select(r => (int)r["PEFValue"]).ToArray());
 			Assert.Single(Rows(ds, "Comment", "E1"));
 		}

@@ -48,7 +48,7 @@ namespace PeakFlow.Tests
 			Program.Start();
 			Assert.Equal("yyyy.mm.dd", Argument.gSettingsSetting.DateFormat);
 			Assert.Equal("ID", Argument.gSettingsSetting.SearchBy);
-			Assert.Equal("24-hours", Argument.gSettingsSetting.TimeFormat);
+			Assert.Equal("12-hours", Argument.gSettingsSetting.TimeFormat);
 			Assert.Equal("Д-р Иванова\r\nПоликлиника 3", Argument.gPhysician.Inf.Replace("\r", "").Replace("\n", "\r\n"));
 
 			MainForm again = new MainForm();
@@ -117,9 +117,13 @@ namespace PeakFlow.Tests
 			form.Close();
 		}
 
-		/// <summary>Opens a date field's list with its arrow and clicks the value's cell on screen.</summary>
-		static void Pick(DialogBox box, string field, int value)
+		/// <summary>
+		/// Opens a date field's list with its arrow, the pointer in the corner, and clicks the
+		/// value's cell on screen.
+		/// </summary>
+		public static void Pick(DialogBox box, string field, int value)
 		{
+			TestData.PointAt(System.Drawing.Point.Empty);
 			WindowTests.ClickArrow(TestData.Box(box, field));
 			SelectBox list = TestData.Get<SelectBox>(box, "sltBox");
 			list.Refresh();

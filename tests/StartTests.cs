@@ -135,6 +135,25 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
+		public void RankingFromAStartDatePickedInItsSettingsCoversTheDaysFromIt()
+		{
+			MainForm form = TestData.Window();
+			TestData.Select(form, "632003-452");
+			Press(form.northPanel, "BtnGraph");
+			TestData.Answer = box =>
+			{
+				TestData.Get<vallerix.AA3_0.Component.RadioButton>(box, "radStart").Checked = true;
+				SettingsTests.Pick(box, "txtDayS", 28);
+				return DialogResult.Yes;
+			};
+			form.btnRank.PerformClick();
+			ChooseMenuCell(form, 1);
+			Assert.Equal(new DateTime(2003, 10, 28), Argument.gRankSetting.StartDate);
+			Assert.Equal("28.10.2003", TestData.Get<MeasureBox>(form.dataPanel, "measureBox").strValueStart);
+			form.Close();
+		}
+
+		[Fact]
 		public void QuitOffersToSaveAnEditOnceAndWritesTheFileBackOnYesOnly()
 		{
 			MainForm form = TestData.Window("Абрамова");

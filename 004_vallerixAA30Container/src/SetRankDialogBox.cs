@@ -939,8 +939,9 @@ namespace vallerix.AA3_0.Container
 			if (this.radBoth.Checked)
 				Argument.gRankSetting.RankType = "Both";
 
+			this.CheckSetDayMonthS();
 			this.CheckSetDayMonthE();
-			this.CheckSetDayMonthE();
+			this.SetUIToArgumentsDate();
 
 		}
 

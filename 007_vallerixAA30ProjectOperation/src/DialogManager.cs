@@ -85,8 +85,7 @@ namespace vallerix.AA3_0.ProjectOperation
             if (dt.Rows.Count > 0)
             {
                 Argument.gSettingsSetting.DateFormat = dt.Rows[0]["DateFormat"].ToString();
-                // TimeFormat is always forced to 24-hours, whatever the file holds.
-                Argument.gSettingsSetting.TimeFormat = "24-hours";
+                Argument.gSettingsSetting.TimeFormat = dt.Rows[0]["TimeFormat"].ToString();
                 Argument.gSettingsSetting.SearchBy = dt.Rows[0]["SearchBy"].ToString();
             }
             else

@@ -647,12 +647,10 @@ namespace vallerix.AA3_0.ProjectOperation
                     // Sex is copied as read from the file, which is the stored code.
                     rowSourceTemp1["Sex"] = Argument.gPatientTemp.Sex;
                     rowSourceTemp1["PatientNotes"] = Argument.gPatientTemp.PatientNotes;
-                    // These columns are written from Argument.gPatient. The imported values reach
-                    // only gPatientTemp.
-                    rowSourceTemp1["BestValueType"] = Argument.gPatient.BestValueType.ToString();
-                    rowSourceTemp1["BestValueTarget"] = Argument.gPatient.BestValueTarget;
-                    rowSourceTemp1["RateH"] = Argument.gPatient.RateH;
-                    rowSourceTemp1["RateL"] = Argument.gPatient.RateL;
+                    rowSourceTemp1["BestValueType"] = Argument.gPatientTemp.BestValueType.ToString();
+                    rowSourceTemp1["BestValueTarget"] = Argument.gPatientTemp.BestValueTarget;
+                    rowSourceTemp1["RateH"] = Argument.gPatientTemp.RateH;
+                    rowSourceTemp1["RateL"] = Argument.gPatientTemp.RateL;
                     dtPatientTemp.Rows.Add(rowSourceTemp1);
                     DataBase.WriteIntoXml();
                 }
@@ -872,8 +870,8 @@ namespace vallerix.AA3_0.ProjectOperation
                         strFEV1 = "N/A";
                     }
                     // For example 13 gives 1 PM, 12 gives 12 PM and 0 stays 0 AM. In 24-hour mode
-                    // sHour is empty, so times end with a space. Minutes are not padded: 9:05
-                    // prints "9:5".
+                    // sHour is empty, so times end with a space. Minutes have two digits: 9:05
+                    // prints "9:05".
                     if (Argument.gSettingsSetting.TimeFormat == "12-hours")  //Convert from 24-hours to 12-hours
                     {
                         if (Hour >= 12)
@@ -887,7 +885,7 @@ namespace vallerix.AA3_0.ProjectOperation
                         else
                             sHour = "AM";
                     }
-                    strTime = Hour + ":" + tempdt.Minute + " " + sHour;
+                    strTime = Hour + ":" + tempdt.Minute.ToString("00") + " " + sHour;
                     SaveDate[intMeasureIDTemp] = strDate;
                     SaveTime[intMeasureIDTemp] = strTime;
                     SavePEF[intMeasureIDTemp] = strPEF;
