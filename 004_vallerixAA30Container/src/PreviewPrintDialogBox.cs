@@ -705,6 +705,20 @@ namespace vallerix.AA3_0.Container
         {
 
             Graphics g = ev.Graphics;
+            // Under Mono the printer's graphics draw lines in hundredths of an inch but place text
+            // as if its coordinates were points, 100/72 times farther out. So a printed page is
+            // drawn as the preview draws it, on a bitmap of three pixels to the hundredth of an
+            // inch (300 dpi), and that bitmap is printed. The page is landscape, which Mono's
+            // PageBounds does not show.
+            Bitmap bmpPage = null;
+            Size sizePage = new Size(Math.Max(ev.PageBounds.Width, ev.PageBounds.Height), Math.Min(ev.PageBounds.Width, ev.PageBounds.Height));
+            if (!mpd.PrintController.IsPreview)
+            {
+                bmpPage = new Bitmap(sizePage.Width * 3, sizePage.Height * 3);
+                g = Graphics.FromImage(bmpPage);
+                g.Clear(System.Drawing.Color.White);
+                g.ScaleTransform(3, 3);
+            }
 
             string strTitle = "";
             if (txtType.strLabel == globalDefinition.PrePrint_Graph_of_PEF)
@@ -748,19 +762,25 @@ namespace vallerix.AA3_0.Container
                     break;
 
                 case "Comment":
-                    PrintComment(ev.Graphics, ev);
+                    PrintComment(g, ev);
                     break;
 
                 case "Ranking":
-                    PrintRanking(ev.Graphics, ev);
+                    PrintRanking(g, ev);
                     break;
 
                 case "Patient Profile":
-                    PrintPatient(ev.Graphics);
+                    PrintPatient(g);
                     break;
 
             }
-            PrintFix(ev.Graphics);
+            PrintFix(g);
+            if (bmpPage != null)
+            {
+                ev.Graphics.DrawImage(bmpPage, 0, 0, sizePage.Width, sizePage.Height);
+                g.Dispose();
+                bmpPage.Dispose();
+            }
         }
 
 
