@@ -117,22 +117,6 @@ namespace PeakFlow.Tests
 			form.Close();
 		}
 
-		/// <summary>
-		/// Opens a date field's list with its arrow, the pointer in the corner, and clicks the
-		/// value's cell on screen.
-		/// </summary>
-		public static void Pick(DialogBox box, string field, int value)
-		{
-			TestData.PointAt(System.Drawing.Point.Empty);
-			WindowTests.ClickArrow(TestData.Box(box, field));
-			SelectBox list = TestData.Get<SelectBox>(box, "sltBox");
-			list.Refresh();
-			int gap = TestData.Get<int>(list, "mintGapTableToBorder"), columns = TestData.Get<int>(list, "mintTableColumn");
-			int width = TestData.Get<int>(list, "mintCellWidth") + TestData.Get<int>(list, "mintGapCellX");
-			int height = TestData.Get<int>(list, "mintCellHeight") + TestData.Get<int>(list, "mintGapCellY");
-			TestData.ClickOnScreen(list.PointToScreen(new System.Drawing.Point(gap + (value - 1) % columns * width + width / 2, gap + (value - 1) / columns * height + height / 2)));
-		}
-
 		[Fact]
 		public void SimpleVariationIsWorkedOutOverTheDaysPickedFromItsLists()
 		{
@@ -144,9 +128,9 @@ namespace PeakFlow.Tests
 				if (!(box is SimpleVariateDialogBox))
 					return DialogResult.Yes;
 				TestData.Get<vallerix.AA3_0.Component.RadioButton>(box, "radBoth").Checked = true;
-				Pick(box, "txtDayS", 1);
-				Pick(box, "txtMonthS", 11);
-				Pick(box, "txtDayE", 5);
+				TestData.Pick(box, "txtDayS", 1);
+				TestData.Pick(box, "txtMonthS", 11);
+				TestData.Pick(box, "txtDayE", 5);
 				TestData.Get<RoundConnerButton>(box, "BtnPrint").PerformClick();
 				picked = new[] { TestData.Box(box, "txtDayS").strText, TestData.Box(box, "txtMonthS").strText, TestData.Box(box, "txtDayE").strText, TestData.Get<Label>(box, "lblSimpleVaraite").Text };
 				return DialogResult.No;

@@ -143,7 +143,7 @@ namespace PeakFlow.Tests
 			TestData.Answer = box =>
 			{
 				TestData.Get<vallerix.AA3_0.Component.RadioButton>(box, "radStart").Checked = true;
-				SettingsTests.Pick(box, "txtDayS", 28);
+				TestData.Pick(box, "txtDayS", 28);
 				return DialogResult.Yes;
 			};
 			form.btnRank.PerformClick();
