@@ -88,7 +88,7 @@ namespace PeakFlow.Tests
 			Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.Main_Set_Traffic_failed_Content));
 			Assert.Contains(TestData.Dialogs, d => d.EndsWith(globalDefinition.SetTraffic_Not_Allowed));
 			DataRow patient = TestData.OnDisk().Tables["Patient"].Select("ID = 'Абр'").Single();
-			Assert.Equal(new object[] { 85, 60, 500, "Target", 425, 300 }, new[] { patient["RateH"], patient["RateL"], patient["BestValueTarget"], patient["BestValueType"], patient["ValueH"], patient["ValueL"] });
+			Assert.Equal(new object[] { 85, 60, 500, "Target", 425, 300, 0 }, new[] { patient["RateH"], patient["RateL"], patient["BestValueTarget"], patient["BestValueType"], patient["ValueH"], patient["ValueL"], patient["Sex"] });
 			Assert.Equal(425, Argument.gTrafficSetting.ValueH);
 			Assert.Equal("Абр", Argument.gPatient.SelectedID);
 			form.Close();

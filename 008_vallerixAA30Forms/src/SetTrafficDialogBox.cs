@@ -103,7 +103,12 @@ namespace vallerix.AA3_0.Forms
 			Argument.gTrafficSetting.BestValue = Argument.gPatient.BestValue;
 			Argument.gTrafficSetting.ValueH = Argument.gPatient.BestValue * Argument.gPatient.RateH / 100;
 			Argument.gTrafficSetting.ValueL = Argument.gPatient.BestValue * Argument.gPatient.RateL / 100;
+			// SavePatientInf takes the sex as its label, as the patient page hands it over; the
+			// selected patient holds the stored code.
+			string sex = Argument.gPatient.Sex;
+			Argument.gPatient.Sex = BelriDex.BirdString.SexTransfer(sex);
 			PatientManager.SavePatientInf(Argument.gPatient, enumMainCommand.Selected);
+			Argument.gPatient.Sex = sex;
 		}
 
 		/// <summary>
