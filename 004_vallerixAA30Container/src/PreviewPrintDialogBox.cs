@@ -532,8 +532,9 @@ namespace vallerix.AA3_0.Container
             // Item and page counters are reset again before the real print run, because the
             // preview pass has already moved them to the end.
             this.DefinePrintType();
-            // Landscape is set again on the same document before printing, so the printout keeps
-            // the orientation it was previewed in.
+            // The printer's own paper and Landscape are set again on the same document before
+            // printing, so the printout keeps the orientation it was previewed in.
+            mpd.DefaultPageSettings.PaperSize = mpd.PrinterSettings.DefaultPageSettings.PaperSize;
             mpd.DefaultPageSettings.Landscape = true;
             // Under Mono the document keeps the preview's print controller, which sends nothing
             // to the printer.
@@ -650,6 +651,13 @@ namespace vallerix.AA3_0.Container
                     mfltPaperRate2 = 1.455F;
                 }
             }
+
+            // Mono's preview makes its page image from PaperSize and ignores Landscape, so the
+            // preview gets the paper turned on its side; BtnPrint_Click gives the printer's paper
+            // back before printing.
+            PaperSize paper = mpd.DefaultPageSettings.PaperSize;
+            mpd.DefaultPageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+            mpd.DefaultPageSettings.Landscape = false;
 
             DefinePrintType();
 
@@ -1615,11 +1623,11 @@ namespace vallerix.AA3_0.Container
                                           290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                           System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
-            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 2 * 45F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 95F * mfltPaperRate,
                                           290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                           System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
-            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 3 * 25F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 120F * mfltPaperRate,
                                           290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                           System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
@@ -1641,78 +1649,78 @@ namespace vallerix.AA3_0.Container
             g.DrawString(Argument.gPatient.SelectedID, mfontTemp, Brushes.Black,
                             295 * mfltPaperRate, 125 * mfltPaperRate, new StringFormat());
 
-            ComMethod.DrawFilletRectangle(g, 200 * mfltPaperRate, 4 * 45F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 200 * mfltPaperRate, 6 * 25F * mfltPaperRate,
                                           85 * mfltPaperRate, 95 * mfltPaperRate, true, false, 1F,
                                           System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
-
-            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 4 * 45F * mfltPaperRate,
-                                            290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
-                                            System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
-
-            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 5 * 34F * mfltPaperRate,
-                                            290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
-                                            System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
             ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 6 * 25F * mfltPaperRate,
                                             290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                             System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
             ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 7 * 25F * mfltPaperRate,
+                                            290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
+                                            System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
+
+            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 8 * 25F * mfltPaperRate,
+                                            290 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
+                                            System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
+
+            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 9 * 25F * mfltPaperRate,
                                             93 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                             System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
-            ComMethod.DrawFilletRectangle(g, 388 * mfltPaperRate, 7 * 25F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 388 * mfltPaperRate, 9 * 25F * mfltPaperRate,
                                             93 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                             System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
-            ComMethod.DrawFilletRectangle(g, 486 * mfltPaperRate, 7 * 25F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 486 * mfltPaperRate, 9 * 25F * mfltPaperRate,
                                             93 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                                             System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
             g.DrawString(globalDefinition.PatientPanel_lblB1, mfontTemp, Brushes.Black,
-                210 * mfltPaperRate, (4 * 45F + 5) * mfltPaperRate, new StringFormat());
+                210 * mfltPaperRate, (6 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             g.DrawString(globalDefinition.PatientPanel_lblB2, mfontTemp, Brushes.Black,
-                210 * mfltPaperRate, (5 * 34F + 5) * mfltPaperRate, new StringFormat());
+                210 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             g.DrawString(globalDefinition.PatientPanel_lblB3, mfontTemp, Brushes.Black,
-                210 * mfltPaperRate, (6 * 25F + 5) * mfltPaperRate, new StringFormat());
+                210 * mfltPaperRate, (8 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Near;
             stringFormat.FormatFlags = StringFormatFlags.LineLimit;
-            Rectangle rectangle = new Rectangle((int)(210 * mfltPaperRate), (int)((7 * 25F + 5) * mfltPaperRate), (int)(73 * mfltPaperRate), (int)(20 * mfltPaperRate));
+            Rectangle rectangle = new Rectangle((int)(210 * mfltPaperRate), (int)((9 * 25F + 5) * mfltPaperRate), (int)(73 * mfltPaperRate), (int)(20 * mfltPaperRate));
 
             g.DrawString(globalDefinition.PatientPanel_lblB4, mfontTemp, Brushes.Black,
                 rectangle, stringFormat);
 
             g.DrawString(globalDefinition.PatientPanel_Sex, mfontTemp, Brushes.Black,
-                393 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
+                393 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             g.DrawString(globalDefinition.PatientPanel_Age, mfontTemp, Brushes.Black,
-                491 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
+                491 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             mstrTemp = BirdDateTime.DateTimeFormat(Argument.gPatient.Birthday, Argument.gSettingsSetting.DateFormat);
 
             g.DrawString(Argument.gPatient.Address, mfontTemp, Brushes.Black,
-                295 * mfltPaperRate, (4 * 45F + 5) * mfltPaperRate, new StringFormat());
+                295 * mfltPaperRate, (6 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             g.DrawString(Argument.gPatient.Phone, mfontTemp, Brushes.Black,
-                295 * mfltPaperRate, (5 * 34F + 5) * mfltPaperRate, new StringFormat());
+                295 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             g.DrawString(mstrTemp, mfontTemp, Brushes.Black,
-                295 * mfltPaperRate, (6 * 25F + 5) * mfltPaperRate, new StringFormat());
+                295 * mfltPaperRate, (8 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             mstrTemp = BirdDateTime.DateTimeFormat(Argument.gTransfer.DayTransfer, Argument.gSettingsSetting.DateFormat);
 
             g.DrawString(mstrTemp, mfontTemp, Brushes.Black,
-                295 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
+                295 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
 
 
             mstrTemp = BirdString.SexTransfer(Argument.gPatient.Sex);
 
             g.DrawString(mstrTemp, mfontTemp, Brushes.Black,
-                420 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
+                420 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
 
 
             TimeSpan sapnBirthday = DateTime.Now - Argument.gPatient.Birthday;
@@ -1721,23 +1729,23 @@ namespace vallerix.AA3_0.Container
             mstrTemp = System.Convert.ToString((int)Math.Ceiling(sapnBirthday.TotalDays / 365) - 1);
 
             g.DrawString(mstrTemp, mfontTemp, Brushes.Black,
-                520 * mfltPaperRate, (7 * 25F + 5) * mfltPaperRate, new StringFormat());
+                520 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
 
-            ComMethod.DrawFilletRectangle(g, 200 * mfltPaperRate, 8 * 25F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 200 * mfltPaperRate, 10 * 25F * mfltPaperRate,
                 85 * mfltPaperRate, 20 * mfltPaperRate, true, false, 1F,
                 System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
 
-            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 8 * 25F * mfltPaperRate,
+            ComMethod.DrawFilletRectangle(g, 290 * mfltPaperRate, 10 * 25F * mfltPaperRate,
                                             290 * mfltPaperRate, 100 * mfltPaperRate, true, false, 1F,
                                             System.Drawing.Color.FromArgb(132, 130, 132), System.Drawing.Color.White);
 
 
             g.DrawString(globalDefinition.PatientPanel_pnlC, mfontTemp, Brushes.Black,
-                210 * mfltPaperRate, (8 * 25F + 5) * mfltPaperRate, new StringFormat());
+                210 * mfltPaperRate, (10 * 25F + 5) * mfltPaperRate, new StringFormat());
 
             g.DrawString(Argument.gPatient.PatientNotes, mfontTemp, Brushes.Black,
-                295 * mfltPaperRate, (8 * 25F + 5) * mfltPaperRate, new StringFormat());
+                295 * mfltPaperRate, (10 * 25F + 5) * mfltPaperRate, new StringFormat());
 
         }
 
