@@ -14,7 +14,7 @@ namespace BelriDex
         {
             if (CalculateValue - Math.Floor(CalculateValue) > 0)
             {
-                CalculateValue = CalculateValue + 1.00;
+                CalculateValue = Math.Floor(CalculateValue) + 1.00;
             }
             else
             {

@@ -121,7 +121,7 @@ namespace BelriDex
                     }
                     else
                     {
-                        newline = newline + CarryReturn + oneLine.Substring(eachBegin, blank - eachBegin);
+                        newline = newline + CarryReturn + oneLine.Substring(eachBegin, blank - eachBegin) + " ";
                         // The new line's measured text restarts with just the word that was moved
                         // down.
                         verify = oneLine.Substring(eachBegin, blank - eachBegin) + " ";
