@@ -26,19 +26,19 @@ namespace PeakFlow.Tests
 		}
 
 		/// <summary>
-		/// Абрамова with two days of readings, nine and eight days ago (the second her last), and
-		/// today's transfer log row.
+		/// Абрамова with an afternoon reading ten days ago, two days of readings nine and eight
+		/// days ago (the second her last), and today's transfer log row.
 		/// </summary>
 		static MainForm WindowWithReadings()
 		{
 			MainForm form = TestData.Window("Абрамова");
 			Argument.gPatient.SelectedID = "Абр";
 			ArrayList list = new ArrayList();
-			foreach (double hours in new[] { -9 * 24 + 8, -9 * 24 + 20, -8 * 24 + 8.3, -8 * 24 + 19.9 })
+			foreach (double hours in new[] { -10 * 24 + 20, -9 * 24 + 8, -9 * 24 + 20, -8 * 24 + 8.3, -8 * 24 + 19.9 })
 			{
 				PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
 				rec.PFM_DT = DateTime.Today.AddHours(hours);
-				rec.PEF_liter = new[] { 400, 430, 455, 478 }[list.Count];
+				rec.PEF_liter = new[] { 410, 400, 430, 455, 478 }[list.Count];
 				list.Add(rec);
 			}
 			MeasureManager.SaveDatabase(list);
@@ -48,7 +48,7 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void CommentKeepsItsTypedTextWhenItsEndDayIsDraggedOn()
+		public void CommentKeepsItsTypedTextWhenItsEndDayIsDraggedOnAndAGripPressedInPlaceKeepsItsDay()
 		{
 			MainForm form = TestData.Window();
 			TestData.Select(form, "632003-452");
@@ -71,6 +71,12 @@ namespace PeakFlow.Tests
 			Assert.Equal(new DateTime(2003, 11, 3), row["EndDate"]);
 			Assert.Equal("Ночной кашель", row["Comment"]);
 			Assert.Equal("Ночной кашель", box.strInf);
+
+			x = bar.GetXFromDate(new DateTime(2003, 10, 31)) + 1;
+			Mouse(bar, "OnMouseDown", MouseButtons.Left, x, 2);
+			Mouse(bar, "OnMouseUp", MouseButtons.Left, x, 2);
+			row = TestData.OnDisk().Tables["Comment"].Select("ID = '632003-452' AND CommentID = 2").Single();
+			Assert.Equal(new DateTime(2003, 10, 31), row["StartDate"]);
 			form.Close();
 		}
 
@@ -92,7 +98,7 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void VariationTipNamesThePillarsOwnDayAndTheLastDayHasItsPillar()
+		public void VariationTipNamesAndStandsAtThePillarsOwnDayTheLastDayHasItsPillarAndAHalfDayNone()
 		{
 			MainForm form = WindowWithReadings();
 			TestData.Select(form, "Абр");
@@ -103,9 +109,13 @@ namespace PeakFlow.Tests
 
 			Mouse(chart, "OnMouseMove", MouseButtons.None, left + chart.GetXFromDate(DateTime.Today.AddDays(-9)), chart.Height - 1);
 			Assert.EndsWith(DateTime.Today.AddDays(-9).ToString("dd.MM.yyyy"), TestData.Get<string>(chart, "mstrMeasureInf"));
+			Assert.Equal(chart.GetXFromDate(DateTime.Today.AddDays(-9)), TestData.Get<int>(chart, "mintInfBoxX"));
 
 			Mouse(chart, "OnMouseMove", MouseButtons.None, left + chart.GetXFromDate(DateTime.Today.AddDays(-8)), chart.Height - 1);
 			Assert.Equal("Variant  4.93 %\n" + DateTime.Today.AddDays(-8).ToString("dd.MM.yyyy"), TestData.Get<string>(chart, "mstrMeasureInf"));
+
+			Mouse(chart, "OnMouseMove", MouseButtons.None, left + chart.GetXFromDate(DateTime.Today.AddDays(-10)), chart.Height - 1);
+			Assert.False(TestData.Get<bool>(chart, "mbolShowVariantInf"));
 			form.Close();
 		}
 

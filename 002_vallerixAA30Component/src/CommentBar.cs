@@ -293,6 +293,8 @@ namespace vallerix.AA3_0.Component
 			{
 				return;
 			}
+			// A grip released without a move keeps the edge where it was pressed.
+			mpntCursorPos.X = e.X;
 			// The right grip is tested before the left, so where both 3 px strips overlap on a
 			// narrow comment, the drag resizes the end.
 			if (InRightor(e.X,e.Y,true))
@@ -318,8 +320,8 @@ namespace vallerix.AA3_0.Component
 		//鼠标弹起，释放批注图标
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
-			// Snapshot before the release so the date-change event below fires only when a drag
-			// really moved the start or end.
+			// Without a drag the two are the same; a drag snapshots its own comment below, so the
+			// date-change event fires only when the drag really moved the start or end.
 			Argument.gComment2 = Argument.gComment;
 			if (!mbolGraduationAndCommentThumb)
 			{
@@ -330,6 +332,7 @@ namespace vallerix.AA3_0.Component
 				mState = CommentBarState.ReleaseLeftor;
 
 				Argument.gComment = (CommentInf)CommentManager.arryComments[this.mintCommentSelectedIndex];
+				Argument.gComment2 = Argument.gComment;
 				// Adding half a column before the integer division rounds the left edge to the
 				// nearest day boundary. With 33 px columns, a cursor at 50 gives 66 / 33 = day 2.
 				Argument.gComment.DayStart = GetDateFromX(mpntCursorPos.X+mintGraduationDayW/2);
@@ -345,6 +348,7 @@ namespace vallerix.AA3_0.Component
 				mState = CommentBarState.ReleaseRightor;
 
 				Argument.gComment = (CommentInf)CommentManager.arryComments[this.mintCommentSelectedIndex];
+				Argument.gComment2 = Argument.gComment;
 				// Subtracting half a column maps the right edge back into the last covered day.
 				// With 33 px columns, a cursor at 99 gives 82 / 33 = day 2, whose column ends at
 				// 99.
@@ -550,8 +554,8 @@ namespace vallerix.AA3_0.Component
 					if (tmpbol == false)
 					{
 						tmpbol3 = true;
-						// Year of the days left of this month start, drawn at x 0 below.
-						dtyear = dtd.AddYears(-1);
+						// Year of the days at the left edge, drawn at x 0 below.
+						dtyear = DisplayStage.Head;
 						if (dtd.Month == 1)
 						{
 							tmpstr = dtd.Year.ToString();

@@ -103,6 +103,8 @@ namespace vallerix.AA3_0.Component
 			iGraphics.DrawLine(iPen,1,0,1,this.Height);
 			iGraphics.DrawLine(iPen,this.Width - 2,0,this.Width - 2,this.Height);
 			iGraphics.DrawLine(iPen,0,this.Height - 2,this.Width,this.Height - 2);
+			iPen.Dispose();
+			iSolidBrush.Dispose();
 		}
 
 		private void CalculateLocation()

@@ -163,7 +163,8 @@ namespace vallerix.AA3_0.Component
 			{
 				iGraphics.DrawImage(ComField.gbmpFolder,new Point(5,10));
 			}
-			iGraphics.DrawString(mstrCurrentFolder,Font,new SolidBrush(ForeColor),mintFolderNameLeft,mintStringTop);	
+			using (SolidBrush brush = new SolidBrush(ForeColor))
+				iGraphics.DrawString(mstrCurrentFolder,Font,brush,mintFolderNameLeft,mintStringTop);
 			if (mbolReDrawButton)
 			{
 				iGraphics.DrawImage(ComField.gbmpComboBoxArrowDown,new Point(mintGbmpComboBoxLeft + 1,mintStringTop));

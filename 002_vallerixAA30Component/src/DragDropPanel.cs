@@ -92,14 +92,17 @@ namespace vallerix.AA3_0.Component
 			base.OnPaint (e);
 			System.Drawing.Graphics iGraphics = e.Graphics;
 			iGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+			SolidBrush brush = new SolidBrush(ForeColor);
 			if (mbolRec)
 			{
-				iGraphics.DrawRectangle(new Pen(new SolidBrush(Color.Red),2),mintRecX,mintRecY,20,10);
-				iGraphics.DrawString(this.Text,Font,new SolidBrush(ForeColor),0,0);
+				using (Pen pen = new Pen(Color.Red,2))
+					iGraphics.DrawRectangle(pen,mintRecX,mintRecY,20,10);
+				iGraphics.DrawString(this.Text,Font,brush,0,0);
 			}
 			// The control size and the last recorded position are always drawn.
-			iGraphics.DrawString(this.Width.ToString()+ "  " + this.Height.ToString(),Font,new SolidBrush(ForeColor),20,20);
-			iGraphics.DrawString(mintRecX.ToString()+ "  " + mintRecY.ToString(),Font,new SolidBrush(ForeColor),30,30);
+			iGraphics.DrawString(this.Width.ToString()+ "  " + this.Height.ToString(),Font,brush,20,20);
+			iGraphics.DrawString(mintRecX.ToString()+ "  " + mintRecY.ToString(),Font,brush,30,30);
+			brush.Dispose();
 
 
 		}

@@ -207,12 +207,14 @@ namespace vallerix.AA3_0.Component
 			if (mstrInf.Length == 0)
 			{
 				iGraphics.DrawString(mstrLabelText,Font,iSolidBrush,lintWidthLeft,lintHeightTop);
+				iSolidBrush.Dispose();
 				return;
 			}
 
 			lintWidthString	= (int)(iGraphics.MeasureString ( strInf,Font).Width);
 			lintHeightString = (int)(iGraphics.MeasureString ( strInf,Font).Height);
 			iGraphics.DrawString(mstrInf,Font,iSolidBrush,mintGap,mintGap);
+			iSolidBrush.Dispose();
 			
 			if (mbolAutoSize)
 			{

@@ -28,12 +28,12 @@ namespace vallerix.AA3_0.Component
 		/// <summary>
 		/// 列表栏的栏目数量
 		/// </summary>
-		private static int mintItemsCount = 0;
+		private int mintItemsCount = 0;
 
 		/// <summary>
 		///	列表栏数组
 		/// </summary>
-		private static string[] mstrArrayItem;
+		private string[] mstrArrayItem;
 
 		/// <summary>
 		/// 列表栏目标题高度
@@ -48,12 +48,12 @@ namespace vallerix.AA3_0.Component
 		/// <summary>
 		/// 索引号，0为正数的开始 range -1   -2 -4 -8
 		/// </summary>
-		private static	int		mintSelectedIndex = -1;
+		private	int		mintSelectedIndex = -1;
 
 		/// <summary>
 		/// 所选择的值
 		/// </summary>
-		private static	string	mstrSelectedValue = "";
+		private	string	mstrSelectedValue = "";
 
 		/// <summary>
 		/// 可显示的内容项目个数
@@ -303,8 +303,7 @@ namespace vallerix.AA3_0.Component
 		{
 			base.OnCreateControl ();
 			this.TabStop = true;
-			// The index and selected value are static, so every ListRimBox shares one items array,
-			// count, selection and value. Creating any instance clears the selection for all.
+			// Creating the control clears its selection.
 			mintSelectedIndex = -1;
 			this.Width =  mintRimWidth;
 			CalculateItems();
@@ -332,7 +331,7 @@ namespace vallerix.AA3_0.Component
 			int lintSelected = mintSelectedIndex;
 
 			// Arrow keys act only after a mouse press has set mbolSelected. Up stops at 0 and Down
-			// stops at the last item. The keyboard does not update strSelectedValue.
+			// stops at the last item. The selected value follows the index.
 			if (mbolSelected)
 			switch (e.KeyCode)
 			{
@@ -355,6 +354,8 @@ namespace vallerix.AA3_0.Component
 			}
 			if (lintSelected != mintSelectedIndex)
 			{
+				if (mintSelectedIndex < mintItemsCount)
+					mstrSelectedValue = mstrArrayItem[mintSelectedIndex];
 				this.Invalidate();
 				this.Update();
 			}
@@ -419,12 +420,13 @@ namespace vallerix.AA3_0.Component
 				System.Drawing.Graphics iGraphics = pe.Graphics;
 				System.Drawing.PointF	iPointF = new PointF(0,0);
 				//项目栏
+				using (SolidBrush brush = new SolidBrush(ForeColor))
 				for(int i = 0; i < mintItemsCount; i++)
 				{
 					// Row i text is drawn at y = 28*i + 8 - offset. For example, with offset 0,
 					// row 2 is at 64.
 					iPointF = new PointF(mintStringLeft,-mfltUnDisplayHeightTop + mfltRimHeight * i  + mintStringTop);
-					iGraphics.DrawString(mstrArrayItem[i].ToString(),Font,new SolidBrush(ForeColor),iPointF);
+					iGraphics.DrawString(mstrArrayItem[i].ToString(),Font,brush,iPointF);
 				}
 				//绘制选中项
 				if (mintSelectedIndex != -1)

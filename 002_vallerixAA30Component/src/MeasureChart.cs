@@ -1276,9 +1276,9 @@ namespace vallerix.AA3_0.Component
 
 
 
-				// Uses the same grouping and formula as DrawVariationPillar so that the hit areas
-				// line up with the drawn bars. A zero-variation bar is 2 px tall, matching the 2
-				// px lift in the drawing.
+				// Uses the same grouping, formula and missing-half rule as DrawVariationPillar so
+				// that the hit areas line up with the drawn bars. A zero-variation bar is 2 px
+				// tall, matching the 2 px lift in the drawing.
 				if ((dt.Day != dtMax.Day && i != 0) || (i == MeasureManager.arryMeasures.Count))
 				{					
                     intVariation = (int)Math.Floor((float)Math.Round(((fltMax - fltMin) / ((fltMax + fltMin) / 2) * mfltPercentMax), 2));
@@ -1295,14 +1295,14 @@ namespace vallerix.AA3_0.Component
 
 					Rectangle rt = new Rectangle(intOldX + mintChartLocationX, intY, mintGraduationDayW, Height -  intY);
 
-					if (rt.Contains(e.X, e.Y))
+					if (!(fltMin == 0 || fltMax == 0 || fltMin > fltMax) && rt.Contains(e.X, e.Y))
 					{
 						// i - 1 is the last reading of the day whose bar was hit.
 						mintVariantSelectedIndex = i-1;
-						MeasureInfPoint = new Point(intX, intY);
+						MeasureInfPoint = new Point(intOldX, intY);
 						menumDrawInfStyle = enumDrawInfStyle.Variant;
 						mbolShowVariantInf = true;
-						mintInfBoxX = intX;
+						mintInfBoxX = intOldX;
 						mintInfBoxY = intY - 55;
 						break;
 					}
@@ -1342,7 +1342,7 @@ namespace vallerix.AA3_0.Component
 		        mstrMeasureInf="Variant  " + mstrInf + "\n";
 		        mstrMeasureInf+=BirdDateTime.DateTimeFormat(dtMax,Argument.gSettingsSetting.DateFormat);
 				
-				mintInfBoxX = intX;
+				mintInfBoxX = intOldX;
 				mintInfBoxY = intY - 45;
 
 				if (mintVariantSelectedIndex2 != mintVariantSelectedIndex)

@@ -86,7 +86,7 @@ namespace vallerix.AA3_0.Component
 		public string strValueStart
 		{
 			get { return mstrValueStart ; }
-			set { mstrValueStart = value ; }
+			set { mstrValueStart = value ; Invalidate() ; }
 		}
 		#endregion 	//	strValueStart - 开始时间 值
 
@@ -97,7 +97,7 @@ namespace vallerix.AA3_0.Component
 		public string strValueEnd
 		{
 			get { return mstrValueEnd ; }
-			set { mstrValueEnd = value ; }
+			set { mstrValueEnd = value ; Invalidate() ; }
 		}
 		#endregion 	//	strValueEnd - 结束时间 值
 		#endregion 	//	属性

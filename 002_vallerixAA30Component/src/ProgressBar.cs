@@ -109,9 +109,9 @@ namespace vallerix.AA3_0.Component
 			SolidBrush sb = new SolidBrush(mclrPassed) ;
 			Pen p = new Pen(sb , 1) ;
 			g.DrawRectangle(p , 0 , 0 , Width - 1, Height - 1) ;
-			// Fill width tracks elapsed time. If the total is not a multiple of 1000, elapsed
-			// overshoots: a total of 2500 reaches 3000, i.e. 1.2 × Width, and the excess is
-			// clipped by the control bounds.
+			// Fill width tracks elapsed time. If the total is not a multiple of the step, elapsed
+			// overshoots: a total of 2500 with a step of 1000 reaches 3000, i.e. 1.2 × Width, and
+			// the excess is clipped by the control bounds.
 			g.FillRectangle(sb , 0 , 0 , mintLengthPassed , Height) ;
 		}
 		#endregion 	//	OnPaint - 绘制进度条
@@ -120,9 +120,12 @@ namespace vallerix.AA3_0.Component
 		#region 触发进度条
 		public void TriggerProgress()
 		{
-			// Each tick adds a fixed 1000 to the elapsed time.
-			Timer1.Interval = 1000;
+			// Each tick adds intTimeStep to the elapsed time, which starts again from 0.
+			mintTimePassed = 0;
+			mintLengthPassed = 0;
+			Timer1.Interval = mintTimeStep;
 			Timer1.Enabled = true;
+			Timer1.Tick -=new EventHandler(Timer1_Tick);
 			Timer1.Tick +=new EventHandler(Timer1_Tick);
 			// Ticks come through the message loop, so none is handled while this save runs on the
 			// UI thread. The bar only starts moving after the save returns.
@@ -133,7 +136,7 @@ namespace vallerix.AA3_0.Component
 			
 			if (mintTimePassed < mintTimeTotal )
 			{
-				mintTimePassed += 1000;
+				mintTimePassed += mintTimeStep;
 				// With total 3000 and Width 300 the fill goes 100, 200, 300. The completion event
 				// fires on the next tick, about four seconds after the trigger.
 				mintLengthPassed = Width * mintTimePassed/mintTimeTotal;
@@ -144,8 +147,7 @@ namespace vallerix.AA3_0.Component
 			else
 			{
 				// The timer stops before the event is raised, so later ticks cannot raise it
-				// again. mintTimePassed is never reset, so the next trigger goes straight to this
-				// branch.
+				// again.
 				Timer1.Enabled = false;
 				if(geventAfterProgress != null)
 				{

@@ -197,6 +197,7 @@ namespace vallerix.AA3_0.Component
 			GraphicsPath path = new GraphicsPath() ;
 			path.AddRectangle(new Rectangle(0, 0, Width, Height)) ;
 			Region region = new Region(path);
+			path.Dispose();
 			Region = region;
 		}
 		#endregion 

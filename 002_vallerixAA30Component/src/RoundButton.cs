@@ -265,6 +265,7 @@ namespace vallerix.AA3_0.Component
 			// it, such as the corners, do not reach the control.
 			path.AddEllipse(0, 0, Width, Height) ;
 			Region region = new Region(path);
+			path.Dispose();
 			Region = region;
 		}
 		#endregion 

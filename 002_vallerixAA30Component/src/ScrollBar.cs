@@ -370,6 +370,7 @@ namespace vallerix.AA3_0.Component
             g.SmoothingMode = SmoothingMode.Default;
             
             Pen slider = new Pen(Color.FromArgb(255, 8, 97, 173), 2);
+            SolidBrush fill = new SolidBrush(Color.FromArgb(255, 8, 97, 173));
             Point thumbdestPoint = new Point(0, 0);
             // The division is integer division before conversion, so an 18-pixel bar gives 9.
             float barHalfWide = this.mintBarWide / 2;
@@ -419,12 +420,12 @@ namespace vallerix.AA3_0.Component
                     if (this.menumSectionType == enumSectionType.Increase)
                     {
                         RectangleF rect = new RectangleF(0 + mintGap, this.mintThumbVax + this.mintThumbWidth + mintGap, this.mintArrowWidth, this.mintCLineLong - this.mintThumbVax + mintGap);
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(255, 8, 97, 173)), rect);
+                        g.FillRectangle(fill, rect);
                     }
                     else
                     {
                         RectangleF rect = new RectangleF(0 + mintGap, this.mintArrowWidth + mintGap + 4, this.mintArrowWidth, this.mintThumbVax - this.mintArrowWidth - 8);
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(255, 8, 97, 173)), rect);
+                        g.FillRectangle(fill, rect);
                     }
                 }
             }
@@ -471,7 +472,7 @@ namespace vallerix.AA3_0.Component
                             0 + mintGap,
                             this.mintCLineLong - this.mintThumbVax + mintGap,
                             this.mintArrowWidth);
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(255, 8, 97, 173)), rect);
+                        g.FillRectangle(fill, rect);
                     }
                     else
                     {
@@ -480,10 +481,12 @@ namespace vallerix.AA3_0.Component
                             0 + mintGap,
                             this.mintThumbVax - this.mintArrowWidth - 8,
                             this.mintArrowWidth);
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(255, 8, 97, 173)), rect);
+                        g.FillRectangle(fill, rect);
                     }
                 }
             }
+            slider.Dispose();
+            fill.Dispose();
         }
 
         /// <summary>

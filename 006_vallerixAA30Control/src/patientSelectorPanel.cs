@@ -10,8 +10,8 @@ namespace vallerix.AA3_0.Control
 {
 	/// <summary>
 	/// The patient list: a search box above a ListRimBox (one row a patient, the selected row
-	/// framed) with a ScrollBar beside it. ListRimBox keeps its items and selection in static
-	/// fields, so this panel keeps its own copies and pushes them to the box.
+	/// framed) with a ScrollBar beside it. This panel keeps its own copies of the items and
+	/// selection and pushes them to the box.
 	/// </summary>
 	public class patientSelectorPanel : System.Windows.Forms.UserControl
 	{
@@ -102,7 +102,7 @@ namespace vallerix.AA3_0.Control
 		}
 
 		/// <summary>
-		/// ListRimBox clears its (static) selection when it is created, which happens just
+		/// ListRimBox clears its selection when it is created, which happens just
 		/// before this Load, so the selection is pushed to it again here.
 		/// </summary>
 		private void patientSelectorPanel_Load(object sender, EventArgs e)
