@@ -118,11 +118,17 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void SimpleVariationIsWorkedOutOverTheDaysPickedFromItsLists()
+		public void SimpleVariationIsWorkedOutOverTheDaysPickedFromItsListsAndIsNaWithoutMorningReadings()
 		{
 			MainForm form = TestData.Window();
+			Argument.gPatient.SelectedID = "632003-452";
+			PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
+			rec.PFM_DT = new DateTime(2003, 11, 20, 19, 0, 0);
+			rec.PEF_liter = 300;
+			MeasureManager.SaveDatabase(new System.Collections.ArrayList { rec });
 			TestData.Select(form, "632003-452");
 			string[] picked = null;
+			string[] afternoon = null;
 			TestData.Answer = box =>
 			{
 				if (!(box is SimpleVariateDialogBox))
@@ -133,10 +139,16 @@ namespace PeakFlow.Tests
 				TestData.Pick(box, "txtDayE", 5);
 				TestData.Get<RoundConnerButton>(box, "BtnPrint").PerformClick();
 				picked = new[] { TestData.Box(box, "txtDayS").strText, TestData.Box(box, "txtMonthS").strText, TestData.Box(box, "txtDayE").strText, TestData.Get<Label>(box, "lblSimpleVaraite").Text };
+				// 20 to 31 November, a day that November lacks; the 20th has one afternoon reading.
+				TestData.Box(box, "txtDayS").strText = "20";
+				TestData.Box(box, "txtDayE").strText = "31";
+				TestData.Get<RoundConnerButton>(box, "BtnPrint").PerformClick();
+				afternoon = new[] { TestData.Box(box, "txtDayE").strText, TestData.Get<Label>(box, "lblSimpleVaraite").Text };
 				return DialogResult.No;
 			};
 			GraphMenu(form, form.btnVar, 2);
 			Assert.Equal(new[] { "1", "11", "5", " 19.58 %" }, picked);
+			Assert.Equal(new[] { "30", " NA" }, afternoon);
 			form.Close();
 		}
 

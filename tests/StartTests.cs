@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using vallerix.AA3_0.Component;
+using vallerix.AA3_0.Component.Common;
 using vallerix.AA3_0.Container;
 using vallerix.AA3_0.Control;
 using vallerix.AA3_0.Forms;
@@ -150,6 +151,44 @@ namespace PeakFlow.Tests
 			ChooseMenuCell(form, 1);
 			Assert.Equal(new DateTime(2003, 10, 28), Argument.gRankSetting.StartDate);
 			Assert.Equal("28.10.2003", TestData.Get<MeasureBox>(form.dataPanel, "measureBox").strValueStart);
+
+			// A day of 0 and a pasted month that is no number read as the first.
+			TestData.Answer = box =>
+			{
+				TestData.Box(box, "txtDayS").strText = "0";
+				TestData.Box(box, "txtMonthS").strText = "ab";
+				return DialogResult.Yes;
+			};
+			form.btnRank.PerformClick();
+			ChooseMenuCell(form, 1);
+			Assert.Equal(new DateTime(2003, 1, 1), Argument.gRankSetting.StartDate);
+			form.Close();
+		}
+
+		[Fact]
+		public void AStoredBirthYearBefore1900IsKeptAndBirthDatePartsThatMakeNoDateAreRefused()
+		{
+			MainForm form = TestData.Window("Абрамова");
+			DataBase.gDS.Tables["Patient"].Select("ID = 'Абр'")[0]["Birthday"] = new DateTime(1850, 5, 6);
+			DataBase.WriteIntoXml();
+			form.patientPanel.ReSet();
+			TestData.Select(form, "Абр");
+			Assert.Equal("??", TestData.Box(form.patientPanel, "txtYear").strText);
+			Press(form.southPanel, "BtnSave");
+			Assert.Equal(new DateTime(1850, 5, 6), Patient("Абр")["Birthday"]);
+
+			TestData.Box(form.patientPanel, "txtDay").strText = "31";
+			TestData.Box(form.patientPanel, "txtMonth").strText = "4";
+			TestData.Box(form.patientPanel, "txtYear").strText = "";
+			TestData.Box(form.patientPanel, "txtAge").strText = "30";
+			TestData.Call(form.patientPanel, "txtAge_Leave", form.patientPanel, EventArgs.Empty);
+			Assert.EndsWith(globalDefinition.PatientPanel_Invalid, TestData.Dialogs.Last());
+			Assert.Equal("", TestData.Box(form.patientPanel, "txtDay").strText);
+
+			TestData.Box(form.patientPanel, "txtYear").strText = "2000";
+			TestData.Box(form.patientPanel, "txtMonth").strText = "13";
+			TestData.Call(form.patientPanel, "txtDay_geventClickedButton", form.patientPanel, EventArgs.Empty);
+			Assert.Equal(enumSelectBoxFormate.daySet1, TestData.Get<SelectBox>(form.patientPanel, "sltBox").SelectBoxFormate);
 			form.Close();
 		}
 

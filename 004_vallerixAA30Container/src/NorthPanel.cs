@@ -322,8 +322,10 @@ namespace vallerix.AA3_0.Container
 			mSourceRectangle.Y = mintWhiteLineTop;
 			// Height overshoots the panel; the extra is clipped by the control bounds.
 			mSourceRectangle.Height = this.Height;
+			mSouceRegion.Dispose();
 			mSouceRegion = new Region(mSourceRectangle);
 			pe.Graphics.FillRegion(sid, mSouceRegion);
+			mSouceRegion.Dispose();
 
 			sid.Dispose();
 			siddy.Dispose();

@@ -653,9 +653,24 @@ namespace vallerix.AA3_0.Container
             this.CheckRepIDofTxtID(false);
         }
 
+        /// <summary>
+        /// An impossible date, such as 29/2 with an age that gives a year that is not a leap
+        /// year, is refused as dateChangeFilter refuses it.
+        /// </summary>
         private void txtAge_Leave(object sender, EventArgs e)
         {
-            this.SetTxtAge(enumYearAgeSetting.year);
+            try
+            {
+                this.SetTxtAge(enumYearAgeSetting.year);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                strMsg = globalDefinition.PatientPanel_Invalid;
+                DialogBox.MessageBox(globalDefinition.Main_SelectedID_Title, strMsg,
+                                     enumDialogFormat.OK);
+                txtMonth.strText = "";
+                txtDay.strText = "";
+            }
         }
 
         /// <summary>
@@ -667,7 +682,7 @@ namespace vallerix.AA3_0.Container
             int intNum = 31;
             this.ReadTyymmddage();
 
-            if ((tyy > 0) && (tmm > 0))
+            if ((tyy > 0) && (tmm > 0) && (tmm <= 12))
             {
                 intNum = DateTime.DaysInMonth(tyy, tmm);
             }
@@ -1365,12 +1380,11 @@ namespace vallerix.AA3_0.Container
             }
             if (YearAgeSetting == enumYearAgeSetting.age)
             {
-                // Years outside 1900 to the current year are not used for an age. The year box is
-                // cleared and the typed year is kept in Tag, so txtYear_Enter can put it back.
+                // Years outside 1900 to the current year are not used for an age. The year box
+                // shows "??" and the year is kept in Tag, so txtYear_Enter can put it back.
                 if (tyy > DateTime.Now.Year || tyy < 1900)
                 {
                     txtYear.strText = "??";
-                    txtYear.strText = "";
                     txtYear.Tag = Convert.ToString(tyy);
                     return;
                 }
@@ -1439,15 +1453,14 @@ namespace vallerix.AA3_0.Container
                 this.CheckSetDayMonth();
                 this.ReadTyymmddage();
                 DateTime dtBirth = new DateTime(1, 1, 1);
-                // tage is passed as the year argument here. An age with a month but no day makes
-                // the DateTime constructor run with tage as the year.
+                // The year the age gives; an impossible date throws, and txtAge_Leave refuses it.
                 if ((tdd > 0) && (tmm > 0) && (tage > 0))
                 {
-                    dtBirth = new DateTime(tage, tmm, tdd);
+                    dtBirth = new DateTime(DateTime.Now.Year - tage, tmm, tdd);
                 }
                 else if (tmm > 0 && tage > 0)
                 {
-                    dtBirth = new DateTime(tage, tmm, 1);
+                    dtBirth = new DateTime(DateTime.Now.Year - tage, tmm, 1);
                 }
                 else
                 {
@@ -1481,44 +1494,26 @@ namespace vallerix.AA3_0.Container
 
         /// <summary>
         /// Stops at once while the year box holds "??", so tdd, tmm, tyy and tage keep their
-        /// previous values. Empty day, month or year boxes read as -1 and an empty age box reads as
-        /// 0. Callers test for -1 to mean "not entered". Day, month and year go through
-        /// Convert.ToInt16, so any text that is not a number in the Int16 range throws a
-        /// FormatException or an OverflowException.
+        /// previous values. Day, month or year boxes that are empty or hold no number read as -1,
+        /// and such an age box reads as 0. Callers test for -1 to mean "not entered".
         /// </summary>
         private void ReadTyymmddage()
         {
             if (this.txtYear.strText == "??") return;
 
-            if (txtDay.strText.Length > 0)
-            {
-                tdd = Convert.ToInt16(txtDay.strText);
-            }
-            else
+            if (!int.TryParse(txtDay.strText, out tdd))
             {
                 tdd = -1;
             }
-            if (txtMonth.strText.Length > 0)
-            {
-                tmm = Convert.ToInt16(txtMonth.strText);
-            }
-            else
+            if (!int.TryParse(txtMonth.strText, out tmm))
             {
                 tmm = -1;
             }
-            if (txtYear.strText.Length > 0)
-            {
-                tyy = Convert.ToInt16(txtYear.strText);
-            }
-            else
+            if (!int.TryParse(txtYear.strText, out tyy))
             {
                 tyy = -1;
             }
-            if (txtAge.strText.Length > 0)
-            {
-                tage = Convert.ToInt32(txtAge.strText);
-            }
-            else
+            if (!int.TryParse(txtAge.strText, out tage))
             {
                 tage = 0;
             }
@@ -2059,9 +2054,9 @@ namespace vallerix.AA3_0.Container
         }
 
         /// <summary>
-        /// Asks whether to save edits. Yes saves and resets the mode. No rebuilds the list from the
-        /// database, which drops unsaved text and any new-patient row at index 0. In both cases
-        /// ResetButtonState is raised.
+        /// Asks whether to save edits. Yes saves and, once saved, resets the mode. No rebuilds the
+        /// list from the database, which drops unsaved text and any new-patient row at index 0.
+        /// Both raise ResetButtonState, unless the save was refused.
         /// </summary>
         private void TreatChanges()
         {
@@ -2073,11 +2068,14 @@ namespace vallerix.AA3_0.Container
             if (dr == DialogResult.Yes)
             {
 
-                this.SaveDataBase();
-                Argument.genumMainCommand = enumMainCommand.None;
-                if (ResetButtonState != null)
+                // A refused save keeps the mode, so the edit can still be completed and saved.
+                if (this.SaveDataBase())
                 {
-                    ResetButtonState(this, new EventArgs());
+                    Argument.genumMainCommand = enumMainCommand.None;
+                    if (ResetButtonState != null)
+                    {
+                        ResetButtonState(this, new EventArgs());
+                    }
                 }
             }
             else//no

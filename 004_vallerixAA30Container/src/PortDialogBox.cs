@@ -238,6 +238,9 @@ namespace vallerix.AA3_0.Container
                 if (succeedFolder > 0)
                 {
                     succeedFolder++;
+                    // A number that a folder already holds, left by a gap, is passed over.
+                    while (System.IO.Directory.Exists(strDirectory + " (" + succeedFolder.ToString() + ")"))
+                        succeedFolder++;
                     strDirectory = strDirectory + " (" + succeedFolder.ToString() + ")";
                 }
                 string[] directionderieo = System.IO.Directory.GetDirectories(mstrCurrentPath);
@@ -274,22 +277,26 @@ namespace vallerix.AA3_0.Container
                 // when there were none.
                 if (i > 0)
                 {
-                    // The noun ending is chosen by count for the message text. For counts outside
-                    // the listed ranges (1, 21, and above 30), the base form is kept.
+                    // The noun ending is chosen by count for the message text. Counts above 20 take
+                    // the ending of 20 plus their last digit, save 11 to 19 of each hundred; the
+                    // base form is kept for 1, 21, 31 and so on.
+                    int n = i % 100;
+                    if (n > 20 || n == 0)
+                        n = n % 10 + 20;
                     string strID_Content = "файл";
-                    if(i >= 2 &&i <= 4)
+                    if(n >= 2 &&n <= 4)
                     {
                         strID_Content = strID_Content + "а";
                     }
-                    else if(i >= 5 && i <= 20)
+                    else if(n >= 5 && n <= 20)
                     {
                         strID_Content = strID_Content + "ов";
                     }
-                    if(i >= 22 && i <= 24)
+                    if(n >= 22 && n <= 24)
                     {
                         strID_Content = strID_Content + "а";
                     }
-                    else if(i >= 25 && i <= 30)
+                    else if(n >= 25 && n <= 30)
                     {
                         strID_Content = strID_Content + "ов";
                     }

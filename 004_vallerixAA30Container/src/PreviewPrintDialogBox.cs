@@ -631,6 +631,8 @@ namespace vallerix.AA3_0.Container
             }
 
             mpd = new PrintDocument();
+            // The new document prints to the printer chosen for this dialog.
+            mpd.PrinterSettings = Argument.gPrint.PrinterSettings;
             mpd.DefaultPageSettings.Landscape = true;
 
             int intPaperWidth = mpd.DefaultPageSettings.PaperSize.Width;
@@ -1915,19 +1917,20 @@ namespace vallerix.AA3_0.Container
             System.Drawing.Color e = System.Drawing.Color.FromArgb(230, 250, 255);
             #endregion
 
-            for (int i = 0; i < MeasureManager.arryMeasures.Count; i++)
+            // One pass more than there are readings closes the last day's bar as well.
+            for (int i = 0; i <= MeasureManager.arryMeasures.Count; i++)
             {
                 #region Init
-                Argument.gMeasure = (MeasureInf)MeasureManager.arryMeasures[i];
+                if (i < MeasureManager.arryMeasures.Count)
+                    Argument.gMeasure = (MeasureInf)MeasureManager.arryMeasures[i];
                 dtTemp1 = Argument.gMeasure.DayMeasure;
                 float fltX1 = 0;
                 fltX1 = GetXFromDatePix(Argument.gMeasure.DayMeasure.Date);
                 #endregion
 
                 #region DrawPillar
-                // A bar is closed when the calendar day changes or at the last reading. The last
-                // reading's own value is added only after its bar has already been drawn.
-                if ((dtTemp1.Day != dtTemp2.Day && i != 0) || i == MeasureManager.arryMeasures.Count - 1)
+                // A bar is closed when the calendar day changes, or after the last reading.
+                if ((dtTemp1.Day != dtTemp2.Day && i != 0) || i == MeasureManager.arryMeasures.Count)
                 {
                     // A day that is missing either a morning or an evening value, or whose morning
                     // low exceeds its evening high, gets a flat placeholder bar instead of a

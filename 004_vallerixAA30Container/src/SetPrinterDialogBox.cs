@@ -143,10 +143,12 @@ namespace vallerix.AA3_0.Container
 
         private void SetPrinterDialogBox_Load(object sender, System.EventArgs e)
         {
-            // Reading the installed printers can throw; the error is shown and loading goes on.
+            // Reading the installed printers can throw; the error is shown and loading goes on as
+            // with no printer.
+            int intPrinterCount = 0;
             try
             {
-                int intPrinterCount = PrinterSettings.InstalledPrinters.Count;
+                intPrinterCount = PrinterSettings.InstalledPrinters.Count;
             }
             catch ( Exception err)
             {
@@ -156,7 +158,7 @@ namespace vallerix.AA3_0.Container
             
             // mintDefaultTop stays 0 until the first load with a printer, so the row count and top
             // are captured only once.
-            if (!Argument.gbolDesignMode && mintDefaultTop == 0 && PrinterSettings.InstalledPrinters.Count > 0)
+            if (!Argument.gbolDesignMode && mintDefaultTop == 0 && intPrinterCount > 0)
             {
                 // Rows of 18 px fit between the panel bottom and the last 70+36 px. The division
                 // is integer, so Math.Ceiling sees a whole number and never rounds up.
@@ -272,7 +274,13 @@ namespace vallerix.AA3_0.Container
         {
             SetPrinterDialogBox dialogBox = new SetPrinterDialogBox();
             dialogBox.TopMost = false;
-            return dialogBox.ShowDialog();
+            DialogResult result = dialogBox.ShowDialog();
+            // The printer picked is taken as the preview's handlers take it.
+            if (result == DialogResult.Yes)
+            {
+                Argument.gPrint.PrinterSettings = dialogBox.PrinterSetting;
+            }
+            return result;
 
         }
 

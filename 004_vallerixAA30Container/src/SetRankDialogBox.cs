@@ -960,36 +960,27 @@ namespace vallerix.AA3_0.Container
 			Argument.gRankSetting.EndDate = dt;
 		}
 
+		/// <summary>
+		/// An empty field, one that holds no number, and 0 all read as 1.
+		/// </summary>
 		private void Redyymmdd()
 		{
-			if (this.txtDayS.strText.Length > 0)
-				sdd = Convert.ToInt16(this.txtDayS.strText);
-			else
+			if (!int.TryParse(this.txtDayS.strText, out sdd) || sdd < 1)
 				sdd = 1;
 
-			if (this.txtMonthS.strText.Length > 0)
-				smm = Convert.ToInt16(this.txtMonthS.strText);
-			else
+			if (!int.TryParse(this.txtMonthS.strText, out smm) || smm < 1)
 				smm = 1;
 
-			if (this.txtYearS.strText.Length > 0)
-				syy = Convert.ToInt16(this.txtYearS.strText);
-			else
+			if (!int.TryParse(this.txtYearS.strText, out syy) || syy < 1)
 				syy = 1;
 
-			if (this.txtDayE.strText.Length > 0)
-				edd = Convert.ToInt16(this.txtDayE.strText);
-			else
+			if (!int.TryParse(this.txtDayE.strText, out edd) || edd < 1)
 				edd = 1;
 
-			if (this.txtMonthE.strText.Length > 0)
-				emm = Convert.ToInt16(this.txtMonthE.strText);
-			else
+			if (!int.TryParse(this.txtMonthE.strText, out emm) || emm < 1)
 				emm = 1;
 
-			if (this.txtYearE.strText.Length > 0)
-				eyy = Convert.ToInt16(this.txtYearE.strText);
-			else
+			if (!int.TryParse(this.txtYearE.strText, out eyy) || eyy < 1)
 				eyy = 1;
 		}
 

@@ -896,53 +896,28 @@ namespace vallerix.AA3_0.Container
         /// </summary>
         private void RedSEyymmdd()
         {
-            if (txtDayS.strText.Length > 0)
-            {
-                // Convert.ToInt16 throws on text that does not parse, and on values outside the
-                // Int16 range. An empty field reads as 1 instead.
-                sdd = Convert.ToInt16(txtDayS.strText);
-            }
-            else
+            // An empty field, one that holds no number, and 0 all read as 1.
+            if (!int.TryParse(txtDayS.strText, out sdd) || sdd < 1)
             {
                 sdd = 1;
             }
-            if (txtMonthS.strText.Length > 0)
-            {
-                smm = Convert.ToInt16(txtMonthS.strText);
-            }
-            else
+            if (!int.TryParse(txtMonthS.strText, out smm) || smm < 1)
             {
                 smm = 1;
             }
-            if (txtYearS.strText.Length > 0)
-            {
-                syy = Convert.ToInt16(txtYearS.strText);
-            }
-            else
+            if (!int.TryParse(txtYearS.strText, out syy) || syy < 1)
             {
                 syy = 1;
             }
-            if (txtDayE.strText.Length > 0)
-            {
-                edd = Convert.ToInt16(txtDayE.strText);
-            }
-            else
+            if (!int.TryParse(txtDayE.strText, out edd) || edd < 1)
             {
                 edd = 1;
             }
-            if (txtMonthE.strText.Length > 0)
-            {
-                emm = Convert.ToInt16(txtMonthE.strText);
-            }
-            else
+            if (!int.TryParse(txtMonthE.strText, out emm) || emm < 1)
             {
                 emm = 1;
             }
-            if (txtYearE.strText.Length > 0)
-            {
-                eyy = Convert.ToInt16(txtYearE.strText);
-            }
-            else
+            if (!int.TryParse(txtYearE.strText, out eyy) || eyy < 1)
             {
                 eyy = 1;
             }
@@ -954,8 +929,7 @@ namespace vallerix.AA3_0.Container
         /// </summary>
         private void CheckSEtxtday()
         {
-            // The start year and month are at least 1 after RedSEyymmdd unless the text holds zero
-            // or a negative value. In that case the 28-day limit applies.
+            // Years and months are at least 1 after RedSEyymmdd.
             int intMaxDay = 28;
             RedSEyymmdd();
             if (syy > 0 && smm > 0)
@@ -987,8 +961,6 @@ namespace vallerix.AA3_0.Container
             // entry, for example "0099" becomes "1900".
             txtYearS.strText = syy.ToString();
 
-            // When the end year or month is not positive, intMaxDay keeps the start-row value
-            // rather than 28.
             if (eyy > 0 && emm > 0)
             {
                 intMaxDay = DateTime.DaysInMonth(eyy, Math.Min(emm, 12));
@@ -1016,10 +988,10 @@ namespace vallerix.AA3_0.Container
 
         private void BtnPrint_Click(object sender, EventArgs e)
         {
+            // The day fields have no Leave handler, so both rows are clamped here as well before
+            // the dates are built.
+            CheckSEtxtday();
             RedSEyymmdd();
-            // These constructors throw when the combined day, month and year do not form a valid
-            // date. Leave handlers clamp the fields, but the day field has no Leave handler, and
-            // the dates are built even when "All Data" is selected.
             mdtDayStart = new DateTime(syy, smm, sdd);
             mdtDayEnd = new DateTime(eyy, emm, edd);
             // Both extremes start at zero, and ComparePEF treats a zero minimum as "unset".
@@ -1061,9 +1033,9 @@ namespace vallerix.AA3_0.Container
                     }
                 }
             }
-            // A zero or negative spread gives NA. This happens when there are no afternoon
-            // readings, or when the afternoon maximum does not exceed the morning minimum.
-            if (mintPEFmax - mintPEFmin <= 0)
+            // A zero or negative spread gives NA, and so do no morning or no afternoon readings,
+            // or an afternoon maximum that does not exceed the morning minimum.
+            if (mintPEFmax - mintPEFmin <= 0 || mintPEFmin == 0)
             {
                 lblSimpleVaraite.Text = " NA";
                 return;
