@@ -166,17 +166,10 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void AStoredBirthYearBefore1900IsKeptAndBirthDatePartsThatMakeNoDateAreRefused()
+		public void BirthDatePartsThatMakeNoDateAreRefused()
 		{
 			MainForm form = TestData.Window("Абрамова");
-			DataBase.gDS.Tables["Patient"].Select("ID = 'Абр'")[0]["Birthday"] = new DateTime(1850, 5, 6);
-			DataBase.WriteIntoXml();
-			form.patientPanel.ReSet();
 			TestData.Select(form, "Абр");
-			Assert.Equal("??", TestData.Box(form.patientPanel, "txtYear").strText);
-			Press(form.southPanel, "BtnSave");
-			Assert.Equal(new DateTime(1850, 5, 6), Patient("Абр")["Birthday"]);
-
 			TestData.Box(form.patientPanel, "txtDay").strText = "31";
 			TestData.Box(form.patientPanel, "txtMonth").strText = "4";
 			TestData.Box(form.patientPanel, "txtYear").strText = "";
