@@ -202,9 +202,9 @@ namespace vallerix.AA3_0.Control
 
 		private void CommentBox_Load(object sender, System.EventArgs e)
 		{
-			// The border strips start white until a degree sets their colour.
-			dttTop.BackColor = Color.White;
-			dttBottom.BackColor = Color.White;
+			// The border strips take the degree's colour, white until a degree sets it.
+			dttTop.BackColor = mBorderColor;
+			dttBottom.BackColor = mBorderColor;
 		}
 
 
@@ -529,6 +529,7 @@ namespace vallerix.AA3_0.Control
 
 				SBr.Color = this.BackColor;
 				g.FillPie(SBr,0,height,mintGap * 2,mintGap * 2,90,104);
+				SBr.Dispose();
 
 			}
 

@@ -357,6 +357,7 @@ namespace vallerix.AA3_0.Control
 			DialogBox form1			= new DialogBox(strTitle,strMessage);
 			form1.menumDialogFormat	= lenumDialogFormat;
 			result					= form1.ShowDialog();
+			form1.Dispose();
 			return result;
 		}
 		/// <summary>
@@ -371,6 +372,7 @@ namespace vallerix.AA3_0.Control
 			form1.Width				= intWidth;
 			form1.Height			= intHeight;
 			result					= form1.ShowDialog();
+			form1.Dispose();
 			return result;
 		}
 	}

@@ -171,6 +171,7 @@ namespace vallerix.AA3_0.Control
 				{
 					string strTextBox = "";
 					bool bolIsSame   = false;
+					int intCaret = txtThis.SelectionStart;
 					char[] gachrFailt  = 
 				new char[]{'\\','?','|','>','<',':',
 							  '/','*','"','+',		
@@ -184,7 +185,7 @@ namespace vallerix.AA3_0.Control
 							if (achrTextBox[i]==gachrFailt[j])
 							{
 								bolIsSame = true;
-								txtThis.SelectionStart = i;
+								intCaret = i;
 								break;
 							}
 							else
@@ -198,6 +199,9 @@ namespace vallerix.AA3_0.Control
 						}
 					}
 					txtThis.Text = strTextBox;
+					// Setting Text puts the caret at the start, so it goes back where the removed
+					// character stood.
+					txtThis.SelectionStart = intCaret;
 				}
 			}
 			else
@@ -290,7 +294,7 @@ namespace vallerix.AA3_0.Control
 					}
 					break;
 				case enumTxtFormat.noneNumberic:
-					if (intKeyValue<96 || intKeyValue>105)
+					if (intKeyValue>=96 && intKeyValue<=105)
 					{
 						mbolFailtKeyDown	= true;
 					}
@@ -434,6 +438,7 @@ namespace vallerix.AA3_0.Control
 		/// </summary>
 		protected override void OnCreateControl()
 		{
+			base.OnCreateControl();
 			mbolSelectAll=true;
 			if(!mbolTextBox)
 			{
@@ -449,6 +454,7 @@ namespace vallerix.AA3_0.Control
 		
 		protected override void OnSizeChanged(EventArgs e)
 		{
+			base.OnSizeChanged(e);
 			//Managed text size
 			ControlsLocation();
 		}

@@ -115,6 +115,7 @@ namespace vallerix.AA3_0.Control
 		#region Events
         protected override void OnVisibleChanged(EventArgs e)
 		{
+			base.OnVisibleChanged(e);
 			ControlsLocation();
 		}
 

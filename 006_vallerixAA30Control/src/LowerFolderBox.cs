@@ -208,7 +208,8 @@ namespace vallerix.AA3_0.Control
 				}
 				finally
 				{
-					if(DatFilesInThisFolder(strPath)>0)
+					// Entered here only when the try above did not enter it already.
+					if(strCurrentPath != strPath && DatFilesInThisFolder(strPath)>0)
 					{
 						
 						strCurrentPath = strPath;
@@ -347,7 +348,8 @@ namespace vallerix.AA3_0.Control
 			}
 		}
 		/// <summary>
-		/// Get how many item have in this control now.
+		/// Get how many item have in this control now, plus one: LowerFolderSelector's scroll range
+		/// needs the extra row to bring the last row into view.
 		/// </summary>
 		public int intItemsCount
 		{
@@ -566,7 +568,15 @@ namespace vallerix.AA3_0.Control
 				DirectoryInfo thisDir = new DirectoryInfo(strPath);
 				FileInfo[] theseFiles = null;
 
-				theseFiles = thisDir.GetFiles();//AA3000 other file
+				// A folder that cannot be read holds no data file that can be imported.
+				try
+				{
+					theseFiles = thisDir.GetFiles();//AA3000 other file
+				}
+				catch
+				{
+					return 0;
+				}
                     
 				int Count = 0;
 

@@ -342,7 +342,7 @@ namespace vallerix.AA3_0.Control
 
 		private void CommentSelectBox_Click(object sender, EventArgs e)
 		{
-			CommentSelectBox.Visible = true;
+			CommentSelectBox.Visible = false;
 			btnNewComment.ButtonState = ButtonState.Normal;
 			CommentBar.intNewCommentDgree = this.CommentSelectBox.intCommentDegree;
 			// Only degrees 0 to 3 have images. Any other degree keeps the button's current images,
@@ -443,7 +443,7 @@ namespace vallerix.AA3_0.Control
 			this.measureChart.intCurrentSectionV = this.scrollBarV.intSections - this.scrollBarV.intCurrentSection;
 			if ( measureChart.intCurrentSectionV < 0 )
 			{
-				measureChart.intCurrentSectionV = 1;
+				measureChart.intCurrentSectionV = 0;
 			}
 		}
 
