@@ -46,7 +46,7 @@ namespace PeakFlow.Tests
 		}
 
 		[Fact]
-		public void MissingFileIsCreatedWithSampleDataAndOldFileIsUpgraded()
+		public void MissingFileIsCreatedWithSampleDataAndOldFileIsUpgradedWithItsPatientsAndReadings()
 		{
 			TestData.Fresh();
 			DataSet ds = TestData.OnDisk();
@@ -56,6 +56,8 @@ namespace PeakFlow.Tests
 			Assert.Equal("Name", ds.Tables["SettingsSetting"].Rows[0]["SearchBy"]);
 			Assert.Equal("dd.mm.yyyy", Argument.gSettingsSetting.DateFormat);
 
+			SavePatient("U1", "Старов", enumMainCommand.Newpatient, "");
+			SaveReadings(330, 340);
 			DataBase.gDS.Tables["Patient"].Columns.Remove("ValueH");
 			DataBase.gDS.Tables["MeasureRec"].Columns.Remove("BestValue");
 			DataBase.WriteIntoXml();
@@ -65,7 +67,10 @@ namespace PeakFlow.Tests
 			Assert.True(ds.Tables["Patient"].Columns.Contains("ValueH"));
 			Assert.True(ds.Tables["MeasureRec"].Columns.Contains("BestValue"));
 			Assert.Empty(ds.Tables["Patient_Old"].Rows);
-			Assert.Single(ds.Tables["Patient"].Rows);
+			Assert.Equal(new[] { "632003-452", "U1" }, ds.Tables["Patient"].Select("", "ID ASC").Select(r => (string)r["ID"]).ToArray());
+			Assert.Equal("Старов", Rows(ds, "Patient", "U1")[0]["FamilyName"]);
+			Assert.Equal(28, Rows(ds, "MeasureRec", "632003-452").Length);
+			Assert.Equal(new[] { 330, 340 }, ds.Tables["MeasureRec"].Select("ID = 'U1'", "MeasureID ASC").Select(r => (int)r["PEFValue"]).ToArray());
 		}
 
 		[Fact]
@@ -74,6 +79,9 @@ namespace PeakFlow.Tests
 			TestData.Fresh();
 			SavePatient("P1", "Петров", enumMainCommand.Newpatient, "");
 			SaveReadings(300, 310);
+			foreach (DataRow reading in Rows(DataBase.gDS, "MeasureRec", "P1"))
+				reading["BestValue"] = 470;
+			DataBase.WriteIntoXml();
 			Argument.gCommentTemp.CommentID = CommentManager.NewCommentID();
 			Argument.gCommentTemp.DayStart = new DateTime(2026, 12, 1);
 			Argument.gCommentTemp.DayEnd = new DateTime(2026, 12, 2);
@@ -98,7 +106,7 @@ namespace PeakFlow.Tests
 				Assert.Empty(Rows(ds, table, "P1"));
 				Assert.NotEmpty(Rows(ds, table, "P2"));
 			}
-			Assert.Equal(2, Rows(ds, "MeasureRec", "P2").Length);
+			Assert.Equal(new object[] { 470, 470 }, Rows(ds, "MeasureRec", "P2").Select(r => r["BestValue"]).ToArray());
 			Assert.Equal("P2", IDSynopsisManager.InputFirmwareIDReturnID(1));
 
 			Argument.gPatient.SelectedID = "P2";

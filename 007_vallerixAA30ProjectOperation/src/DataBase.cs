@@ -112,9 +112,10 @@ namespace vallerix.AA3_0.ProjectOperation
 		}
 		/// <summary>
 		/// Upgrades a file whose Patient or MeasureRec tables lack the newer columns. The loaded
-		/// tables are renamed to *_Old and emptied, fresh tables take the original names, and the
-		/// new tables are filled with the sample patient and readings. Any exception in here is
-		/// caught and ignored.
+		/// tables are renamed to *_Old, fresh tables take the original names, the old rows are
+		/// copied into them and the old tables emptied. The sample patient and readings are added
+		/// when the file lacks them. An exception in here stops the start, so a half-upgraded
+		/// file is neither used nor written.
 		/// </summary>
 		public void AddField()
 		{
@@ -127,6 +128,8 @@ namespace vallerix.AA3_0.ProjectOperation
 					DataBase.gDS.Tables["Patient"].TableName = "Patient_Old";
 				}
 				DataBase.gDS.Tables.Add(this.CreateTablePatient());
+				foreach (DataRow row in DataBase.gDS.Tables["Patient_Old"].Rows)
+					DataBase.gDS.Tables["Patient"].ImportRow(row);
 				DataBase.gDS.Tables["Patient_Old"].Rows.Clear();
 
 				if (DataBase.gDS.Tables["MeasureRec"].TableName == "MeasureRec")
@@ -134,17 +137,23 @@ namespace vallerix.AA3_0.ProjectOperation
 					DataBase.gDS.Tables["MeasureRec"].TableName = "MeasureRec_Old";
 				}
 				DataBase.gDS.Tables.Add(this.CreateTableMeasureRec());
+				foreach (DataRow row in DataBase.gDS.Tables["MeasureRec_Old"].Rows)
+					DataBase.gDS.Tables["MeasureRec"].ImportRow(row);
 				DataBase.gDS.Tables["MeasureRec_Old"].Rows.Clear();
 
 				// The sample rows go into the new tables, which are looked up by name, so this
 				// must come after both new tables have been added.
-				this.WriteSamplePatientData();
-				this.MeasureRec();
+				if (DataBase.gDS.Tables["Patient"].Rows.Find(Argument.gPatientSample.ID) == null)
+				{
+					this.WriteSamplePatientData();
+					this.MeasureRec();
+				}
 				DataBase.WriteIntoXml();
 
 			}
 			catch
 			{
+				throw;
 			}
 
 		}

@@ -247,9 +247,8 @@ namespace vallerix.AA3_0.ProjectOperation
         /* Close the Serial Port */
         public void Close ()
         {
-            // hComm is not reset to -1, so after Close, Read and Write still act on the stale
-            // handle.
-            if (hComm != -1) { CloseHandle (hComm); }
+            // hComm goes back to -1, so Read, Write and a second Close do nothing after it.
+            if (hComm != -1) { CloseHandle (hComm); hComm = -1; }
         }
 
         /* Read a number of bytes from the port */
@@ -368,11 +367,12 @@ namespace vallerix.AA3_0.ProjectOperation
             long Elapsed = 0;
 
             Elapsed = GetTickCount();
+            // The difference is taken in int, so it stays right when the counter wraps.
             do
             {
                 // Busy-waits and holds the CPU, blocking the calling thread for the whole time.
                 Start++;
-            } while (GetTickCount() - Elapsed < ticks);
+            } while (GetTickCount() - (int)Elapsed < ticks);
 
         }
         

@@ -131,8 +131,7 @@ namespace vallerix.AA3_0.ProjectOperation
             {
                 for (int i = 0; i < drtSearchResult.GetLength(0); i++)
                 {
-                    // Always reads row 0, so every re-added row gets the first match's FirmwareID.
-                    intFirmwareID = Convert.ToInt32(drtSearchResult[0]["FirmwareID"]);
+                    intFirmwareID = Convert.ToInt32(drtSearchResult[i]["FirmwareID"]);
                     dtIDSynopsis.Rows.Remove(drtSearchResult[i]);
 
                     // For Delete the rows are only removed; for Update each one is re-added under

@@ -109,8 +109,9 @@ namespace vallerix.AA3_0.ProjectOperation
                 {
 
                     // Every matching row is removed; for Update it is re-added with its MeasureID,
-                    // date, PEF and FEV1 kept, but BestValue is not copied.
+                    // date, PEF, FEV1 and BestValue kept.
                     intMeasureID = Convert.ToInt32(drtSearchResult[i]["MeasureID"]);
+                    object objBestValue = drtSearchResult[i]["BestValue"];
                     Argument.gMeasure.DayMeasure = Convert.ToDateTime(drtSearchResult[i]["MeasureDate"]);
                     Argument.gMeasure.PEFValue = Convert.ToInt32(drtSearchResult[i]["PEFValue"]);
 					Argument.gMeasure.FEV1Value = Convert.ToSingle(drtSearchResult[i]["FEV1Value"]);
@@ -124,6 +125,7 @@ namespace vallerix.AA3_0.ProjectOperation
                         drtMeasureRec["MeasureDate"] = Argument.gMeasure.DayMeasure;
                         drtMeasureRec["PEFValue"] = Argument.gMeasure.PEFValue;
 						drtMeasureRec["FEV1Value"] = Argument.gMeasure.FEV1Value;
+                        drtMeasureRec["BestValue"] = objBestValue;
                         dtMeasureRec.Rows.Add(drtMeasureRec);
                         drtMeasureRec = dtMeasureRec.NewRow();
                     }
@@ -211,9 +213,7 @@ namespace vallerix.AA3_0.ProjectOperation
 
                 case "Both":
                     strFilter += " AND MeasureDate >= " + "#" + BirdDateTime.DateTimeFormat(Argument.gRankSetting.StartDate, "yyyy/MM/dd") + "#";
-                    // With the added day, readings at exactly midnight on the following day are
-                    // included as well.
-                    strFilter += " AND MeasureDate <= " + "#" + BirdDateTime.DateTimeFormat(dtEndDate, "yyyy/MM/dd") + "#";
+                    strFilter += " AND MeasureDate < " + "#" + BirdDateTime.DateTimeFormat(dtEndDate, "yyyy/MM/dd") + "#";
                     break;
 
                 default:
@@ -255,9 +255,8 @@ namespace vallerix.AA3_0.ProjectOperation
                     Argument.gMeasure.DayMeasure = Convert.ToDateTime(drMeasureRec[i]["MeasureDate"]);
                     Argument.gMeasure.PEFValue = Convert.ToInt32(drMeasureRec[i]["PEFValue"]);
                     Argument.gMeasure.FEV1Value = Convert.ToSingle(drMeasureRec[i]["FEV1Value"]);
-                    // BestValue is converted directly, so a null or empty cell (rows saved without
-                    // it) throws.
-                    Argument.gMeasure.BestValue = Convert.ToInt32(drMeasureRec[i]["BestValue"]);
+                    // A row saved without a BestValue counts as 0.
+                    Argument.gMeasure.BestValue = drMeasureRec[i]["BestValue"] == DBNull.Value ? 0 : Convert.ToInt32(drMeasureRec[i]["BestValue"]);
 
                     if (BestValue < Argument.gMeasure.BestValue)
                         BestValue = Argument.gMeasure.BestValue;

@@ -194,6 +194,9 @@ namespace vallerix.AA3_0.ProjectOperation
             // Read Port
             RegistryKey rkLocalMachine = Registry.LocalMachine;
             RegistryKey rkTemp = (rkLocalMachine.OpenSubKey("HARDWARE")).OpenSubKey("DEVICEMAP").OpenSubKey("SERIALCOMM");
+            // Without a serial device the key is absent, and there is no port to list.
+            if (rkTemp == null)
+                return new string[0];
             long nlen = rkTemp.ValueCount;
             string[] strarray = new string[nlen * 2];
             string[] strValueNames = rkTemp.GetValueNames();
@@ -579,7 +582,9 @@ namespace vallerix.AA3_0.ProjectOperation
             int i = strFileName.IndexOf(@".");
             mstrID = strFileName.Substring(0, i);
             //
-            mDS.Clear();
+            // The tables go as well as their rows, as ExportFile drops them, so the file's
+            // inline schema reads into an empty DataSet.
+            mDS.Tables.Clear();
             mDS.ReadXml(strFilePath, XmlReadMode.ReadSchema);
             //Patient
             BeforeImportTableData("Patient", mstrID);

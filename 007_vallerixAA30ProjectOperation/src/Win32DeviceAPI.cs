@@ -109,7 +109,7 @@ namespace vallerix.AA3_0.ProjectOperation
                 public int cbSize;
                 public Guid InterfaceClassGuid;
                 public int Flags;
-                public int Reserved;
+                public IntPtr Reserved;
             }
 
             // Structure for the SetupDiGetDeviceInterfaceDetail function.
