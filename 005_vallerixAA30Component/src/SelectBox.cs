@@ -221,6 +221,8 @@ namespace vallerix.AA3_0.Component
             this.Invalidate();
             this.Update();
             this.mbolVisableChange = false;
+            // Each showing waits again for the pointer to cross the box before a leave hides it.
+            mbolOnMouseMoved = false;
             base.OnVisibleChanged(e);
         }
 

@@ -205,6 +205,10 @@ namespace vallerix.AA3_0.Component
 			//恢复到最上层
 			Directory.GetLogicalDrives();
 			items = Directory.GetLogicalDrives();
+			// A root that is no logical drive, such as a network share, is listed after the
+			// drives, so its folder levels have their rows.
+			if(strArrayCurrentFolderItem != null && Array.FindIndex(items, d => string.Compare(d, strRoot, true) == 0) < 0)
+				items = new System.Collections.Generic.List<string>(items) { strRoot }.ToArray();
 				
 			
 			if(strArrayCurrentFolderItem != null)
@@ -216,7 +220,8 @@ namespace vallerix.AA3_0.Component
 			{
 				if(strArrayCurrentFolderItem != null)
 				{
-					if(item == strArrayCurrentFolderItem[0,2])
+					// The drive letter may differ in case, as in c:\ and C:\.
+					if(string.Compare(item, strArrayCurrentFolderItem[0,2], true) == 0)
 					{
 						for(int i=0;i<strArrayCurrentFolderItem.Length / 3;i++)
 						{
