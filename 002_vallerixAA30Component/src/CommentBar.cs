@@ -516,6 +516,7 @@ namespace vallerix.AA3_0.Component
 			bool tmpbol = true, tmpbol2 = false, tmpbol3 = false;
 			int tmpcount2 = 0;		//月的个数
 			DateTime dtmonth = DisplayStage.Head;
+			// Year of the days at the left edge, drawn at x 0 once year labels take over.
 			DateTime dtyear = DisplayStage.Head;
 			// Runs two steps past the day count, one column beyond Tail.
 			for (int i=0;i<mtsn.Days+2;i++)
@@ -554,8 +555,6 @@ namespace vallerix.AA3_0.Component
 					if (tmpbol == false)
 					{
 						tmpbol3 = true;
-						// Year of the days at the left edge, drawn at x 0 below.
-						dtyear = DisplayStage.Head;
 						if (dtd.Month == 1)
 						{
 							tmpstr = dtd.Year.ToString();

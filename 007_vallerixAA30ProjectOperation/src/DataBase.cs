@@ -119,42 +119,34 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// </summary>
 		public void AddField()
 		{
-			try
+			// The rename has to happen before the new table is added, because a DataSet cannot
+			// hold two tables with the same name.
+			if (DataBase.gDS.Tables["Patient"].TableName == "Patient")
 			{
-				// The rename has to happen before the new table is added, because a DataSet cannot
-				// hold two tables with the same name.
-				if (DataBase.gDS.Tables["Patient"].TableName == "Patient")
-				{
-					DataBase.gDS.Tables["Patient"].TableName = "Patient_Old";
-				}
-				DataBase.gDS.Tables.Add(this.CreateTablePatient());
-				foreach (DataRow row in DataBase.gDS.Tables["Patient_Old"].Rows)
-					DataBase.gDS.Tables["Patient"].ImportRow(row);
-				DataBase.gDS.Tables["Patient_Old"].Rows.Clear();
-
-				if (DataBase.gDS.Tables["MeasureRec"].TableName == "MeasureRec")
-				{
-					DataBase.gDS.Tables["MeasureRec"].TableName = "MeasureRec_Old";
-				}
-				DataBase.gDS.Tables.Add(this.CreateTableMeasureRec());
-				foreach (DataRow row in DataBase.gDS.Tables["MeasureRec_Old"].Rows)
-					DataBase.gDS.Tables["MeasureRec"].ImportRow(row);
-				DataBase.gDS.Tables["MeasureRec_Old"].Rows.Clear();
-
-				// The sample rows go into the new tables, which are looked up by name, so this
-				// must come after both new tables have been added.
-				if (DataBase.gDS.Tables["Patient"].Rows.Find(Argument.gPatientSample.ID) == null)
-				{
-					this.WriteSamplePatientData();
-					this.MeasureRec();
-				}
-				DataBase.WriteIntoXml();
-
+				DataBase.gDS.Tables["Patient"].TableName = "Patient_Old";
 			}
-			catch
+			DataBase.gDS.Tables.Add(this.CreateTablePatient());
+			foreach (DataRow row in DataBase.gDS.Tables["Patient_Old"].Rows)
+				DataBase.gDS.Tables["Patient"].ImportRow(row);
+			DataBase.gDS.Tables["Patient_Old"].Rows.Clear();
+
+			if (DataBase.gDS.Tables["MeasureRec"].TableName == "MeasureRec")
 			{
-				throw;
+				DataBase.gDS.Tables["MeasureRec"].TableName = "MeasureRec_Old";
 			}
+			DataBase.gDS.Tables.Add(this.CreateTableMeasureRec());
+			foreach (DataRow row in DataBase.gDS.Tables["MeasureRec_Old"].Rows)
+				DataBase.gDS.Tables["MeasureRec"].ImportRow(row);
+			DataBase.gDS.Tables["MeasureRec_Old"].Rows.Clear();
+
+			// The sample rows go into the new tables, which are looked up by name, so this
+			// must come after both new tables have been added.
+			if (DataBase.gDS.Tables["Patient"].Rows.Find(Argument.gPatientSample.ID) == null)
+			{
+				this.WriteSamplePatientData();
+				this.MeasureRec();
+			}
+			DataBase.WriteIntoXml();
 
 		}
 		/// <summary>
