@@ -35,6 +35,7 @@ namespace PeakFlow.Tests
 			TestData.Click(TestData.Get<ListRimBox>(TestData.List(form), "listRimBox"), 10, 14);
 			TestData.Click(TestData.Get<ListRimBox>(TestData.List(form), "listRimBox"), 10, 28 + 14);
 			Press(form.patientButtons, "BtnNew");
+			Assert.Equal("", TestData.Box(form.patientPanel, "txtYear").strText);
 			TestData.Box(form.patientPanel, "txtFamily").strText = "Петрова";
 			TestData.Box(form.patientPanel, "txtGiven").strText = "Ольга";
 			TestData.Box(form.patientPanel, "txtID").strText = "P-1";

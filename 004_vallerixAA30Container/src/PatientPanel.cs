@@ -1380,11 +1380,12 @@ namespace vallerix.AA3_0.Container
             }
             if (YearAgeSetting == enumYearAgeSetting.age)
             {
-                // Years outside 1900 to the current year are not used for an age. The year box
-                // shows "??" and the year is kept in Tag, so txtYear_Enter can put it back.
+                // Years outside 1900 to the current year are not used for an age. A stored year
+                // shows "??" and is kept in Tag, so txtYear_Enter can put it back; an empty year
+                // box, as a new patient's, stays empty.
                 if (tyy > DateTime.Now.Year || tyy < 1900)
                 {
-                    txtYear.strText = "??";
+                    txtYear.strText = (tyy == -1) ? "" : "??";
                     txtYear.Tag = Convert.ToString(tyy);
                     return;
                 }
