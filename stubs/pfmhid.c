@@ -4,7 +4,7 @@
  * The meter is a device that this machine lacks.  This small library takes the
  * place of its driver: Mono loads it for [DllImport("PFMHID.dll")] as
  * libPFMHID.so placed beside the assembly that declares PFMDLL
- * (007_vallerixAA30ProjectOperation/src/PFMDLL.cs).
+ * (ProjectOperation/PFMDLL.cs).
  *   Build: gcc -shared -fPIC -O2 -o libPFMHID.so stubs/pfmhid.c
  *
  * The meter's state lives in a plain text file named by the environment
