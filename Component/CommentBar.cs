@@ -534,7 +534,7 @@ namespace vallerix.AA3_0.Component
 					}
 					daysection = (int)g.MeasureString(tmpstr, mfontTemp).Width;
 					// Centres the day number in its column.
-					tmpwidth = i*mintGraduationDayW+BirdMath.SkipAbsolutely(mintGraduationDayW/2d)-(int)Math.Floor(daysection/2m);
+					tmpwidth = i*mintGraduationDayW+BirdMath.RoundUp(mintGraduationDayW/2d)-(int)Math.Floor(daysection/2m);
 
 					g.DrawString(tmpstr, mfontTemp, new SolidBrush(ForeColor), tmpwidth, 1);
 				}

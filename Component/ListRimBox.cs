@@ -371,7 +371,7 @@ namespace vallerix.AA3_0.Component
 			// The press position is shifted by the scroll offset before conversion to a row. A row
 			// outside 0 to count-1 restores the previous index and skips the repaint.
 			mintSelectedIndex = 
-				BirdMath.SkipAbsolutely((mfltUnDisplayHeightTop + e.Y) / (double)mfltRimHeight) - 1;
+				BirdMath.RoundUp((mfltUnDisplayHeightTop + e.Y) / (double)mfltRimHeight) - 1;
 			if (mintSelectedIndex > mintItemsCount - 1
 				||
 				mintSelectedIndex < 0)

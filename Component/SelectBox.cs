@@ -361,9 +361,9 @@ namespace vallerix.AA3_0.Component
             mbolOnMouseMoved = true;
 
             //找出这个坐标对应的Cell
-            mintCurrentX = BirdMath.SkipAbsolutely(((double)(e.X - mintGapTableToBorder)) /
+            mintCurrentX = BirdMath.RoundUp(((double)(e.X - mintGapTableToBorder)) /
                 (mintCellWidth + mintGapCellX));
-            mintCurrentY = BirdMath.SkipAbsolutely(((double)(e.Y - mintGapTableToBorder)) /
+            mintCurrentY = BirdMath.RoundUp(((double)(e.Y - mintGapTableToBorder)) /
                 (mintCellHeight + mintGapCellY));
             // Column and row are clamped to 1..mintTableColumn and 1..mintTableRow, so a pointer
             // over the border margin still maps to an edge cell.

@@ -1742,8 +1742,8 @@ namespace vallerix.AA3_0.Container
         private void ControlsLocation()
         {
             this.patientSelector.Height = this.Height;
-            mintUnitRateWidth = BirdMath.SkipAbsolutely((this.Width - this.patientSelector.Width - 50 - 4) / 4d);
-            mintUnitRateHeight = BirdMath.SkipAbsolutely((this.Height - 20 - 20) / 10d);
+            mintUnitRateWidth = BirdMath.RoundUp((this.Width - this.patientSelector.Width - 50 - 4) / 4d);
+            mintUnitRateHeight = BirdMath.RoundUp((this.Height - 20 - 20) / 10d);
 
             pnlA.Width = mintUnitRateWidth;
             pnlB.Width = mintUnitRateWidth;
@@ -1771,7 +1771,7 @@ namespace vallerix.AA3_0.Container
 
             // Three date boxes share the field width less two 4-pixel gaps. The middle box takes
             // the remainder so the row ends flush.
-            txtDay.Width = BirdMath.SkipAbsolutely((txtFamily.Width - 8) / 3d);
+            txtDay.Width = BirdMath.RoundUp((txtFamily.Width - 8) / 3d);
             txtLast.Width = txtDay.Width;
             txtMonth.Width = txtFamily.Width - txtDay.Width * 2 - 8;//8 = 2*mintGapS
             txtSex.Width = txtMonth.Width;

@@ -669,8 +669,8 @@ namespace vallerix.AA3_0.Container
             {
                 // Page count is the whole-page quotient plus one, so an exact multiple still
                 // reports one extra page. For example, 32 comments on an 8 x 2 grid give 32 / 16 =
-                // 2, shown as 3 pages. BirdMath.SkipAbsolutely is applied to the integer quotient.
-                mintSumPages = BirdMath.SkipAbsolutely(mintSumItems / (mintRows * mintCols)) + 1;
+                // 2, shown as 3 pages. BirdMath.RoundUp is applied to the integer quotient.
+                mintSumPages = BirdMath.RoundUp(mintSumItems / (mintRows * mintCols)) + 1;
             }
             else
             {
@@ -1479,7 +1479,7 @@ namespace vallerix.AA3_0.Container
                 // Column = slot / rows and row = slot % rows, so items fill each column from top
                 // to bottom before moving right.
                 int intItem = (i - mintCols * mintRows * mintCurrentPage);
-                int intX = mintXLeft + mintColWith * BirdMath.SkipAbsolutely(intItem / mintRows);
+                int intX = mintXLeft + mintColWith * BirdMath.RoundUp(intItem / mintRows);
                 int intY = mintTopBegin + 36 * (intItem % mintRows);
 
                 Argument.gCommentPrint = (CommentInf)CommentManager.arryComments[i];
@@ -1554,7 +1554,7 @@ namespace vallerix.AA3_0.Container
             for (int i = mintCurrentItem; i < intEnd; i++)
             {
                 int intItem = (i - mintCols * mintRows * mintCurrentPage);
-                int intX = mintXLeft + mintColWith * BirdMath.SkipAbsolutely(intItem / mintRows);
+                int intX = mintXLeft + mintColWith * BirdMath.RoundUp(intItem / mintRows);
                 // Row spacing comes from the font height, so a larger Arial9N font makes the 22
                 // rows run taller on the page.
                 int intY = mintTopBegin + mfontTemp.Height * (intItem % mintRows);

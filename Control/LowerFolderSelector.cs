@@ -223,7 +223,7 @@ namespace vallerix.AA3_0.Control
 			lowerFolderBox.Top = 1;
 			lowerFolderBox.Left = mintGapToBorder;
 
-			mintDisplaySections = BirdMath.SkipAbsolutely((double)this.Height/lowerFolderBox.intItemHeight);
+			mintDisplaySections = BirdMath.RoundUp((double)this.Height/lowerFolderBox.intItemHeight);
 		
 
 			// Counts the rows that do not fit. At zero or below, no scrolling is needed and the

@@ -295,10 +295,10 @@ namespace vallerix.AA3_0.Control
             mintSmoothLength = lblString.Height - mintDisplayLength;
 
             // The scroll range, in lines, is the text's line count (the label height divided by
-            // line height) minus what BirdMath.SkipAbsolutely gives for display height over line
+            // line height) minus what BirdMath.RoundUp gives for display height over line
             // height. For example, 20 lines at a font height of 13 give a 260-pixel label and 20
             // here.
-            mintSmoothSections = (int)Math.Floor((decimal)(lblString.Height / mintSectionLength)) - BirdMath.SkipAbsolutely(Convert.ToDouble(mintDisplayLength) / Convert.ToDouble(mintSectionLength));
+            mintSmoothSections = (int)Math.Floor((decimal)(lblString.Height / mintSectionLength)) - BirdMath.RoundUp(Convert.ToDouble(mintDisplayLength) / Convert.ToDouble(mintSectionLength));
             // This replaces the pixel difference from above with a whole number of lines, so the
             // scroll offset snaps to line boundaries.
             mintSmoothLength = mintSmoothSections * mintSectionLength;

@@ -10,7 +10,7 @@ namespace PeakFlow.Tests
 		[Fact]
 		public void ANegativeFractionIsRoundedUpToTheNextInteger()
 		{
-			Assert.Equal(-2, BirdMath.SkipAbsolutely(-2.5));
+			Assert.Equal(-2, BirdMath.RoundUp(-2.5));
 		}
 
 		[Fact]
