@@ -5,72 +5,41 @@ using System.Drawing;
 namespace BelriDex
 {
     /// <summary>
-    /// String helpers; CarryReturn is the CR LF pair that the join and wrap methods split on and
+    /// String helpers; LineBreak is the CR LF pair that the join and wrap methods split on and
     /// insert.
     /// </summary>
     public class BirdString
     {
-        public static string CarryReturn = Convert.ToString((char)13) + Convert.ToString((char)10);
+        public static string LineBreak = "\r\n";
         /// <summary>
         /// Returns the index of every '\n' in x, in ascending order; an empty string gives an empty
         /// list.
         /// </summary>
         public static System.Collections.ArrayList ReadLineLocation(string x)
         {
-            System.Collections.ArrayList ReadL = new System.Collections.ArrayList();
-            System.IO.StringReader strReader1 = new System.IO.StringReader(x);
-            char[] readchar = new char[x.Length];
-            System.Text.StringBuilder sBuilder2 = new System.Text.StringBuilder("\n");
-            int num = 0;
-            for (num = 0; num < x.Length; num++)
+            System.Collections.ArrayList lineLocations = new System.Collections.ArrayList();
+            for (int num = 0; num < x.Length; num++)
             {
-                System.Text.StringBuilder sBuilder1 = new System.Text.StringBuilder("");
-                System.IO.StringWriter strWriter1 = new System.IO.StringWriter(sBuilder1);
-                // Each character is read into the slot matching its index, so readchar must be as
-                // long as x.
-                strReader1.Read(readchar, num, 1);
-                strWriter1.Write(readchar, num, 1);
-                if (sBuilder1.ToString() == sBuilder2.ToString())
+                if (x[num] == '\n')
                 {
-                    ReadL.Add(num);
+                    lineLocations.Add(num);
                 }
-                strWriter1.Close();
             }
-            strReader1.Close();
-            return ReadL;
+            return lineLocations;
         }
         /// <summary>
-        /// True when x holds at least one '\n'; the loop always scans the whole string.
+        /// True when x holds at least one '\n'.
         /// </summary>
-        public static bool HaveSnapLine(string x)
+        public static bool HasLineBreak(string x)
         {
-            System.Collections.ArrayList ReadL = new System.Collections.ArrayList();
-            System.IO.StringReader strReader1 = new System.IO.StringReader(x);
-            char[] readchar = new char[x.Length];
-            System.Text.StringBuilder sBuilder2 = new System.Text.StringBuilder("\n");
-            bool boolValue = false;
-            int num = 0;
-            for (num = 0; num < x.Length; num++)
-            {
-                System.Text.StringBuilder sBuilder1 = new System.Text.StringBuilder("");
-                System.IO.StringWriter strWriter1 = new System.IO.StringWriter(sBuilder1);
-                strReader1.Read(readchar, num, 1);
-                strWriter1.Write(readchar, num, 1);
-                if (sBuilder1.ToString() == sBuilder2.ToString())
-                {
-                    boolValue = true;
-                }
-                strWriter1.Close();
-            }
-            strReader1.Close();
-            return boolValue;
+            return x.IndexOf('\n') >= 0;
         }
         /// <summary>
-        ///TurnMultiLinesToOneLineWithCommon 将多行转换到一行并且用空格分割
+        ///TurnMultiLinesToOneLineWithSpaces 将多行转换到一行并且用空格分割
         /// </summary>
         /// <param name="multiLine"></param>
         /// <returns></returns>
-        public static string TurnMultiLinesToOneLineWithCommon(string multiLine)
+        public static string TurnMultiLinesToOneLineWithSpaces(string multiLine)
         {
             int eachBegin = 0;
             int Return = 0;
@@ -79,13 +48,13 @@ namespace BelriDex
             {
                 // A CR LF at index 0 returns 0 and ends the loop, so a leading break is kept in
                 // the result.
-                Return = multiLine.IndexOf(CarryReturn, eachBegin);
+                Return = multiLine.IndexOf(LineBreak, eachBegin);
                 if (Return > 0)
                 {
                     oneline = oneline + multiLine.Substring(eachBegin, Return - eachBegin) + " ";
                     // Skips both characters of the pair: for "a\r\nb", Return is 1 and the next
                     // search starts at 3.
-                    eachBegin = Return + CarryReturn.Length;
+                    eachBegin = Return + LineBreak.Length;
                 }
             } while (Return > 0);
             // The text after the last break is always appended, so input with no break comes back
@@ -114,14 +83,14 @@ namespace BelriDex
                 {
                     verify = verify + oneLine.Substring(eachBegin, blank - eachBegin) + " ";
                     // verify holds the current line so far; once it reaches width, the word starts
-                    // a new line after CarryReturn.
+                    // a new line after LineBreak.
                     if (g.MeasureString(verify, ft).Width < width)
                     {
                         newline = newline + oneLine.Substring(eachBegin, blank - eachBegin) + " ";
                     }
                     else
                     {
-                        newline = newline + CarryReturn + oneLine.Substring(eachBegin, blank - eachBegin) + " ";
+                        newline = newline + LineBreak + oneLine.Substring(eachBegin, blank - eachBegin) + " ";
                         // The new line's measured text restarts with just the word that was moved
                         // down.
                         verify = oneLine.Substring(eachBegin, blank - eachBegin) + " ";

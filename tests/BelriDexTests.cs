@@ -22,7 +22,7 @@ namespace PeakFlow.Tests
 			{
 				int width = (int)g.MeasureString("gamma delta ", font).Width + 1;
 				string text = BirdString.TurnOneLineToCertainWidth(g, "alpha beta gamma delta epsilon", width, font);
-				Assert.StartsWith("alpha beta " + BirdString.CarryReturn + "gamma delta ", text);
+				Assert.StartsWith("alpha beta " + BirdString.LineBreak + "gamma delta ", text);
 			}
 		}
 	}
