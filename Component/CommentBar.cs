@@ -247,7 +247,7 @@ namespace vallerix.AA3_0.Component
 			}			
 			if (e.Button == MouseButtons.Left)
 			{
-				if (mState == CommentBarState.DragLeftor || mState == CommentBarState.DragRightor)
+				if (mState == CommentBarState.DragLeftGrip || mState == CommentBarState.DragRightGrip)
 				{
 					Cursor = Cursors.SizeWE;
 					mpntCursorPos.X = e.X;
@@ -260,13 +260,13 @@ namespace vallerix.AA3_0.Component
 						Argument.gCommentTemp.DayStart = Argument.gCommentTemp.DayEnd;
 					}
 					// The left edge cannot pass the start of the end day.
-					if (mState == CommentBarState.DragLeftor && mpntCursorPos.X > GetXFromDate(Argument.gCommentTemp.DayEnd))
+					if (mState == CommentBarState.DragLeftGrip && mpntCursorPos.X > GetXFromDate(Argument.gCommentTemp.DayEnd))
 					{
 						mpntCursorPos.X = GetXFromDate(Argument.gCommentTemp.DayEnd);
 					}
 					// The right edge cannot pass the end of the start day, so a comment always
 					// keeps at least one day.
-					if (mState == CommentBarState.DragRightor && mpntCursorPos.X < GetXFromDate(Argument.gCommentTemp.DayStart)+this.mintGraduationDayW)
+					if (mState == CommentBarState.DragRightGrip && mpntCursorPos.X < GetXFromDate(Argument.gCommentTemp.DayStart)+this.mintGraduationDayW)
 					{
 						mpntCursorPos.X = GetXFromDate(Argument.gCommentTemp.DayStart)+this.mintGraduationDayW;
 					}
@@ -299,17 +299,17 @@ namespace vallerix.AA3_0.Component
 			// narrow comment, the drag resizes the end.
 			if (InRightor(e.X,e.Y,true))
 			{
-				mState = CommentBarState.DragRightor;
+				mState = CommentBarState.DragRightGrip;
 				return;
 			}
 			if (InLeftor(e.X,e.Y,true))
 			{
-				mState = CommentBarState.DragLeftor;
+				mState = CommentBarState.DragLeftGrip;
 				return;
 			}
 			if (InArea(e.X,e.Y,true))
 			{
-				mState = CommentBarState.SelectAItem;
+				mState = CommentBarState.SelectItem;
 				if (this.geventSelectComment != null)
 				{
 					this.geventSelectComment(this,mintCommentSelectedIndex);
@@ -327,9 +327,9 @@ namespace vallerix.AA3_0.Component
 			{
 				return;
 			}
-			if (mState == CommentBarState.DragLeftor)
+			if (mState == CommentBarState.DragLeftGrip)
 			{
-				mState = CommentBarState.ReleaseLeftor;
+				mState = CommentBarState.ReleaseLeftGrip;
 
 				Argument.gComment = (CommentInf)CommentManager.arryComments[this.mintCommentSelectedIndex];
 				Argument.gComment2 = Argument.gComment;
@@ -343,9 +343,9 @@ namespace vallerix.AA3_0.Component
 				}
 				Invalidate();Update();
 			}
-			if (mState == CommentBarState.DragRightor)
+			if (mState == CommentBarState.DragRightGrip)
 			{
-				mState = CommentBarState.ReleaseRightor;
+				mState = CommentBarState.ReleaseRightGrip;
 
 				Argument.gComment = (CommentInf)CommentManager.arryComments[this.mintCommentSelectedIndex];
 				Argument.gComment2 = Argument.gComment;
@@ -676,19 +676,19 @@ namespace vallerix.AA3_0.Component
 		}
 		private void DrawCommentThumbSpecial(Graphics g)
 		{
-			if (mState == CommentBarState.DragLeftor)
+			if (mState == CommentBarState.DragLeftGrip)
 			{
 				ComMethod.DrawFilletRectangle(g,mpntCursorPos.X,0,GetXFromDate(Argument.gComment.DayEnd)+mintGraduationDayW-mpntCursorPos.X,Font.Height,true,false,mintCommentBordSize ,mclrComment , System.Drawing.Color.Transparent , 3 );
 			}
-			if (mState == CommentBarState.DragRightor)
+			if (mState == CommentBarState.DragRightGrip)
 			{
 				ComMethod.DrawFilletRectangle(g,GetXFromDate(Argument.gComment.DayStart),0,mpntCursorPos.X - GetXFromDate(Argument.gComment.DayStart) ,Font.Height,true,false,mintCommentBordSize ,mclrComment , System.Drawing.Color.Transparent , 3 );
 			}
-			if (mState == CommentBarState.SelectAItem || mState == CommentBarState.Normal)
+			if (mState == CommentBarState.SelectItem || mState == CommentBarState.Normal)
 			{
 				ComMethod.DrawFilletRectangle(g,GetXFromDate(Argument.gComment.DayStart),0,GetXFromDate(Argument.gComment.DayEnd)+mintGraduationDayW-GetXFromDate(Argument.gComment.DayStart),Font.Height,true,false,mintCommentBordSize ,mclrComment , System.Drawing.Color.Transparent , 3 );
 			}
-			if (mState == CommentBarState.ReleaseRightor || mState == CommentBarState.ReleaseLeftor)
+			if (mState == CommentBarState.ReleaseRightGrip || mState == CommentBarState.ReleaseLeftGrip)
 			{
 				ComMethod.DrawFilletRectangle(g,GetXFromDate(Argument.gComment.DayStart),0,GetXFromDate(Argument.gComment.DayEnd)+mintGraduationDayW-GetXFromDate(Argument.gComment.DayStart),Font.Height,true,false,mintCommentBordSize ,mclrComment , System.Drawing.Color.Transparent , 3 );
 			}

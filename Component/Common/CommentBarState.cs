@@ -10,10 +10,10 @@ namespace vallerix.AA3_0.Component.Common
 		/// </summary>
 		Normal = 0,
 		NewComment,
-		DragLeftor,
-		DragRightor,
-		ReleaseLeftor,
-		ReleaseRightor,
-		SelectAItem
+		DragLeftGrip,
+		DragRightGrip,
+		ReleaseLeftGrip,
+		ReleaseRightGrip,
+		SelectItem
 	}
 }
