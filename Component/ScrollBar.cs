@@ -278,10 +278,10 @@ namespace vallerix.AA3_0.Component
             this.mintCursorMoveVax = ReadCursorVax(e);
 
             // Runs only while a drag that began on the thumb is held. SetAndTreatSectionInClick
-            // sets None/Blance only for that case.
+            // sets None/Balance only for that case.
             if (e.Button == MouseButtons.Left
                 && this.menumSectionSize == enumSectionSize.None
-                && this.menumSectionType == enumSectionType.Blance)
+                && this.menumSectionType == enumSectionType.Balance)
             {
                 this.mintThumbVax = this.mintCursorMoveVax - this.mintThumbMouseDownGap;
                 if (this.mintThumbVax < this.mintThumbVaxMin)
@@ -632,12 +632,12 @@ namespace vallerix.AA3_0.Component
             else //cursor between the arrow button area (on the light side or the dark side of the thumb)
             {
                 // The thumb hit test allows one pixel before the thumb origin. A hit starts a drag
-                // (None/Blance) with no paging.
+                // (None/Balance) with no paging.
                 float isThumbArea = ReadCursorVax(e) - this.mintThumbVax;
                 if (isThumbArea >= -1 && isThumbArea <= this.mintThumbWidth)
                 {
                     this.menumSectionSize = enumSectionSize.None;
-                    this.menumSectionType = enumSectionType.Blance;
+                    this.menumSectionType = enumSectionType.Balance;
                     this.mintMoveSectionStep = 0;
                     this.mintTargetSection = this.mintStartSection;
                 }
@@ -663,14 +663,14 @@ namespace vallerix.AA3_0.Component
                     }
 
                     // The direction comes from comparing target with start section. A target equal
-                    // to the start gives Blance, which ProcessScrolling ignores.
+                    // to the start gives Balance, which ProcessScrolling ignores.
                     if (this.mintTargetSection > this.mintStartSection)
                     {
                         this.menumSectionType = enumSectionType.Increase;
                     }
                     if (this.mintTargetSection == this.mintStartSection)
                     {
-                        this.menumSectionType = enumSectionType.Blance;
+                        this.menumSectionType = enumSectionType.Balance;
                     }
                     if (this.mintTargetSection < this.mintStartSection)
                     {
@@ -686,7 +686,7 @@ namespace vallerix.AA3_0.Component
         /// </summary>
         private void ProcessScrolling(MouseEventArgs e)
         {
-            if (this.menumSectionType != enumSectionType.Blance && this.menumSectionSize != enumSectionSize.None)
+            if (this.menumSectionType != enumSectionType.Balance && this.menumSectionSize != enumSectionSize.None)
             {
                 this.mbolStopScroll = false;
                 MoveThumb();
@@ -766,7 +766,7 @@ namespace vallerix.AA3_0.Component
                         this.mintCurrentSection = 0;
                     }
                     break;
-                case enumSectionType.Blance:
+                case enumSectionType.Balance:
                     this.mintCurrentSection = this.mintCurrentSection;
                     this.mbolStopScroll = true;
                     break;

@@ -3,7 +3,7 @@ using System;
 namespace vallerix.AA3_0.Component.Common
 {
 	/// <summary>
-	/// Delegate of ScroBar event
+	/// Delegate of the ScrollBar event
 	/// </summary>
 	/// <param name="sender"></param>
 	/// <param name="delta">moving distance</param>

@@ -28,9 +28,9 @@ namespace vallerix.AA3_0.Component.Common
 	/// </summary>
 	public enum enumButtonStyle
 	{
-		PushButtom = 0,
+		PushButton = 0,
 		CommandButton = 1,
-		SwitchButton = PushButtom,
+		SwitchButton = PushButton,
 		RECT = CommandButton,
 		Trigon = CommandButton
 	}
@@ -89,13 +89,13 @@ namespace vallerix.AA3_0.Component.Common
 	}
 
 	/// <summary>
-	/// Define Section type , which have three types: Increase type, Reduce type, Blance type
+	/// Define Section type , which have three types: Increase type, Reduce type, Balance type
 	/// </summary>
 	public enum enumSectionType
 	{
 		Increase = 0,
 		Reduce = 1,
-		Blance = 2
+		Balance = 2
 	}
 
 	/// <summary>
