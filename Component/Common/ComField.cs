@@ -28,7 +28,7 @@ namespace vallerix.AA3_0.Component.Common
       /// </summary>
       private static ResourceManager m_ResourceManager = new ResourceManager("vallerix.AA3_0.Component.Common.ComField", Assembly.GetExecutingAssembly());
 
-      public static Image scrollThumb   = (Image)m_ResourceManager.GetObject("printFeedback");                  //通过读文件资源图片
+      public static Image gbmpPrintFeedBack = (Image)m_ResourceManager.GetObject("printFeedback");                  //通过读文件资源图片
       public static Image gbmpScrollThumb = (Image)m_ResourceManager.GetObject("thumb.gif");                    //通过读文件资源图片
       public static Image gbmpScrollArrowRight = (Image)m_ResourceManager.GetObject("scrollRight.gif");         //通过读文件资源图片
       public static Image gbmpScrollArrowLeft = (Image)m_ResourceManager.GetObject("scrollLeft.gif");           //通过读文件资源图片
