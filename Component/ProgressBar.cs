@@ -22,7 +22,7 @@ namespace vallerix.AA3_0.Component
 		#endregion 	//	ProgressMessage 委托声明
 		#endregion 	//	ProgressMessage
 		#endregion 	//	定义消息块
-		private Timer Timer1 = new Timer();
+		private Timer mtmrProgress = new Timer();
 		
 		//颜色定义
 		private Color mclrPassed = Color.FromArgb(33 , 32 , 33);
@@ -123,15 +123,15 @@ namespace vallerix.AA3_0.Component
 			// Each tick adds intTimeStep to the elapsed time, which starts again from 0.
 			mintTimePassed = 0;
 			mintLengthPassed = 0;
-			Timer1.Interval = mintTimeStep;
-			Timer1.Enabled = true;
-			Timer1.Tick -=new EventHandler(Timer1_Tick);
-			Timer1.Tick +=new EventHandler(Timer1_Tick);
+			mtmrProgress.Interval = mintTimeStep;
+			mtmrProgress.Enabled = true;
+			mtmrProgress.Tick -=new EventHandler(mtmrProgress_Tick);
+			mtmrProgress.Tick +=new EventHandler(mtmrProgress_Tick);
 			// Ticks come through the message loop, so none is handled while this save runs on the
 			// UI thread. The bar only starts moving after the save returns.
 			TransferManager.SaveDatabase();
 		}
-		private void Timer1_Tick(object sender, System.EventArgs e)
+		private void mtmrProgress_Tick(object sender, System.EventArgs e)
 		{
 			
 			if (mintTimePassed < mintTimeTotal )
@@ -148,7 +148,7 @@ namespace vallerix.AA3_0.Component
 			{
 				// The timer stops before the event is raised, so later ticks cannot raise it
 				// again.
-				Timer1.Enabled = false;
+				mtmrProgress.Enabled = false;
 				if(geventAfterProgress != null)
 				{
 					geventAfterProgress(this , new EventArgs()) ;

@@ -37,7 +37,7 @@ namespace PeakFlow.Tests
 		static void FinishBar(MainForm form)
 		{
 			while (!form.progressBar.IsDisposed)
-				TestData.Call(form.progressBar, "Timer1_Tick", null, EventArgs.Empty);
+				TestData.Call(form.progressBar, "mtmrProgress_Tick", null, EventArgs.Empty);
 			Application.DoEvents();
 		}
 
