@@ -381,8 +381,8 @@ namespace vallerix.AA3_0.Component
 			g.FillRectangle(br,-1,-1,5,5);
 			g.FillRectangle(br,Width-5,-1,Width,5);
 			mfontTemp = Argument.Arial85N;	//9.5
-			int ExLDay;
-			ExLDay = (int)g.MeasureString("29",mfontTemp).Width;
+			int intDayLabelWidth;
+			intDayLabelWidth = (int)g.MeasureString("29",mfontTemp).Width;
 
 			// Recomputed on every paint; the mouse and drop handlers read the value left by the
 			// last paint.
@@ -392,7 +392,7 @@ namespace vallerix.AA3_0.Component
 
 			// Day numbers, comment markers and all mouse editing are enabled only when a column is
 			// wider than the text "29".
-			if (this.mintGraduationDayW > ExLDay)
+			if (this.mintGraduationDayW > intDayLabelWidth)
 			{
 				this.mbolGraduationAndCommentThumb = true;
 			}
@@ -507,14 +507,14 @@ namespace vallerix.AA3_0.Component
 			int tmpwidth = 0;
 			string tmpYm = "";
 			int tmpx = 0;
-			int tmppasx = 0;
+			int intPreviousMonthX = 0;
 			this.mintGraduationMonthW = 0;
 			this.mintGraduationYearW = 0;
 
 			dtd  = DisplayStage.Head;
 			mtsn = DisplayStage.Tail - DisplayStage.Head;
-			bool tmpbol = true, tmpbol2 = false, tmpbol3 = false;
-			int tmpcount2 = 0;		//月的个数
+			bool bolMonthLabels = true, bolLeftMonthLabel = false, bolYearLabels = false;
+			int intMonthStarts = 0;		//月的个数
 			DateTime dtmonth = DisplayStage.Head;
 			// Year of the days at the left edge, drawn at x 0 once year labels take over.
 			DateTime dtyear = DisplayStage.Head;
@@ -539,22 +539,22 @@ namespace vallerix.AA3_0.Component
 					g.DrawString(tmpstr, mfontTemp, new SolidBrush(ForeColor), tmpwidth, 1);
 				}
 				mfontTemp = Argument.Arial9N;
-				int EX1;
+				int intMonthLabelWidth;
 
-				EX1 = (int)g.MeasureString("November 2003",mfontTemp).Width;
+				intMonthLabelWidth = (int)g.MeasureString("November 2003",mfontTemp).Width;
 				if (tmpstr == "1")
 				{
 					tmpx = i*mintGraduationDayW;
-					tmpcount2++;
+					intMonthStarts++;
 					// If two month starts are closer than a full month label, month labels give
 					// way to year labels at January only.
-					if (tmppasx > 0 && tmpx - tmppasx < EX1)
+					if (intPreviousMonthX > 0 && tmpx - intPreviousMonthX < intMonthLabelWidth)
 					{
-						tmpbol = false;
+						bolMonthLabels = false;
 					}
-					if (tmpbol == false)
+					if (bolMonthLabels == false)
 					{
-						tmpbol3 = true;
+						bolYearLabels = true;
 						if (dtd.Month == 1)
 						{
 							tmpstr = dtd.Year.ToString();
@@ -565,20 +565,20 @@ namespace vallerix.AA3_0.Component
 					{
 						// If the first month start leaves room for a label at the left edge, the
 						// previous month is labelled at x 0.
-						if (tmpx > EX1 && tmpcount2 == 1)
+						if (tmpx > intMonthLabelWidth && intMonthStarts == 1)
 						{
-							tmpbol2 = true;
+							bolLeftMonthLabel = true;
 							dtmonth = dtd.AddMonths(-1);
 						}
 					}
-					tmppasx = tmpx;
+					intPreviousMonthX = tmpx;
 
 				}
 				dtd = dtd.AddDays(1);
 			}
 			mfontTemp = Argument.Arial9N;
 			dtd  = DisplayStage.Head;
-			if (tmpbol)
+			if (bolMonthLabels)
 			{
 				for (int i=0;i<mtsn.Days+2;i++)
 				{
@@ -594,14 +594,14 @@ namespace vallerix.AA3_0.Component
 				}
 			}
 			dtd  = DisplayStage.Head;
-			if (tmpbol2)
+			if (bolLeftMonthLabel)
 			{
 				// Head lies in dtmonth, so Head's year is dtmonth's year.
 				tmpYm = BirdDateTime.DateTimeFormat(dtmonth, "MMMM") + "  " + dtd.Year.ToString();
 				g.DrawString(tmpYm, mfontTemp,new SolidBrush(ForeColor), 0, mintGraduationMonthY);
 
 			}
-			if (tmpbol3)
+			if (bolYearLabels)
 			{
 				tmpstr = dtyear.Year.ToString();
 				g.DrawString(tmpstr, mfontTemp, new SolidBrush(ForeColor), 0,mintGraduationMonthY);
