@@ -385,7 +385,7 @@ namespace vallerix.AA3_0.Component
 			CheckShowMeasureInf(e);
 			if(mbolVariatePillar)
 			{
-				CheckShowVarinatInf(e);
+				CheckShowVariantInf(e);
 			}
 		}
 
@@ -423,8 +423,8 @@ namespace vallerix.AA3_0.Component
 			if ((MeasureManager.HaveMeasures() == false) || ((menumMeasureStyle == enumMeasureStyle.FEV1) && (Argument.gbolHaveFEV1 == false)))
 			{
 				string strText = "No values available";
-                int IconWidth = (int)g.MeasureString(strText, this.Font).Width;
-                g.DrawString(strText, this.Font, new SolidBrush(Color.Red), (Width-IconWidth)/2, Height / 2);
+                int intTextWidth = (int)g.MeasureString(strText, this.Font).Width;
+                g.DrawString(strText, this.Font, new SolidBrush(Color.Red), (Width-intTextWidth)/2, Height / 2);
 				return;
 			}
 
@@ -434,7 +434,7 @@ namespace vallerix.AA3_0.Component
                 }
 
 			DrawTrafficLight(g);
-			DrawTransferPilar(g);
+			DrawTransferPillar(g);
 			DrawGraduationH(g);
 	
 			DrawGraduationV(g, true);
@@ -697,7 +697,7 @@ namespace vallerix.AA3_0.Component
 		}
 
 		//水平坐标下方的那一排代表每一天的框
-		private void DrawTransferPilar(Graphics g)
+		private void DrawTransferPillar(Graphics g)
 		{
 			// Transfer bands and the PEF traffic-light zones are never both drawn.
 			if (mbolTrafficLight && (menumMeasureStyle == enumMeasureStyle.PEF))
@@ -838,7 +838,7 @@ namespace vallerix.AA3_0.Component
                 //绘制标志点
                 if (left > mintChartLocationX)
                 {
-                    int intTestValue = mintMeasurePixW / 2;
+                    int intHalfPixW = mintMeasurePixW / 2;
                     // Same noon threshold as the variation bars: afternoon readings are drawn
                     // gray, morning ones black.
                     if (Argument.gMeasure.DayMeasure.Hour >= mintDefaultDaysBlankBehind)
@@ -849,7 +849,7 @@ namespace vallerix.AA3_0.Component
                     {
                         mbrush.Color = Color.Black;
                     }
-                    g.FillRectangle(mbrush, left - intTestValue, top - intTestValue, mintMeasurePixW, mintMeasurePixW);//定位点的位置
+                    g.FillRectangle(mbrush, left - intHalfPixW, top - intHalfPixW, mintMeasurePixW, mintMeasurePixW);//定位点的位置
                 }
 
 				mtsn = Argument.gMeasure.DayMeasure.Date - dtCheck;
@@ -1237,7 +1237,7 @@ namespace vallerix.AA3_0.Component
 			}
 		}
 
-		private void CheckShowVarinatInf(MouseEventArgs e)
+		private void CheckShowVariantInf(MouseEventArgs e)
 		{
             System.DateTime dt = new DateTime();
             System.DateTime dtMax = new DateTime();
