@@ -841,7 +841,7 @@ namespace vallerix.AA3_0.Component
                     int intHalfPixW = mintMeasurePixW / 2;
                     // Same noon threshold as the variation bars: afternoon readings are drawn
                     // gray, morning ones black.
-                    if (Argument.gMeasure.DayMeasure.Hour >= mintDefaultDaysBlankBehind)
+                    if (Argument.gMeasure.DayMeasure.Hour >= 12)
                     {
                         mbrush.Color = Color.Gray;
                     }
@@ -1214,10 +1214,9 @@ namespace vallerix.AA3_0.Component
 				}
 
                 fltTemp = Argument.gMeasure.PEFValue;
-                // The value 12 of this constant doubles as the noon hour here. Readings before
-                // 12:00 only lower fltMin and later ones only raise fltMax. A value of 0 means
-                // "not set yet", so a real reading of 0 is never kept.
-                if (Argument.gMeasure.DayMeasure.Hour < mintDefaultDaysBlankBehind)
+                // Readings before 12:00 only lower fltMin and later ones only raise fltMax. A
+                // value of 0 means "not set yet", so a real reading of 0 is never kept.
+                if (Argument.gMeasure.DayMeasure.Hour < 12)
                 {
 					if (fltMin > fltTemp || fltMin == 0)
 					{
@@ -1318,7 +1317,7 @@ namespace vallerix.AA3_0.Component
 				}
 
                 fltTemp = Argument.gMeasure.PEFValue;
-                if (Argument.gMeasure.DayMeasure.Hour < mintDefaultDaysBlankBehind)
+                if (Argument.gMeasure.DayMeasure.Hour < 12)
                 {
 					if (fltMin > fltTemp || fltMin == 0)
 					{
