@@ -39,7 +39,7 @@ namespace vallerix.AA3_0.Component
 		private int mintGraduationDayW = 33;
 		private int mintSectionsV = 19;
 		private int mintSectionsDisplayV = 5;
-		private const int mintGraduationMonthY = 16;
+		private const int mintMaxSectionsDisplayV = 16;
 		private int mintCurrentSectionV = 2;
 
 
@@ -240,9 +240,9 @@ namespace vallerix.AA3_0.Component
 					value = 2;
 					return;
 				}
-				if (value > mintGraduationMonthY)
+				if (value > mintMaxSectionsDisplayV)
 				{
-					value = mintGraduationMonthY;
+					value = mintMaxSectionsDisplayV;
 					return;
 				}
 
