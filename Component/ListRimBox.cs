@@ -84,7 +84,7 @@ namespace vallerix.AA3_0.Component
 		/// <summary>
 		/// 不可显示顶部项目的可显示高度
 		/// </summary>
-		private	int		mfltUnDisplayHeightTop;
+		private	int		mintUnDisplayHeightTop;
 
 		/// <summary>
 		/// 不可显示底部项目的可显示高度
@@ -154,11 +154,11 @@ namespace vallerix.AA3_0.Component
 			{
 				// The scroll offset is stored negated. Setting -56 hides the first two rows.
 				// Neither the getter nor the setter recalculates or repaints.
-				return -this.mfltUnDisplayHeightTop;
+				return -this.mintUnDisplayHeightTop;
 			}
 			set
 			{
-				this.mfltUnDisplayHeightTop = -value;
+				this.mintUnDisplayHeightTop = -value;
 			}
 		}
         /// <summary>
@@ -371,7 +371,7 @@ namespace vallerix.AA3_0.Component
 			// The press position is shifted by the scroll offset before conversion to a row. A row
 			// outside 0 to count-1 restores the previous index and skips the repaint.
 			mintSelectedIndex = 
-				BirdMath.RoundUp((mfltUnDisplayHeightTop + e.Y) / (double)mfltRimHeight) - 1;
+				BirdMath.RoundUp((mintUnDisplayHeightTop + e.Y) / (double)mfltRimHeight) - 1;
 			if (mintSelectedIndex > mintItemsCount - 1
 				||
 				mintSelectedIndex < 0)
@@ -425,7 +425,7 @@ namespace vallerix.AA3_0.Component
 				{
 					// Row i text is drawn at y = 28*i + 8 - offset. For example, with offset 0,
 					// row 2 is at 64.
-					iPointF = new PointF(mintStringLeft,-mfltUnDisplayHeightTop + mfltRimHeight * i  + mintStringTop);
+					iPointF = new PointF(mintStringLeft,-mintUnDisplayHeightTop + mfltRimHeight * i  + mintStringTop);
 					iGraphics.DrawString(mstrArrayItem[i].ToString(),Font,brush,iPointF);
 				}
 				//绘制选中项
@@ -434,7 +434,7 @@ namespace vallerix.AA3_0.Component
 					iGraphics.SmoothingMode		 = SmoothingMode.AntiAlias;
 					// The selection frame is drawn after the text, over the selected row at
 					// index*28 - offset.
-					ComMethod.DrawFilletRectangle(iGraphics,0,mintSelectedIndex * mfltRimHeight - mfltUnDisplayHeightTop,mintRimWidth,mfltRimHeight,true,false,2,
+					ComMethod.DrawFilletRectangle(iGraphics,0,mintSelectedIndex * mfltRimHeight - mintUnDisplayHeightTop,mintRimWidth,mfltRimHeight,true,false,2,
 						Color.FromArgb(255,255,243,0)
 						,Color.White);
 				}
@@ -458,11 +458,11 @@ namespace vallerix.AA3_0.Component
 				mintUnDisplayHeight = (int)(mintItemsCount * mfltRimHeight - Height);
 				// Example: offset 40 gives a top index of ceil(40/28) = 2 and a remainder of 28 -
 				// 40%28 = 16.
-				mintUnDisplayItemsTop		= (int)Math.Ceiling(mfltUnDisplayHeightTop /mfltRimHeight );
-				mintUnDisplayFailureHeightTop	= (int)(mfltRimHeight - mfltUnDisplayHeightTop % mfltRimHeight);
+				mintUnDisplayItemsTop		= (int)Math.Ceiling(mintUnDisplayHeightTop /mfltRimHeight );
+				mintUnDisplayFailureHeightTop	= (int)(mfltRimHeight - mintUnDisplayHeightTop % mfltRimHeight);
 				// This uses mintItemsHeight as last refreshed by intItemsHeight, not recomputed
 				// here.
-				mintUnDisplayHeightBottom		= (int)(mintItemsHeight	- Height - mfltUnDisplayHeightTop);
+				mintUnDisplayHeightBottom		= (int)(mintItemsHeight	- Height - mintUnDisplayHeightTop);
 				mintUnDisplayItemsBottom		= (int)(mintItemsCount - mintUnDisplayItemsTop);
 			}
 		}
