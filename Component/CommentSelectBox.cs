@@ -95,7 +95,6 @@ namespace vallerix.AA3_0.Component
 		{
 			base.OnPaint (e);
 			System.Drawing.Graphics iGraphics = e.Graphics;
-			SolidBrush iSolidBrush = new SolidBrush(Color.FromArgb(132,130,132));
 			
 			DrawComments(iGraphics);
 			Pen iPen = new Pen(Color.FromArgb(132,130,132),3f);
@@ -104,7 +103,6 @@ namespace vallerix.AA3_0.Component
 			iGraphics.DrawLine(iPen,this.Width - 2,0,this.Width - 2,this.Height);
 			iGraphics.DrawLine(iPen,0,this.Height - 2,this.Width,this.Height - 2);
 			iPen.Dispose();
-			iSolidBrush.Dispose();
 		}
 
 		private void CalculateLocation()

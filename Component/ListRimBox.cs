@@ -454,7 +454,7 @@ namespace vallerix.AA3_0.Component
 				// Example: height 100 with 10 items gives 3 fully visible rows (100/28), 7 not
 				// shown, and a hidden height of 280 - 100 = 180.
 				mintDisplayItems	= (int)(Height / mfltRimHeight);
-				mintUnDisplayItems	= (int)(mintItemsCount - mintDisplayItems);
+				mintUnDisplayItems	= mintItemsCount - mintDisplayItems;
 				mintUnDisplayHeight = (int)(mintItemsCount * mfltRimHeight - Height);
 				// Example: offset 40 gives a top index of ceil(40/28) = 2 and a remainder of 28 -
 				// 40%28 = 16.
@@ -462,8 +462,8 @@ namespace vallerix.AA3_0.Component
 				mintUnDisplayFailureHeightTop	= (int)(mfltRimHeight - mintUnDisplayHeightTop % mfltRimHeight);
 				// This uses mintItemsHeight as last refreshed by intItemsHeight, not recomputed
 				// here.
-				mintUnDisplayHeightBottom		= (int)(mintItemsHeight	- Height - mintUnDisplayHeightTop);
-				mintUnDisplayItemsBottom		= (int)(mintItemsCount - mintUnDisplayItemsTop);
+				mintUnDisplayHeightBottom		= mintItemsHeight	- Height - mintUnDisplayHeightTop;
+				mintUnDisplayItemsBottom		= mintItemsCount - mintUnDisplayItemsTop;
 			}
 		}
 

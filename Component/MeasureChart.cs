@@ -430,7 +430,7 @@ namespace vallerix.AA3_0.Component
 
                 if (menumMeasureStyle == enumMeasureStyle.PEF)
                 {
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 214)), mintChartLocationX, (int)(Height - 0), Width, 0);
+                    g.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 214)), mintChartLocationX, Height, Width, 0);
                 }
 
 			DrawTrafficLight(g);
@@ -1138,7 +1138,7 @@ namespace vallerix.AA3_0.Component
 					
 						if (i % 10 == 0)
 						{
-							g.DrawString(i.ToString(), mfontTemp, new SolidBrush(Color.FromArgb(250, 99, 146, 198)), (Width - 15), (int)intTop);
+							g.DrawString(i.ToString(), mfontTemp, new SolidBrush(Color.FromArgb(250, 99, 146, 198)), (Width - 15), intTop);
 						}										
 			}
 			

@@ -114,8 +114,7 @@ namespace vallerix.AA3_0.Component
 			{
 				g.DrawImage(Image , new Point(mImageLeft , mImageTop)) ;
 			}
-			PointF pf = new PointF(0 , 0) ;
-			pf = new PointF(mTextLeft , mTextTop);
+			PointF pf = new PointF(mTextLeft , mTextTop);
 			g.DrawString(Text ,Font , new SolidBrush(ForeColor) , pf);
 		}
 		#endregion 	//	重绘事件

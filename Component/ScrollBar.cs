@@ -296,7 +296,7 @@ namespace vallerix.AA3_0.Component
                 // Maps the dragged pixel back to a section, rounding up. Example: offset 45 with
                 // 14.8 pixels per section gives 3.04, so section 4. The result is capped at
                 // mintSections.
-                this.mintCurrentSection = (int)System.Math.Ceiling((double)((this.mintThumbVax - this.mintThumbVaxMin) / this.mfltPerSectionVax));
+                this.mintCurrentSection = (int)System.Math.Ceiling((this.mintThumbVax - this.mintThumbVaxMin) / this.mfltPerSectionVax);
                 if (this.mintCurrentSection > this.mintSections)
                 {
                     this.mintCurrentSection = this.mintSections;

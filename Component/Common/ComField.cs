@@ -18,7 +18,7 @@ namespace vallerix.AA3_0.Component.Common
       {
       }      
       //bitmaps
-      public static string gstrPath = Application.StartupPath.Substring(0) + "\\imageST\\";
+      public static string gstrPath = Application.StartupPath + "\\imageST\\";
 
       /// <summary>
       /// Static field initializers run in the order they are written, so this manager must stay
@@ -139,7 +139,7 @@ namespace vallerix.AA3_0.Component.Common
 	 private static float mfltThisLeft  = 0;					     //矩形的左上角点的坐标
 	 private static float mfltThisTop   = 0;
 	 private static float mfltBorderWidth = 2;					     //边界的宽度
-	 private static float mfltRadius		 = (float)5.0;			     //小圆弧的半径
+	 private static float mfltRadius		 = 5.0f;			     //小圆弧的半径
 	
 	 #region Draw a Fillet Rectangle function and it's variable
 	 private static float mfltThisWidth;
