@@ -350,7 +350,7 @@ namespace vallerix.AA3_0.Component
 				Argument.gComment = (CommentInf)CommentManager.arryComments[this.mintCommentSelectedIndex];
 				Argument.gComment2 = Argument.gComment;
 				// Subtracting half a column maps the right edge back into the last covered day.
-				// With 33 px columns, a cursor at 99 gives 82 / 33 = day 2, whose column ends at
+				// With 33 px columns, a cursor at 99 gives 83 / 33 = day 2, whose column ends at
 				// 99.
 				Argument.gComment.DayEnd = GetDateFromX(mpntCursorPos.X-mintGraduationDayW/2);
 				CommentManager.arryComments[this.mintCommentSelectedIndex] = Argument.gComment;
@@ -380,7 +380,7 @@ namespace vallerix.AA3_0.Component
 			ComMethod.DrawFilletRectangle(g,Width,Height,false,Color.Green);
 			g.FillRectangle(br,-1,-1,5,5);
 			g.FillRectangle(br,Width-5,-1,Width,5);
-			mfontTemp = Argument.Arial85N;	//9.5
+			mfontTemp = Argument.Arial85N;	//8.5
 			int intDayLabelWidth;
 			intDayLabelWidth = (int)g.MeasureString("29",mfontTemp).Width;
 

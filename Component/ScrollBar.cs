@@ -222,7 +222,7 @@ namespace vallerix.AA3_0.Component
             }
         }
         /// <summary>
-        /// The percentage of section passed, is a decimal number between 0-100.
+        /// The percentage of section passed, is a decimal number between 0 and 1.
         /// </summary>
         public float fltSectionPassedPercent
         {
