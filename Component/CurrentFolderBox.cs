@@ -157,11 +157,11 @@ namespace vallerix.AA3_0.Component
 			ComMethod.DrawFilletRectangle(e.Graphics,0,0,this.Width,this.Height,true,true,1,Color.FromArgb(132,130,132),Color.White);
 			if (mbolRootDriver)
 			{
-				iGraphics.DrawImage(ComField.gbmpHardDisk,new Point(5,10));
+				iGraphics.DrawImage(ComField.gbmpHardDisk,new Point(mintGap,10));
 			}
 			else
 			{
-				iGraphics.DrawImage(ComField.gbmpFolder,new Point(5,10));
+				iGraphics.DrawImage(ComField.gbmpFolder,new Point(mintGap,10));
 			}
 			using (SolidBrush brush = new SolidBrush(ForeColor))
 				iGraphics.DrawString(mstrCurrentFolder,Font,brush,mintFolderNameLeft,mintStringTop);

@@ -220,8 +220,8 @@ namespace vallerix.AA3_0.Component
 			{
 				// Auto size is the measured text plus a 5-pixel gap on each side. For example,
 				// text measured at 62 by 13 gives a 72 by 23 control.
-				this.Width =  lintWidthString + 5 + 5;
-				this.Height = lintHeightString + 5 + 5;
+				this.Width =  lintWidthString + mintGap + mintGap;
+				this.Height = lintHeightString + mintGap + mintGap;
 			}
 		}
 	}
