@@ -450,7 +450,7 @@ namespace vallerix.AA3_0.Component
 			// covers lines that ran left of the chart.
 			DrawGraduationV(g, false);
 
-			ImportArgument();
+			ExportArgument();
 
 		}
 		#endregion
@@ -869,7 +869,7 @@ namespace vallerix.AA3_0.Component
 		}
 
 		//导出参数到打印图标上
-		private void ImportArgument()
+		private void ExportArgument()
 		{
 			// Both print layouts are refreshed on every paint, whichever style is shown. The unit
 			// distances match the MeasureStyle setter.

@@ -633,8 +633,8 @@ namespace vallerix.AA3_0.Component
             {
                 // The thumb hit test allows one pixel before the thumb origin. A hit starts a drag
                 // (None/Balance) with no paging.
-                float isThumbArea = ReadCursorVax(e) - this.mintThumbVax;
-                if (isThumbArea >= -1 && isThumbArea <= this.mintThumbWidth)
+                float fltThumbOffset = ReadCursorVax(e) - this.mintThumbVax;
+                if (fltThumbOffset >= -1 && fltThumbOffset <= this.mintThumbWidth)
                 {
                     this.menumSectionSize = enumSectionSize.None;
                     this.menumSectionType = enumSectionType.Balance;
