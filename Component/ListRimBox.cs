@@ -364,7 +364,7 @@ namespace vallerix.AA3_0.Component
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown (e);
-			int i =mintSelectedIndex;
+			int lintSelected =mintSelectedIndex;
 
 			mbolSelected = true;
 
@@ -376,7 +376,7 @@ namespace vallerix.AA3_0.Component
 				||
 				mintSelectedIndex < 0)
 			{
-				mintSelectedIndex = i;
+				mintSelectedIndex = lintSelected;
 				return;
 			}
 			else
