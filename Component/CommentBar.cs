@@ -274,7 +274,7 @@ namespace vallerix.AA3_0.Component
 					Invalidate();Update();
 				}
 			}
-			if (InLeftor(e.X,e.Y,false) || InRightor(e.X,e.Y,false))
+			if (InLeftGrip(e.X,e.Y,false) || InRightGrip(e.X,e.Y,false))
 			{
 				Cursor = Cursors.SizeWE;
 			}
@@ -297,12 +297,12 @@ namespace vallerix.AA3_0.Component
 			mpntCursorPos.X = e.X;
 			// The right grip is tested before the left, so where both 3 px strips overlap on a
 			// narrow comment, the drag resizes the end.
-			if (InRightor(e.X,e.Y,true))
+			if (InRightGrip(e.X,e.Y,true))
 			{
 				mState = CommentBarState.DragRightGrip;
 				return;
 			}
-			if (InLeftor(e.X,e.Y,true))
+			if (InLeftGrip(e.X,e.Y,true))
 			{
 				mState = CommentBarState.DragLeftGrip;
 				return;
@@ -719,7 +719,7 @@ namespace vallerix.AA3_0.Component
 			}
 			return result;
 		}
-		public bool InLeftor(int x,int y,bool bolSelectItem)
+		public bool InLeftGrip(int x,int y,bool bolSelectItem)
 		{			
 			bool result = false;
 			for (int i=0;i<CommentManager.arryComments.Count;i++)
@@ -740,7 +740,7 @@ namespace vallerix.AA3_0.Component
 			}
 			return result;
 		}
-		public bool InRightor(int x,int y,bool bolSelectItem)
+		public bool InRightGrip(int x,int y,bool bolSelectItem)
 		{			
 			bool result = false;
 			for (int i=0;i<CommentManager.arryComments.Count;i++)
