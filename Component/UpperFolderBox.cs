@@ -65,7 +65,7 @@ namespace vallerix.AA3_0.Component
 				mstrCurrentPath = value;
 				if(mstrCurrentPath == null)
 					return;
-				CalcluateItems();
+				CalculateItems();
 			}
 
 			get
@@ -135,7 +135,7 @@ namespace vallerix.AA3_0.Component
 		/// <summary>
 		/// 计算分级路径选择
 		/// </summary>
-		private void CalcluateItems()
+		private void CalculateItems()
 		{
 			if(mstrCurrentPath == null)
 				return;
