@@ -1021,7 +1021,7 @@ namespace vallerix.AA3_0.Container
 
             int j = 0;
             {
-                strTempItems[j] = globalDefinition.Main_newPatinet;
+                strTempItems[j] = globalDefinition.Main_newPatient;
                 strItemsDetail[j, 0] = "-";
                 strItemsDetail[j, 1] = "-";
                 strItemsDetail[j, 2] = "-";

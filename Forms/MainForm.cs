@@ -111,7 +111,7 @@ namespace vallerix.AA3_0.Forms
 			this.GraphButton(this.btnRank, globalDefinition.GraphBtn_Rank, 419);
 			this.GraphButton(this.btnVar, globalDefinition.GraphBtn_Var, 520);
 			this.GraphButton(this.btnTraffic, globalDefinition.GraphBtn_Traffic, 621);
-			this.GraphButton(this.btnData, globalDefinition.GarphBtn_Data, 722);
+			this.GraphButton(this.btnData, globalDefinition.GraphBtn_Data, 722);
 			this.sltMenu.Visible = false;
 			this.sltMenu.Font = Argument.Arial9N;
 			this.sltMenu.VisibleChanged += new EventHandler(this.sltMenu_VisibleChanged);
@@ -505,7 +505,7 @@ namespace vallerix.AA3_0.Forms
 		{
 			this.Controls.Remove((System.Windows.Forms.Control)sender);
 			((System.Windows.Forms.Control)sender).Dispose();
-			DialogBox.MessageBox(globalDefinition.GarphBtn_Data, globalDefinition.DataTransfer_content_1 + this.intTransferred + globalDefinition.DataTransfer_content_2, enumDialogFormat.OK);
+			DialogBox.MessageBox(globalDefinition.GraphBtn_Data, globalDefinition.DataTransfer_content_1 + this.intTransferred + globalDefinition.DataTransfer_content_2, enumDialogFormat.OK);
 		}
 		#endregion
 	}

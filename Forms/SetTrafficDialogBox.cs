@@ -118,7 +118,7 @@ namespace vallerix.AA3_0.Forms
 		{
 			if (Argument.gPatient.SelectedID == Argument.gPatientSample.ID)
 			{
-				return DialogBox.MessageBox(globalDefinition.SetTraffic_Title, globalDefinition.Main_Set_Traffoc_Sample, enumDialogFormat.OK);
+				return DialogBox.MessageBox(globalDefinition.SetTraffic_Title, globalDefinition.Main_Set_Traffic_Sample, enumDialogFormat.OK);
 			}
 			SetTrafficDialogBox f = new SetTrafficDialogBox();
 			f.TopMost = false;

@@ -66,7 +66,7 @@ namespace PeakFlow.Tests
 			MainForm form = TestData.Window("Абрамова");
 			TestData.Select(form, "632003-452");
 			GraphMenu(form, form.btnTraffic, 1);
-			Assert.Equal(globalDefinition.Main_Set_Traffoc_Sample, TestData.Dialogs.Single().Split(new[] { ": " }, 3, StringSplitOptions.None)[2]);
+			Assert.Equal(globalDefinition.Main_Set_Traffic_Sample, TestData.Dialogs.Single().Split(new[] { ": " }, 3, StringSplitOptions.None)[2]);
 
 			StartTests.Press(form.northPanel, "Btnpatient");
 			TestData.Select(form, "Абр");

@@ -83,9 +83,9 @@ namespace vallerix.AA3_0.Component.Common {
             }
         }
         
-        public static string Main_newPatinet {
+        public static string Main_newPatient {
             get {
-                return ResourceManager.GetString("Main_newPatinet", resourceCulture);
+                return ResourceManager.GetString("Main_newPatient", resourceCulture);
             }
         }
         
@@ -155,9 +155,9 @@ namespace vallerix.AA3_0.Component.Common {
             }
         }
         
-        public static string Main_Set_Traffoc_Sample {
+        public static string Main_Set_Traffic_Sample {
             get {
-                return ResourceManager.GetString("Main_Set_Traffoc_Sample", resourceCulture);
+                return ResourceManager.GetString("Main_Set_Traffic_Sample", resourceCulture);
             }
         }
         
@@ -287,9 +287,9 @@ namespace vallerix.AA3_0.Component.Common {
             }
         }
         
-        public static string Main_Traffoc_not_save {
+        public static string Main_Traffic_not_save {
             get {
-                return ResourceManager.GetString("Main_Traffoc_not_save", resourceCulture);
+                return ResourceManager.GetString("Main_Traffic_not_save", resourceCulture);
             }
         }
         
@@ -365,9 +365,9 @@ namespace vallerix.AA3_0.Component.Common {
             }
         }
         
-        public static string GarphBtn_Data {
+        public static string GraphBtn_Data {
             get {
-                return ResourceManager.GetString("GarphBtn_Data", resourceCulture);
+                return ResourceManager.GetString("GraphBtn_Data", resourceCulture);
             }
         }
         
