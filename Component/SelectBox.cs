@@ -251,18 +251,18 @@ namespace vallerix.AA3_0.Component
             // The highlight origin uses the cell size from the previous layout, because TableStyle
             // runs later, inside the loop. For days31, column 3 row 2: X = 8 + 2*20 + 2*4 = 56, Y
             // = 8 + 20 + 2 = 30.
-            CurrentX = mintGapTableToBorder + ((int)mintCurrentX - 1) * mintCellWidth
-                + ((int)mintCurrentX - 1) * mintGapCellX;
-            CurrentY = mintGapTableToBorder + ((int)mintCurrentY - 1) * mintCellHeight
-                + ((int)mintCurrentY - 1) * mintGapCellY;
+            CurrentX = mintGapTableToBorder + (mintCurrentX - 1) * mintCellWidth
+                + (mintCurrentX - 1) * mintGapCellX;
+            CurrentY = mintGapTableToBorder + (mintCurrentY - 1) * mintCellHeight
+                + (mintCurrentY - 1) * mintGapCellY;
 
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
             // No highlight is drawn over a disabled cell.
             if (mbolUnreacted == false)
             {
                 //选中项Cell背景设置成带底黑框的蓝色
-                RectangleF recBackGround = new RectangleF((float)CurrentX,
-                    (float)CurrentY, (float)mintCellWidth, (float)mintCellHeight);
+                RectangleF recBackGround = new RectangleF(CurrentX,
+                    CurrentY, mintCellWidth, mintCellHeight);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(255, 8, 97, 173)), recBackGround);
             }
 
@@ -286,9 +286,9 @@ namespace vallerix.AA3_0.Component
                     if (intTestCell <= mintCells)
                     {
                         //计算方格内填充字符所需要的横向长度，用于选择恰当宽度的方格
-                        int measureStringW = (int)g.MeasureString(mstrCell.ToString(), Font).Width;
+                        int measureStringW = (int)g.MeasureString(mstrCell, Font).Width;
                         //计算方格内填充字符所需要的纵向长度，用于选择恰当高度的方格
-                        int measureStringH = (int)g.MeasureString(mstrCell.ToString(), Font).Height;
+                        int measureStringH = (int)g.MeasureString(mstrCell, Font).Height;
 
                         //预置Cell统一格式，由长者决定Cell长度和宽度
                         if (mintCellWidth < measureStringW)
@@ -338,13 +338,13 @@ namespace vallerix.AA3_0.Component
                         //当选控件首次运行，以及外部调用VISIBLE属性改变都要执行
                         if (mbolVisableChange == true ||
                             CheckDisableItem(mstrCell) == false)
-                            g.DrawString(mstrCell.ToString(), Font, new SolidBrush(ForeColor), spaceCell);
+                            g.DrawString(mstrCell, Font, new SolidBrush(ForeColor), spaceCell);
                         else if (CheckDisableItem(mstrCell) == true)
-                            g.DrawString(mstrCell.ToString(), Font, new SolidBrush(Color.FromArgb(166, 166, 166)), spaceCell);
+                            g.DrawString(mstrCell, Font, new SolidBrush(Color.FromArgb(166, 166, 166)), spaceCell);
                         else if (mstrCell == mstrCurrentCellString)
-                            g.DrawString(mstrCell.ToString(), Font, new SolidBrush(Color.FromArgb(198, 195, 198)), spaceCell);
+                            g.DrawString(mstrCell, Font, new SolidBrush(Color.FromArgb(198, 195, 198)), spaceCell);
                         else
-                            g.DrawString(mstrCell.ToString(), Font, new SolidBrush(ForeColor), spaceCell);
+                            g.DrawString(mstrCell, Font, new SolidBrush(ForeColor), spaceCell);
                     }
                 }
             }
@@ -659,14 +659,11 @@ namespace vallerix.AA3_0.Component
             // Size is twice the border gap plus all cells plus the gaps between them. days31: 16 +
             // 6*20 + 5*4 = 156 wide, 16 + 6*20 + 5*2 = 146 high. month: 16 + 3*20 + 2*10 = 96
             // wide, 16 + 4*20 + 3*2 = 102 high.
-            int intTempTableColumn = this.mintTableColumn;
-            int intTempTableRow = this.mintTableRow;
-
             //根据Cell计算控件的Height和Width
-            Width = 2 * mintGapTableToBorder + mintCellWidth * intTempTableColumn
-                + (intTempTableColumn - 1) * mintGapCellX;
-            Height = 2 * mintGapTableToBorder + mintCellHeight * intTempTableRow
-                + (intTempTableRow - 1) * mintGapCellY;
+            Width = 2 * mintGapTableToBorder + mintCellWidth * mintTableColumn
+                + (mintTableColumn - 1) * mintGapCellX;
+            Height = 2 * mintGapTableToBorder + mintCellHeight * mintTableRow
+                + (mintTableRow - 1) * mintGapCellY;
         }
 
         /// <summary>
