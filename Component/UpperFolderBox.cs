@@ -203,7 +203,6 @@ namespace vallerix.AA3_0.Component
 				}
 			}
 			//恢复到最上层
-			Directory.GetLogicalDrives();
 			items = Directory.GetLogicalDrives();
 			// A root that is no logical drive, such as a network share, is listed after the
 			// drives, so its folder levels have their rows.
