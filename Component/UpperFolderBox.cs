@@ -153,9 +153,9 @@ namespace vallerix.AA3_0.Component
 			if(mstrCurrentPath != strRoot)
 			{
 				// For C:\A\B, backslashes at 2 and 4 give "0,2,4" and three levels: C:\, then A
-				// with path C:\A, then B with the full path. A path with no backslash leaves temp
+				// with path C:\A, then B with the full path. A path with no backslash leaves strSlashPositions
 				// empty, and Substring(0, -1) throws.
-				string temp = "";
+				string strSlashPositions = "";
 				int intPointCount = 0;
 				string[] strs;
 				for(int i=0;i<mstrCurrentPath.Length;i++)
@@ -166,16 +166,16 @@ namespace vallerix.AA3_0.Component
 						// backslash count, matching strs.Length.
 						if(intPointCount == 0)
 						{
-							temp += "0,";
+							strSlashPositions += "0,";
 							intPointCount ++;
 						}
-						temp += i.ToString() + ",";
+						strSlashPositions += i.ToString() + ",";
 						intPointCount ++;
 					}
 				}
-				temp = temp.Substring(0,temp.Length - 1);
+				strSlashPositions = strSlashPositions.Substring(0,strSlashPositions.Length - 1);
 
-				strs = temp.Split(new char[]{','});
+				strs = strSlashPositions.Split(new char[]{','});
 				strArrayCurrentFolderItem = new string[strs.Length,3];
 				for(int i=0;i<intPointCount;i++)
 				{
