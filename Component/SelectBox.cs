@@ -34,8 +34,8 @@ namespace vallerix.AA3_0.Component
         /// </summary>
         private Boolean mbolUnreacted;
         /// <summary>
-        /// Set by the first mouse move and never cleared. Only a leave that follows a move inside
-        /// the box hides it.
+        /// Set by a mouse move and cleared whenever the box is shown or hidden. Only a leave that
+        /// follows a move inside the box hides it.
         /// </summary>
         private Boolean mbolOnMouseMoved;
         /// <summary>

@@ -20,7 +20,7 @@ namespace vallerix.AA3_0.Component
 	{
 		/// <summary>
 		/// Only the strCurrentPath setter builds the list. Until it runs, mstrArrayItem stays null
-		/// and paint and mouse handling do nothing.
+		/// and paint and hover do nothing; a click still raises geventClickItem.
 		/// </summary>
 		private string mstrCurrentPath = "C:\\";
 		private string mstrCurrentPathTemp = "";
