@@ -220,7 +220,7 @@ namespace vallerix.AA3_0.Container
             this.commentBox.strValueEnd = "";
             this.commentBox.strValueStart = "";
             this.commentBox.TabIndex = 2;
-            this.commentBox.geventDeleteComemnt += new System.EventHandler(this.commentBox_geventDeleteComemnt);
+            this.commentBox.geventDeleteComment += new System.EventHandler(this.commentBox_geventDeleteComemnt);
             this.commentBox.geventChangedComment += new System.EventHandler(this.commentBox_geventChangedComment);
             this.commentBox.geventUpdateCommentInf += new System.EventHandler(this.commentBox_geventUpdateCommentInf);
             // 

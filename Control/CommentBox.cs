@@ -20,7 +20,7 @@ namespace vallerix.AA3_0.Control
 		private Color mBorderColor = Color.FromArgb(255,255,255);
 		private int mintCommentID = -1;		    //该备注的ID
 		private int mintCommentDegree = -1;		//备注的颜色
-		public event EventHandler geventDeleteComemnt;
+		public event EventHandler geventDeleteComment;
 		public event EventHandler geventChangedComment;
         public event EventHandler geventUpdateCommentInf;
         
@@ -35,7 +35,7 @@ namespace vallerix.AA3_0.Control
 		private vallerix.AA3_0.Component.RoundConnerButton btnDeleteComment;
 		private vallerix.AA3_0.Component.District dttBottom;
 		private vallerix.AA3_0.Component.District dttTop;
-		private int mintScrollBarHCurrentSection2 = 0;
+		private int mintScrollBarHLastSection = 0;
 		private DateTime mdtDayStart;
 		private DateTime mdtDayEnd;
 		/// <summary>
@@ -216,7 +216,7 @@ namespace vallerix.AA3_0.Control
 		//鼠标离开的时候重算滚动条长度
 		private void txtThis_MouseLeave(object sender, System.EventArgs e)
 		{
-			CalculatemintSmoothLength();
+			CalculateSmoothLength();
 		}
 
 		//垂直下滚条改变内容改变
@@ -241,9 +241,9 @@ namespace vallerix.AA3_0.Control
 			{
 				// Raised only after the user answers Yes; removing the note is left to the
 				// handler.
-				if (geventDeleteComemnt != null)
+				if (geventDeleteComment != null)
 				{
-					geventDeleteComemnt(this,new EventArgs());
+					geventDeleteComment(this,new EventArgs());
 				}
 			}
 		}
@@ -261,7 +261,7 @@ namespace vallerix.AA3_0.Control
 		{
 			// Cursor moves fire repeatedly; the change event is raised only when the section
 			// differs from the one last recorded here.
-			if (mintScrollBarHCurrentSection2 != scrollBarH.intCurrentSection) 
+			if (mintScrollBarHLastSection != scrollBarH.intCurrentSection) 
 			{
 				if (geventChangedComment != null)
 				{
@@ -270,7 +270,7 @@ namespace vallerix.AA3_0.Control
 			}
 			
 			// Recorded after the check so the next move compares against this section.
-			mintScrollBarHCurrentSection2 = scrollBarH.intCurrentSection;
+			mintScrollBarHLastSection = scrollBarH.intCurrentSection;
 		}
 
 		//文本改变内容，改变textBox中记录文本的长度的结构
@@ -576,7 +576,7 @@ namespace vallerix.AA3_0.Control
 		}
 
 		//一般的控件大小发生改变的时候重绘部分控件
-		private void CalculatemintSmoothLength()
+		private void CalculateSmoothLength()
 		{
 			// Invalidate and Update repaint at once so OnPaint refreshes mintStringH for the
 			// current text before it is used below.
