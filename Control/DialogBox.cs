@@ -22,7 +22,7 @@ namespace vallerix.AA3_0.Control
 		private const int mintGap = 10;
 		private System.Windows.Forms.Label lblThis;
 		private System.ComponentModel.Container components = null;
-		public bool mboleExit = true;
+		public bool mbolExit = true;
 		private enumDialogFormat menumDialogFormat = enumDialogFormat.settingForm;
 
 		public DialogBox(string strTitle, string strMessage) //this is main interface to  massage box 
@@ -121,8 +121,8 @@ namespace vallerix.AA3_0.Control
 		}
 		public bool bolExit
 		{
-			get		{return this.mboleExit;}
-			set		{this.mboleExit = value;}
+			get		{return this.mbolExit;}
+			set		{this.mbolExit = value;}
 		}
 		/// <summary>
 		/// ControlsLocation moves both buttons on creation and on every resize, so a value set here
@@ -354,10 +354,10 @@ namespace vallerix.AA3_0.Control
 		public static DialogResult MessageBox(string strTitle,string strMessage,enumDialogFormat lenumDialogFormat) 
 		{
 			DialogResult result; 
-			DialogBox form1			= new DialogBox(strTitle,strMessage);
-			form1.menumDialogFormat	= lenumDialogFormat;
-			result					= form1.ShowDialog();
-			form1.Dispose();
+			DialogBox dialogBox			= new DialogBox(strTitle,strMessage);
+			dialogBox.menumDialogFormat	= lenumDialogFormat;
+			result					= dialogBox.ShowDialog();
+			dialogBox.Dispose();
 			return result;
 		}
 		/// <summary>
@@ -367,12 +367,12 @@ namespace vallerix.AA3_0.Control
 		public static DialogResult MessageBox(string strTitle,string strMessage,enumDialogFormat lenumDialogFormat,int intWidth, int intHeight) 
 		{
 			DialogResult result; 
-			DialogBox form1			= new DialogBox(strTitle,strMessage);
-			form1.menumDialogFormat	= lenumDialogFormat;
-			form1.Width				= intWidth;
-			form1.Height			= intHeight;
-			result					= form1.ShowDialog();
-			form1.Dispose();
+			DialogBox dialogBox			= new DialogBox(strTitle,strMessage);
+			dialogBox.menumDialogFormat	= lenumDialogFormat;
+			dialogBox.Width				= intWidth;
+			dialogBox.Height			= intHeight;
+			result					= dialogBox.ShowDialog();
+			dialogBox.Dispose();
 			return result;
 		}
 	}
