@@ -172,7 +172,7 @@ namespace vallerix.AA3_0.Control
 					string strTextBox = "";
 					bool bolIsSame   = false;
 					int intCaret = txtThis.SelectionStart;
-					char[] gachrFailt  = 
+					char[] achrForbidden  = 
 				new char[]{'\\','?','|','>','<',':',
 							  '/','*','"','+',		
 							  ',',';','=','[',']'};
@@ -180,9 +180,9 @@ namespace vallerix.AA3_0.Control
 					{
 						// The inner loop breaks on a match, so bolIsSame ends true only when the
 						// character is listed.
-						for (int j=0;j<gachrFailt.GetLength(0);j++)
+						for (int j=0;j<achrForbidden.GetLength(0);j++)
 						{
-							if (achrTextBox[i]==gachrFailt[j])
+							if (achrTextBox[i]==achrForbidden[j])
 							{
 								bolIsSame = true;
 								intCaret = i;
