@@ -311,7 +311,7 @@ namespace vallerix.AA3_0.Control
 				}
 				// Cleared before the rebuild so no index points past the new rows.
 				this.mintSelectedIndex = -1;
-				CalcluateItems();				
+				CalculateItems();				
 			}
 		}
 		/// <summary>
@@ -430,7 +430,7 @@ namespace vallerix.AA3_0.Control
 		///<summary>
 		/// Use the current path calcluate sub-items which belong to current path.
 		///</summary> 
-		private void CalcluateItems()
+		private void CalculateItems()
 		{
 			// Export lists only subfolders. Import lists subfolders, then data files. If there is
 			// nothing to list, it returns before mstrArrayItem is replaced.
