@@ -529,8 +529,7 @@ namespace vallerix.AA3_0.Control
 				ComMethod.DrawFilletRectangle(e.Graphics,Width,Height,false);
 			}
 			
-				PointF point	= new PointF(0, 0) ;
-				point			= new PointF(mintLeftLabel, mintStringTop+1);
+				PointF point	= new PointF(mintLeftLabel, mintStringTop+1);
 				g.DrawString(mstrLabel, this.Font,new SolidBrush(this.ForeColor),point);
 			if (mbolButton)
 			{

@@ -298,7 +298,7 @@ namespace vallerix.AA3_0.Control
             // line height) minus what BirdMath.RoundUp gives for display height over line
             // height. For example, 20 lines at a font height of 13 give a 260-pixel label and 20
             // here.
-            mintSmoothSections = (int)Math.Floor((decimal)(lblString.Height / mintSectionLength)) - BirdMath.RoundUp(Convert.ToDouble(mintDisplayLength) / Convert.ToDouble(mintSectionLength));
+            mintSmoothSections = lblString.Height / mintSectionLength - BirdMath.RoundUp(Convert.ToDouble(mintDisplayLength) / Convert.ToDouble(mintSectionLength));
             // This replaces the pixel difference from above with a whole number of lines, so the
             // scroll offset snaps to line boundaries.
             mintSmoothLength = mintSmoothSections * mintSectionLength;

@@ -198,7 +198,7 @@ namespace vallerix.AA3_0.Control
                 this.Height = this.upperFolderBox.Height;
             }
 
-            this.mintDisplaySections = BelriDex.BirdMath.RoundUp((double)this.Height / (double)this.upperFolderBox.intItemHeight);
+            this.mintDisplaySections = BelriDex.BirdMath.RoundUp((double)this.Height / this.upperFolderBox.intItemHeight);
 
             // 要不要印出scrollBar及設定大小
             this.scrollBar.intSections = this.upperFolderBox.intItemsCount - this.mintDisplaySections;
