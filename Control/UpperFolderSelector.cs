@@ -214,7 +214,7 @@ namespace vallerix.AA3_0.Control
             {
                 this.scrollBar.Visible = false;
 
-                this.upperFolderBox.Width = this.Width - mintGapToBorder * 2 - 2 * 2;
+                this.upperFolderBox.Width = this.Width - mintGapToBorder * 2 - mintGapToBorder * 2;
 
             }
 
@@ -232,7 +232,7 @@ namespace vallerix.AA3_0.Control
             this.districtTop.Height = 1;
             this.districtBottom.Height = this.districtTop.Height;
 
-            this.districtTop.Left = 4;
+            this.districtTop.Left = mintGapToBorder * 2;
             this.districtBottom.Left = this.districtTop.Left;
 
             this.districtTop.Top = 0;
