@@ -283,7 +283,7 @@ namespace vallerix.AA3_0.Control
 		}
 		#region public属性
 
-		//备注会存在的type类型
+		//备注的个数
 		public int intCommentSections
 		{
 			get
@@ -575,7 +575,7 @@ namespace vallerix.AA3_0.Control
 			mintDisplaySections = mintDisplayLength / txtThis.Font.Height;
 		}
 
-		//一般的控件大小发生改变的时候重绘部分控件
+		//重算文本框高度和滚动条长度
 		private void CalculateSmoothLength()
 		{
 			// Invalidate and Update repaint at once so OnPaint refreshes mintStringH for the

@@ -58,7 +58,7 @@ namespace vallerix.AA3_0.Control
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-			//set DoubleBuffer, user self paint. and back color is transparent
+			//user self paint. and back color is transparent
 			this.SetStyle(ControlStyles.UserPaint, true);
 			this.SetStyle(ControlStyles.ResizeRedraw, true);
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);		
@@ -317,7 +317,7 @@ namespace vallerix.AA3_0.Control
 		/// <summary>
 		/// Set or get that user selected value:Port
 		/// only when a directory is export format selected,the return value good
-		/// only when a svr file is import format selected,the return value good
+		/// only when a .datAA3XML file is import format selected,the return value good
 		/// </summary>
 		public string strPortPath
 		{
@@ -338,7 +338,7 @@ namespace vallerix.AA3_0.Control
 
 		}
 		/// <summary>
-		/// Get the item`s height.It will be a fixed value in the constructor function.
+		/// Get the item`s height.It is a fixed value.
 		/// </summary>
 		public int intItemHeight
 		{

@@ -53,7 +53,7 @@ namespace vallerix.AA3_0.Control
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
-			//set DoubleBuffer,must to override the paint event
+			//user self paint,must to override the paint event
 			this.SetStyle(ControlStyles.UserPaint, true);
 			this.SetStyle(ControlStyles.ResizeRedraw, true);
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true); 		
