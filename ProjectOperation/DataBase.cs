@@ -446,9 +446,7 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// </summary>
 		public void MeasureRec()
 		{
-			// This first row is replaced on line 375 before it is used and is never added to the
-			// table.
-			DataRow DR = DataBase.gDS.Tables["MeasureRec"].NewRow();
+			DataRow DR;
 
 			DataTable tb = DataBase.gDS.Tables["MeasureRec"];
 
@@ -766,9 +764,8 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// </summary>
 		public static bool WriteIntoXml()
 		{
-			bool val = false;
 			DataBase.gDS.WriteXml(DataBase.DBFilePath, XmlWriteMode.WriteSchema);
-			return val;
+			return false;
 		}
 		/// <summary>
 		/// The save must happen before Application.Exit, because code after Exit is not guaranteed

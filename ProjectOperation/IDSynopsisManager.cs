@@ -99,7 +99,6 @@ namespace vallerix.AA3_0.ProjectOperation
             DataBase.gDS.ReadXml(DataBase.DBFilePath, XmlReadMode.ReadSchema);
 
             DataTable dtIDSynopsis = DataBase.gDS.Tables["IDSynopsis"];
-            DataRow[] drIDSynopsis = dtIDSynopsis.Select();
             DataRow drtIDSynopsis = dtIDSynopsis.NewRow();
 
             drtIDSynopsis["FirmwareID"] = intNewFirmwareID;

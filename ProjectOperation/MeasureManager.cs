@@ -60,8 +60,7 @@ namespace vallerix.AA3_0.ProjectOperation
 
             for (int i = 0; i < arryFirmwareMeasure.Count; i++)
             {
-                PFMProtocal.PFM_Measure_Rec pfm_measure_rec = new PFMProtocal.PFM_Measure_Rec();
-                pfm_measure_rec = (PFMProtocal.PFM_Measure_Rec)arryFirmwareMeasure[i];
+                PFMProtocal.PFM_Measure_Rec pfm_measure_rec = (PFMProtocal.PFM_Measure_Rec)arryFirmwareMeasure[i];
 
                 DataRow drtMeasureRec = dtMeasureEntireRec.NewRow();
                 drtMeasureRec["ID"] = Argument.gPatient.SelectedID;
@@ -192,7 +191,6 @@ namespace vallerix.AA3_0.ProjectOperation
 
         public static ArrayList ReadMeasuresRank()
         {
-            ArrayList arryTmp = new ArrayList();
             DataTable dtMeasureRec = DataBase.gDS.Tables["MeasureRec"];
 
             string strFilter = " ID = '" + Argument.gPatient.SelectedID + "'";
@@ -315,10 +313,8 @@ namespace vallerix.AA3_0.ProjectOperation
 
             for (int i = 0; i < rowCount; i++)
             {
-                // Indexes the table rows, not the filtered results, and the value is never used.
-                string strID = Convert.ToString(dtMeasureRec.Rows[i]["ID"]); ;
                 // Converted through double so a stored decimal PEF truncates instead of failing.
-                int intMeasureValue = (int)Convert.ToDouble(drMeasureRec[i]["PEFValue"]); ;
+                int intMeasureValue = (int)Convert.ToDouble(drMeasureRec[i]["PEFValue"]);
 
                 if (intBestValueMeasure < intMeasureValue)
                 {
@@ -416,10 +412,6 @@ namespace vallerix.AA3_0.ProjectOperation
                         else if (strTmp.Length == 2)
                         {
                             strTmp = "  " + strTmp;
-                        }
-                        else
-                        {
-                            strTmp = strTmp;
                         }
 
 
