@@ -72,8 +72,8 @@ namespace vallerix.AA3_0.ProjectOperation
                 drtMeasureRec["FEV1Value"] = pfm_measure_rec.FEV_liter;
 
                 // BestValue is written only when connected with "Update" requested, or when the
-                // patient's best-value type is 0 and the setting is not "NoChange".
-                if ((Argument.gProtocal.bolConnected && Argument.CheckBestValue == "Update") || (Argument.CheckBestValue != "NoChange" && (int)Argument.gPatient.BestValueType == 0))
+                // patient's best-value type is Measure and the setting is not "NoChange".
+                if ((Argument.gProtocal.bolConnected && Argument.CheckBestValue == "Update") || (Argument.CheckBestValue != "NoChange" && Argument.gPatient.BestValueType == enumBestValueType.Measure))
                 {
                     drtMeasureRec["BestValue"] = Argument.MeasureBestValue;
                 }

@@ -50,8 +50,8 @@ namespace vallerix.AA3_0.ProjectOperation
         public int retryidx = 3;
         public PFMProtocal()
         {
-            // 0x7d0 = 2000 ms. USB polling starts as soon as the object is built.
-            this.timer1.Interval = 0x7d0;
+            // 2000 ms. USB polling starts as soon as the object is built.
+            this.timer1.Interval = 2000;
             this.timer1.Enabled = true;
             this.timer1.Tick+=new EventHandler(this.timer1_Tick);
         }
@@ -137,18 +137,18 @@ namespace vallerix.AA3_0.ProjectOperation
                 case PlatformID.Win32Windows:
                     switch (os.Version.Minor)
                     {
-                        case (Int32)00:
+                        case 0:
                             Console.WriteLine("Windows 95");
                             break;
 
-                        case (Int32)10:
+                        case 10:
                             if (os.Version.Revision.ToString() == "2222A")
                                 Console.WriteLine("Windows 98 Second Edition");
                             else
                                 Console.WriteLine("Windows 98");
                             break;
 
-                        case (Int32)90:
+                        case 90:
                             Console.WriteLine("Windows Me");
                             break;
                     }
@@ -159,13 +159,13 @@ namespace vallerix.AA3_0.ProjectOperation
                 case PlatformID.Win32NT:
                     switch (os.Version.Major)
                     {
-                        case (Int32)3: Console.WriteLine("Windows NT 3.51");
+                        case 3: Console.WriteLine("Windows NT 3.51");
                             break;
 
-                        case (Int32)4: Console.WriteLine("Windows NT 4.0");
+                        case 4: Console.WriteLine("Windows NT 4.0");
                             break;
 
-                        case (Int32)5:
+                        case 5:
                             if (os.Version.Minor == 0)
                             {
                                 Console.WriteLine("Windows 2000");
@@ -399,13 +399,13 @@ namespace vallerix.AA3_0.ProjectOperation
                                 }
                                 catch (IndexOutOfRangeException)
                                 {
-                                    Argument.RecordReadByte += "Error: array length=" + (readbuff.Length.ToString())+"\n";
+                                    Argument.RecordReadByte += "Error: array length=" + readbuff.Length.ToString()+"\n";
                                 }
                                 Argument.RecordReadByte += "\n";
                                 if (readbuff.Length == 9 || readbuff.Length == 7)
                                 {
-                                    if (readbuff[readbuff.Length - 1] == (byte)0x4B && readbuff[readbuff.Length - 2] == (byte)0x4F &&
-                                        readbuff[readbuff.Length - 3] == (byte)0x7D && readbuff[0] == (byte)0x2C && readbuff[1] == (byte)0x7B)
+                                    if (readbuff[readbuff.Length - 1] == 0x4B && readbuff[readbuff.Length - 2] == 0x4F &&
+                                        readbuff[readbuff.Length - 3] == 0x7D && readbuff[0] == 0x2C && readbuff[1] == 0x7B)
                                     {
                                         synresult = true;
                                         // Setting portnum to 0 ends the scan: the loop decrement
@@ -449,8 +449,8 @@ namespace vallerix.AA3_0.ProjectOperation
             	readbuff= comm.ReadDSRBuf();
                 	if (readbuff.Length == 9 || readbuff.Length==7)
                 	{
-                    	if (readbuff[readbuff.Length - 1] == (byte)0x4B && readbuff[readbuff.Length - 2] == (byte)0x4F &&
-                        readbuff[readbuff.Length - 3] == (byte)0x7D && readbuff[0] == (byte)0x2C && readbuff[1] == (byte)0x7B)
+                    	if (readbuff[readbuff.Length - 1] == 0x4B && readbuff[readbuff.Length - 2] == 0x4F &&
+                        readbuff[readbuff.Length - 3] == 0x7D && readbuff[0] == 0x2C && readbuff[1] == 0x7B)
                     	{
                         	synresult = true;
                         	switch (readbuff.Length)
