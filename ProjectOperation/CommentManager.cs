@@ -155,8 +155,8 @@ namespace vallerix.AA3_0.ProjectOperation
                 Argument.gCommentTemp.DayEnd = Convert.ToDateTime(rows[j]["EndDate"]);
                 Argument.gCommentTemp.Degree = Convert.ToInt16(rows[j]["Degree"]);
                 Argument.gCommentTemp.Inf = rows[j]["Comment"].ToString();
-                // Each item added is a copy of gCommentTemp taken at that moment, provided
-                // CommentInf is a value type.
+                // Each item added is a copy of gCommentTemp taken at that moment, as CommentInf
+                // is a value type.
                 marryComments.Add(Argument.gCommentTemp);
             }
             return marryComments;

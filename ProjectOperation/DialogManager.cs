@@ -71,8 +71,7 @@ namespace vallerix.AA3_0.ProjectOperation
                 Argument.gTrafficSetting.RateH = 80;
             if (Argument.gTrafficSetting.RateL == 0)
                 Argument.gTrafficSetting.RateL = 60;
-            // Assigns the struct as a value or shares a reference, depending on how
-            // gTrafficSetting is declared.
+            // TrafficSettingInf is a struct, so this copies the values.
             Argument.gTrafficSetting2 = Argument.gTrafficSetting;
         }
 

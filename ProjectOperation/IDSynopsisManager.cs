@@ -165,7 +165,7 @@ namespace vallerix.AA3_0.ProjectOperation
                 {
                     Argument.gTransfer.DayTransfer = Convert.ToDateTime(drEntire[i]["TransferDate"]);
                     Argument.gTransfer.NumOfRecord = Convert.ToInt16(drEntire[i]["NumOfRecord"]);
-                    // Whether each entry is a separate copy depends on gTransfer being a struct.
+                    // gTransfer is a struct, so each entry is a separate copy.
                     marryIDSynopsis.Add(Argument.gTransfer);
                 }
             }
