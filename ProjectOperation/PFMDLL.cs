@@ -4,8 +4,8 @@ namespace vallerix.AA3_0.ProjectOperation
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Native entry points of PFMHID.dll. timer1_Tick treats a return of 1 from PfmReadID as
-    /// success.
+    /// Native entry points of PFMHID.dll. timerDetectMeter_Tick treats a return of 1 from
+    /// PfmReadID as success.
     /// </summary>
     public class PFMDLL
     {

@@ -46,14 +46,14 @@ namespace vallerix.AA3_0.ProjectOperation
         
         public event EventHandler DeviceConnected;
         public event EventHandler DeviceDisconnected;
-        private Timer timer1 = new Timer();
+        private Timer timerDetectMeter = new Timer();
         public int retryidx = 3;
         public PFMProtocal()
         {
             // 2000 ms. USB polling starts as soon as the object is built.
-            this.timer1.Interval = 2000;
-            this.timer1.Enabled = true;
-            this.timer1.Tick+=new EventHandler(this.timer1_Tick);
+            this.timerDetectMeter.Interval = 2000;
+            this.timerDetectMeter.Enabled = true;
+            this.timerDetectMeter.Tick+=new EventHandler(this.timerDetectMeter_Tick);
         }
 
         /// <summary>
@@ -61,14 +61,14 @@ namespace vallerix.AA3_0.ProjectOperation
         /// before the first tick. Success stops the timer, so no further events fire until it is
         /// restarted. Failure raises DeviceDisconnected on every tick.
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerDetectMeter_Tick(object sender, EventArgs e)
         {
             if (PFMDLL.PfmInitUsb())
             {
                 int id = 0;
                 if (PFMDLL.PfmReadID(ref id) == 1)
                 {
-                    this.timer1.Stop();
+                    this.timerDetectMeter.Stop();
                     DeviceConnected(this, EventArgs.Empty);
                 }
                 else

@@ -29,7 +29,7 @@ namespace PeakFlow.Tests
 		/// <summary>One tick of the program's meter polling.</summary>
 		static void Tick(MainForm form)
 		{
-			TestData.Call(form.protocal, "timer1_Tick", null, EventArgs.Empty);
+			TestData.Call(form.protocal, "timerDetectMeter_Tick", null, EventArgs.Empty);
 			Application.DoEvents();
 		}
 
