@@ -144,7 +144,7 @@ namespace vallerix.AA3_0.ProjectOperation
 			if (DataBase.gDS.Tables["Patient"].Rows.Find(Argument.gPatientSample.ID) == null)
 			{
 				this.WriteSamplePatientData();
-				this.MeasureRec();
+				this.WriteSampleMeasureData();
 			}
 			DataBase.WriteIntoXml();
 
@@ -332,7 +332,7 @@ namespace vallerix.AA3_0.ProjectOperation
 				// sample step.
 				DataBase.WriteIntoXml();
 				WriteSamplePatientData();
-				MeasureRec();
+				WriteSampleMeasureData();
 				WriteSampleData();
 			}
 			return val;
@@ -444,7 +444,7 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// MeasureID must be distinct. Reusing a number throws ConstraintException. FEV1 literals
 		/// are doubles and are stored as Single.
 		/// </summary>
-		public void MeasureRec()
+		public void WriteSampleMeasureData()
 		{
 			DataRow DR;
 

@@ -311,7 +311,7 @@ namespace vallerix.AA3_0.ProjectOperation
 		{
 			Byte[] ReadBytes;
 			Byte[] RetBytes;
-            Byte[] bolret = new Byte[1];
+            Byte[] ZeroByte = new Byte[1];
             ReadBytes = new Byte[2048];
 			int lpErrors = 0;
 			COMSTAT lpStat = new COMSTAT();
@@ -336,12 +336,12 @@ namespace vallerix.AA3_0.ProjectOperation
 				{
 				  // With nothing waiting or no open port, a one-byte zero array comes back instead
 				  // of an empty one, so callers cannot tell it from a single received zero byte.
-				  return bolret;
+				  return ZeroByte;
 				}
 			}
 			else
 			{
-                return bolret;
+                return ZeroByte;
 			}
 		}
 
@@ -362,17 +362,17 @@ namespace vallerix.AA3_0.ProjectOperation
 		/* Kill time - wait loop.  Compatible win 95, 98 & NT */
         public void Delay(int ticks)
         {
-            // Start only counts iterations and is never read.
-            long Start = 0;
-            long Elapsed = 0;
+            // Loops only counts iterations and is never read.
+            long Loops = 0;
+            long StartTick = 0;
 
-            Elapsed = GetTickCount();
+            StartTick = GetTickCount();
             // The difference is taken in int, so it stays right when the counter wraps.
             do
             {
                 // Busy-waits and holds the CPU, blocking the calling thread for the whole time.
-                Start++;
-            } while (GetTickCount() - (int)Elapsed < ticks);
+                Loops++;
+            } while (GetTickCount() - (int)StartTick < ticks);
 
         }
         

@@ -331,7 +331,7 @@ namespace vallerix.AA3_0.ProjectOperation
             return intBestValueMeasure;
         }
 
-        public static MeasureInf GetPatientProfileByDataRow(DataRow dr)
+        public static MeasureInf GetMeasureByDataRow(DataRow dr)
         {
             MeasureInf TempMeasure = new MeasureInf();
             TempMeasure.DayMeasure = Convert.ToDateTime(dr["MeasureDate"]);

@@ -11,10 +11,10 @@ namespace vallerix.AA3_0.ProjectOperation
     /// One-shot wait helper. Due time 0.5 s with period 0 fires TimerMethod once, which sets
     /// timerevent. A thread blocked on WaitOne resumes after about half a second.
     /// </summary>
-    public class TimerTest
+    public class WaitTimer
 	{
 		public System.Threading.Timer TickTimer;
-		public TimerTest()
+		public WaitTimer()
 		{
 			//Create an event to signal the timeout count threshold in the
 			//timer callback.
@@ -443,7 +443,7 @@ namespace vallerix.AA3_0.ProjectOperation
                 comm.Write(Polling);
                 // Blocks the calling thread about 0.5 s while the device answers. The timer is
                 // disposed once the wait ends.
-                TimerTest tt=new TimerTest();
+                WaitTimer tt=new WaitTimer();
                 tt.timerevent.WaitOne();
 				tt.timer.Dispose();
             	readbuff= comm.ReadDSRBuf();
@@ -703,7 +703,7 @@ namespace vallerix.AA3_0.ProjectOperation
             DataBase.gDS.Clear();
             DataBase.gDS.ReadXml(DataBase.DBFilePath, XmlReadMode.ReadSchema);
 
-            bool blExportTable = true;
+            bool blImportTable = true;
             DataTable dtSourceTemp = DataBase.gDS.Tables[strTableName];
             DataRow[] rowArraySource = mDS.Tables[strTableName].Select();
 
@@ -749,10 +749,10 @@ namespace vallerix.AA3_0.ProjectOperation
             }
             catch
             {
-                blExportTable = false;
+                blImportTable = false;
             }
 
-            return blExportTable;
+            return blImportTable;
         }
         #endregion
         #endregion
@@ -776,9 +776,9 @@ namespace vallerix.AA3_0.ProjectOperation
             strSortPatientTemp = "FamilyName ASC";
             strSortTemp = "PEFValue ASC";
             DataRow[] rowArraySourceMeasureRec = dtMeasureRecTemp.Select("", strSortTemp);
-            DataRow[] rowArraySourceDoctor;
-            rowArraySourceDoctor = dtPatientTemp.Select("", strSortPatientTemp);
-            Length1 = rowArraySourceDoctor.GetLength(0);
+            DataRow[] rowArraySourcePatient;
+            rowArraySourcePatient = dtPatientTemp.Select("", strSortPatientTemp);
+            Length1 = rowArraySourcePatient.GetLength(0);
             Length2 = rowArraySourceMeasureRec.GetLength(0);
 
             // File.CreateText writes UTF-8 without a BOM. This leading U+FEFF marks the file as
@@ -806,7 +806,7 @@ namespace vallerix.AA3_0.ProjectOperation
             for (i = 0; i < Length1; i++) /* Patient Information */
             {
                 #region ReadTheID
-                if (Convert.ToString(rowArraySourceDoctor[i]["ID"]) == Argument.gPatient.ID)
+                if (Convert.ToString(rowArraySourcePatient[i]["ID"]) == Argument.gPatient.ID)
                 {
                     strBirthday = Argument.gPatient.Birth_Year + "/" + Argument.gPatient.Birth_Month + "/" + Argument.gPatient.Birth_Day;
                     if (Argument.gPatient.Sex == "1")
