@@ -136,12 +136,12 @@ namespace vallerix.AA3_0.ProjectOperation
         public bool Opened = false;
         public int BytesRead = 0;
 
-		public int Check_Conntion(int checkpid)
+		public int Check_Connection(int portnum)
 		{
 			int Open_Status = -1;
             // Opens with no sharing, so this fails while any other program, or this instance,
             // holds the port.
-            Open_Status = CreateFile("\\\\.\\COM" + checkpid.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
+            Open_Status = CreateFile("\\\\.\\COM" + portnum.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
 			// Read straight after CreateFile so the close below cannot change it; zero means the
 			// port opened.
 			int x = GetLastError();
@@ -154,14 +154,14 @@ namespace vallerix.AA3_0.ProjectOperation
 		}
 
         /* Open the Specified Serial Port */
-        public void Open (int pid)
+        public void Open (int portnum)
         {
         
             DCB dcbCommPort = new DCB();
             COMMTIMEOUTS @ctoCommPort = new COMMTIMEOUTS();
 
             // The \\.\ prefix lets ports above COM9 open; without it only COM1 to COM9 resolve.
-            hComm = CreateFile("\\\\.\\COM" + pid.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
+            hComm = CreateFile("\\\\.\\COM" + portnum.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
 
             // On failure hComm stays -1, so Read throws and Write and Close do nothing.
             if (hComm == INVALID_HANDLE_VALUE) 
@@ -203,13 +203,13 @@ namespace vallerix.AA3_0.ProjectOperation
         }
 
         /* Open the Specified Serial Port witch specified boundrate */
-        public void Open(int pid, int boudrate)
+        public void Open(int portnum, int baudrate)
         {
 
             DCB dcbCommPort = new DCB();
             COMMTIMEOUTS @ctoCommPort = new COMMTIMEOUTS();
 
-            hComm = CreateFile("\\\\.\\COM" + pid.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
+            hComm = CreateFile("\\\\.\\COM" + portnum.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
 
             if (hComm == INVALID_HANDLE_VALUE)
             {
@@ -227,7 +227,7 @@ namespace vallerix.AA3_0.ProjectOperation
             GetCommState(hComm, ref dcbCommPort);
             // Same as Open(int) except the baud rate comes from the argument instead of the
             // BaudRate field.
-            dcbCommPort.BaudRate = boudrate;
+            dcbCommPort.BaudRate = baudrate;
             dcbCommPort.flags = 0;
             dcbCommPort.flags |= 0x1;     /* Turn on the Binary Flag */
             if (Parity > 0) dcbCommPort.flags |= 0x2;  /* Turn on the Parity Flag */

@@ -766,7 +766,7 @@ namespace vallerix.AA3_0.ProjectOperation
         public void CSVFile(string strExportFolderPath, string strID)
         {
             string strExportFilePath, strFirstColumn, strDate, strTime, strPEF, strFEV1, strSex, strBirthday="",
-                strAdddress, strPhoneEmail;
+                strAddress, strPhoneEmail;
             int i = 0, j = 0, Length1 = 0, Length2 = 0, Hour = 0, Count = 0;
             string sHour = "";
             //
@@ -831,11 +831,11 @@ namespace vallerix.AA3_0.ProjectOperation
                         strBirthday = "N/A";
                     }
                     // Quoting keeps commas inside these fields in one CSV cell.
-                    strAdddress = "\"" + Argument.gPatient.Address + "\"";
+                    strAddress = "\"" + Argument.gPatient.Address + "\"";
                     strPhoneEmail = "\"" + Argument.gPatient.Phone + "\"";
                     string patientnote = "\"" + Argument.gPatient.PatientNotes + "\"";
                     string[] patientinf = new string[] { "Фамилия", "Имя", "Идентификатор", "Адрес", "Телефон / E-Mail", "Дата рождения", "Пол", "Заметки пациента" };
-                    string[] patientinf_value = new string[] { Argument.gPatient.FamilyName, Argument.gPatient.GivenName, Argument.gPatient.ID, strAdddress, strPhoneEmail, strBirthday, strSex, patientnote };
+                    string[] patientinf_value = new string[] { Argument.gPatient.FamilyName, Argument.gPatient.GivenName, Argument.gPatient.ID, strAddress, strPhoneEmail, strBirthday, strSex, patientnote };
                     for (int k = 0; k < 8; k++)
                     {
                         strFirstColumn += patientinf[k] + ",";
