@@ -370,13 +370,13 @@ namespace vallerix.AA3_0.ProjectOperation
 			Argument.gRankSettingSample.RankType = "All";
 			// The start and end dates are both set to 1 January of the current year, so on a start
 			// in, say, 2025 the range is 2025-01-01 to 2025-01-01.
-			int dn = System.DateTime.Now.Year;
-			Argument.gRankSettingSample.StartDate = new System.DateTime(dn, 1, 1);
+			int intYear = System.DateTime.Now.Year;
+			Argument.gRankSettingSample.StartDate = new System.DateTime(intYear, 1, 1);
 			Argument.gRankSettingSample.Start_Year = Argument.gRankSettingSample.StartDate.Year;
 			Argument.gRankSettingSample.Start_Month = 1;
 			Argument.gRankSettingSample.Start_Day = 1;
-			Argument.gRankSettingSample.EndDate = new System.DateTime(dn, 1, 1);
-			Argument.gRankSettingSample.End_Year = dn;
+			Argument.gRankSettingSample.EndDate = new System.DateTime(intYear, 1, 1);
+			Argument.gRankSettingSample.End_Year = intYear;
 			Argument.gRankSettingSample.End_Month = 1;
 			Argument.gRankSettingSample.End_Day = 1;
 
@@ -395,14 +395,14 @@ namespace vallerix.AA3_0.ProjectOperation
 			
 
 			// CR+LF, so each physician field sits on its own line in Windows text controls.
-			string vn = System.Convert.ToString((char)13) + System.Convert.ToString((char)10);
-			string sv = "Практикующий врач";
-			sv += vn + "Отделение";
-			sv += vn + "Улица";
-			sv += vn + "Почтовый индекс, город";
-			sv += vn + "Телефон";
-			sv += vn + "Адрес email";
-			Argument.gPhysicianSample.Inf = sv;
+			string strNewLine = System.Convert.ToString((char)13) + System.Convert.ToString((char)10);
+			string strPhysician = "Практикующий врач";
+			strPhysician += strNewLine + "Отделение";
+			strPhysician += strNewLine + "Улица";
+			strPhysician += strNewLine + "Почтовый индекс, город";
+			strPhysician += strNewLine + "Телефон";
+			strPhysician += strNewLine + "Адрес email";
+			Argument.gPhysicianSample.Inf = strPhysician;
 
 		}
 
@@ -743,10 +743,10 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// Only "Мужской", in any letter case, returns true (code 1, as PatientManager stores it).
 		/// Any other text returns false. A null argument throws NullReferenceException.
 		/// </summary>
-		public static bool ReadBoolenOfSex(string x)
+		public static bool ReadBoolenOfSex(string strSex)
 		{
 			bool val;
-			if (x.ToLower() == "мужской")
+			if (strSex.ToLower() == "мужской")
 			{
 				val = true;
 			}

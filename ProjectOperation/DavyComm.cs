@@ -144,12 +144,12 @@ namespace vallerix.AA3_0.ProjectOperation
             Open_Status = CreateFile("\\\\.\\COM" + portnum.ToString(), GENERIC_READ | GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
 			// Read straight after CreateFile so the close below cannot change it; zero means the
 			// port opened.
-			int x = GetLastError();
+			int intError = GetLastError();
             // Runs even when the open failed and the handle is -1.
             CloseHandle(Open_Status);
 			// Callers get a Win32 error code, not a handle, so the port is always left closed
 			// afterwards.
-			return x;
+			return intError;
 			
 		}
 

@@ -234,15 +234,15 @@ namespace vallerix.AA3_0.ProjectOperation
             RegistryKey key1 = Registry.LocalMachine.OpenSubKey("Enum\\USB\\CYP0001\\WDMMDM0");
             if (key1 != null)
             {
-                foreach (string str3 in key1.GetValueNames())
+                foreach (string strValueName in key1.GetValueNames())
                 {
-                    if (str3 == "PORTNAME")
+                    if (strValueName == "PORTNAME")
                     {
-                        strtemp = key1.GetValue(str3).ToString();
+                        strtemp = key1.GetValue(strValueName).ToString();
                     }
-                    if (str3 == "Driver")
+                    if (strValueName == "Driver")
                     {
-                        strOutputData = key1.GetValue(str3).ToString();
+                        strOutputData = key1.GetValue(strValueName).ToString();
                     }
                 }
 				key1.Close();
@@ -262,11 +262,11 @@ namespace vallerix.AA3_0.ProjectOperation
                         deviceidtemp = index.ToString();
                     }
                     key1 = Registry.LocalMachine.OpenSubKey("System\\CurrentControlSet\\Services\\Class\\Ports\\00" + deviceidtemp);
-                    foreach (string str4 in key1.GetValueNames())
+                    foreach (string strValueName in key1.GetValueNames())
                     {
-                        if (str4 == "DriverDesc")
+                        if (strValueName == "DriverDesc")
                         {
-                            strCOMtemp = key1.GetValue(str4).ToString();
+                            strCOMtemp = key1.GetValue(strValueName).ToString();
                             if ((strCOMtemp == "Communications Port") || (strCOMtemp == "Cypress USB-HID -> COM device (Virtual Port)"))
                             {
                                 switch (strCOMtemp)

@@ -129,12 +129,12 @@ namespace vallerix.AA3_0.ProjectOperation
             string sort = "FamilyName ASC";
             DataRow[] rowArray = table.Select(filterExpression, sort);
             int length = rowArray.GetLength(0);
-            string str3 = "";
+            string strBestValueType = "";
             for (int i = 0; i < length; i++)
             {
-                str3 = Convert.ToString(rowArray[i]["BestValueType"]);
+                strBestValueType = Convert.ToString(rowArray[i]["BestValueType"]);
             }
-            return str3;
+            return strBestValueType;
         }
     }
 }
