@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Data;
 using System.Windows.Forms;
-using vallerix.AA3_0.ProjectOperation;
 
 namespace vallerix.AA3_0.ProjectOperation
 {

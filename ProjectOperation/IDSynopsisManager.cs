@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Collections;
-using vallerix.AA3_0.ProjectOperation;
 
 namespace vallerix.AA3_0.ProjectOperation
 {

@@ -1,6 +1,5 @@
 namespace vallerix.AA3_0.ProjectOperation
 {
-    using vallerix.AA3_0.Forms;
     using System.Runtime.InteropServices;
 
     /// <summary>
