@@ -394,7 +394,7 @@ namespace vallerix.AA3_0.ProjectOperation
 			
 
 			// CR+LF, so each physician field sits on its own line in Windows text controls.
-			string strNewLine = System.Convert.ToString((char)13) + System.Convert.ToString((char)10);
+			string strNewLine = "\r\n";
 			string strPhysician = "Практикующий врач";
 			strPhysician += strNewLine + "Отделение";
 			strPhysician += strNewLine + "Улица";

@@ -215,7 +215,6 @@ namespace vallerix.AA3_0.ProjectOperation
                     break;
 
                 default:
-                    strFilter += "";
                     break;
             }
 

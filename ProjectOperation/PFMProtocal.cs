@@ -228,7 +228,6 @@ namespace vallerix.AA3_0.ProjectOperation
             string deviceidtemp = "";
             string temp = "";
             int num;
-            int index = 0;
             string[] DeviceValue=new string[256];
             RegistryKey key1 = Registry.LocalMachine.OpenSubKey("Enum\\USB\\CYP0001\\WDMMDM0");
             if (key1 != null)
@@ -250,15 +249,14 @@ namespace vallerix.AA3_0.ProjectOperation
                 num = key1.SubKeyCount;
                 for (int i = 0; i < num; i++)
                 {
-                    index = i;
                     // Subkey names are four digits, e.g. i=3 gives "0003" and i=12 gives "0012".
                     if (i < 10)
                     {
-                        deviceidtemp = "0" + index.ToString();
+                        deviceidtemp = "0" + i.ToString();
                     }
                     else
                     {
-                        deviceidtemp = index.ToString();
+                        deviceidtemp = i.ToString();
                     }
                     key1 = Registry.LocalMachine.OpenSubKey("System\\CurrentControlSet\\Services\\Class\\Ports\\00" + deviceidtemp);
                     foreach (string strValueName in key1.GetValueNames())
