@@ -224,9 +224,9 @@ namespace vallerix.AA3_0.ProjectOperation
         /// </summary>
         public string[] RegistryCheck98()
         {
-            string strtemp = "",strOutputData="",strCOMtemp="";
+            string strPortName = "",strDriver="",strCOMtemp="";
             string deviceidtemp = "";
-            string temp = "";
+            string strDriverKey = "";
             int num;
             string[] DeviceValue=new string[256];
             RegistryKey key1 = Registry.LocalMachine.OpenSubKey("Enum\\USB\\CYP0001\\WDMMDM0");
@@ -236,15 +236,15 @@ namespace vallerix.AA3_0.ProjectOperation
                 {
                     if (strValueName == "PORTNAME")
                     {
-                        strtemp = key1.GetValue(strValueName).ToString();
+                        strPortName = key1.GetValue(strValueName).ToString();
                     }
                     if (strValueName == "Driver")
                     {
-                        strOutputData = key1.GetValue(strValueName).ToString();
+                        strDriver = key1.GetValue(strValueName).ToString();
                     }
                 }
 				key1.Close();
-                Console.WriteLine(strtemp);
+                Console.WriteLine(strPortName);
                 key1 = Registry.LocalMachine.OpenSubKey("System\\CurrentControlSet\\Services\\Class\\Ports");
                 num = key1.SubKeyCount;
                 for (int i = 0; i < num; i++)
@@ -281,13 +281,13 @@ namespace vallerix.AA3_0.ProjectOperation
                                         // when its class subkey is the one that Driver points at,
                                         // and then under the USB entry's PORTNAME.
                                         if (i >= 10)
-                                            temp = "Ports\\00" + i.ToString();
+                                            strDriverKey = "Ports\\00" + i.ToString();
                                         else
-                                            temp = "Ports\\000" + i.ToString();
-                                        if (temp == strOutputData)
+                                            strDriverKey = "Ports\\000" + i.ToString();
+                                        if (strDriverKey == strDriver)
                                         {
                                             DeviceValue[2 * i] = strCOMtemp;
-                                            DeviceValue[(2 * i) + 1] = strtemp;
+                                            DeviceValue[(2 * i) + 1] = strPortName;
                                         }
                                         break;
                                 }
@@ -330,13 +330,13 @@ namespace vallerix.AA3_0.ProjectOperation
             bool synresult = false;
             int portnum = 0;
             bool bapp = false;
-            string[] temp;
+            string[] strPorts;
             int WindowsVer;
             WindowsVer = GetWindowsVersion();
             if (WindowsVer == 1)
-                temp = RegistryCheck();
+                strPorts = RegistryCheck();
             else
-                temp = RegistryCheck98();
+                strPorts = RegistryCheck98();
             device_type = 0;
             if (currentportnum == 0)//Polling the device
             {
@@ -347,23 +347,23 @@ namespace vallerix.AA3_0.ProjectOperation
                 for (; portnum > 0; portnum--)
                 {
                     comm.Open(portnum);
-                    for (int j = 0; j < temp.Length; j++)
+                    for (int j = 0; j < strPorts.Length; j++)
                     {
                         string com = "COM" + portnum.ToString();
                         // Only odd indices hold COM names in either list, so j-1 never goes below
                         // 0 on a match. Null slots never compare equal.
-                        if (com.CompareTo(temp[j]) == 0)
+                        if (com.CompareTo(strPorts[j]) == 0)
                         {
                             switch (WindowsVer)
                             {
-                                case 0: if (temp[j - 1] == "Communications Port" || temp[j - 1] == "Cypress USB-HID -> COM device (Virtual Port)")
+                                case 0: if (strPorts[j - 1] == "Communications Port" || strPorts[j - 1] == "Cypress USB-HID -> COM device (Virtual Port)")
                                         bapp = true;
                                     else
                                         bapp = false;
                                     break;
                                 // NT entries qualify when the device path contains \Device\Serial
                                 // or is exactly \Device\HidCom0.
-                                case 1: if (temp[j - 1].IndexOf("\\Device\\Serial") != -1 || temp[j - 1] == "\\Device\\HidCom0")
+                                case 1: if (strPorts[j - 1].IndexOf("\\Device\\Serial") != -1 || strPorts[j - 1] == "\\Device\\HidCom0")
                                         bapp = true;
                                     else
                                         bapp = false;
