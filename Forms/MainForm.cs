@@ -108,10 +108,10 @@ namespace vallerix.AA3_0.Forms
 			this.pnlGraph.Controls.Add(this.btnData);
 			this.dataPanel.Location = new Point(26, 84);
 			this.dataPanel.Size = new Size(747, 300);
-			this.GraphButton(this.btnRank, globalDefinition.GraphBtn_Rank, 419);
-			this.GraphButton(this.btnVar, globalDefinition.GraphBtn_Var, 520);
-			this.GraphButton(this.btnTraffic, globalDefinition.GraphBtn_Traffic, 621);
-			this.GraphButton(this.btnData, globalDefinition.GraphBtn_Data, 722);
+			this.GraphButton(this.btnRank, globalDefinition.GraphBtn_Rank, 399);
+			this.GraphButton(this.btnVar, globalDefinition.GraphBtn_Var, 500);
+			this.GraphButton(this.btnTraffic, globalDefinition.GraphBtn_Traffic, 601);
+			this.GraphButton(this.btnData, globalDefinition.GraphBtn_Data, 702);
 			this.sltMenu.Visible = false;
 			this.sltMenu.Font = Argument.Arial9N;
 			this.sltMenu.VisibleChanged += new EventHandler(this.sltMenu_VisibleChanged);
@@ -137,7 +137,7 @@ namespace vallerix.AA3_0.Forms
 			btn.FlatStyle = FlatStyle.Flat;
 			btn.Font = Argument.Arial9N;
 			btn.ForeColor = Color.FromArgb(8, 97, 173);
-			btn.Location = new Point(intLeft - 20, 30);
+			btn.Location = new Point(intLeft, 30);
 			btn.Size = new Size(96, 40);
 			btn.Text = strText;
 			btn.Click += new EventHandler(this.GraphButton_Click);
