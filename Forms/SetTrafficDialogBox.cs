@@ -112,7 +112,8 @@ namespace vallerix.AA3_0.Forms
 		}
 
 		/// <summary>
-		/// Refused for the sample patient. Returns Yes when a setting was stored.
+		/// Refused for the sample patient with a message, whose answer is returned (Yes for its OK);
+		/// otherwise returns Yes when a setting was stored.
 		/// </summary>
 		public static DialogResult MessageBox()
 		{
