@@ -309,27 +309,27 @@ namespace vallerix.AA3_0.Container
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs pe)
 		{
 			base.OnPaint(pe);
-			SolidBrush siddy = new SolidBrush(Color.FromArgb(8,97,173));		
+			SolidBrush blueBrush = new SolidBrush(Color.FromArgb(8,97,173));		
 			Rectangle mSourceRectangle = new Rectangle(0,0, this.Width, mintWhiteLineTop);
-			Region mSouceRegion = new Region(mSourceRectangle);
-			pe.Graphics.FillRegion(siddy, mSouceRegion);
+			Region mSourceRegion = new Region(mSourceRectangle);
+			pe.Graphics.FillRegion(blueBrush, mSourceRegion);
 
-			Pen idyp = new Pen(Color.White,2);
-			pe.Graphics.DrawLine(idyp,0,this.Btnpatient.Top+this.Btnpatient.Height-1,this.Width,this.Btnpatient.Top+this.Btnpatient.Height-1 	);
+			Pen whitePen = new Pen(Color.White,2);
+			pe.Graphics.DrawLine(whitePen,0,this.Btnpatient.Top+this.Btnpatient.Height-1,this.Width,this.Btnpatient.Top+this.Btnpatient.Height-1 	);
 
 			// Alpha of 10 makes the lower area a faint tint over the window background.
-			SolidBrush sid = new SolidBrush(Color.FromArgb(10,156,182,214));
+			SolidBrush tintBrush = new SolidBrush(Color.FromArgb(10,156,182,214));
 			mSourceRectangle.Y = mintWhiteLineTop;
 			// Height overshoots the panel; the extra is clipped by the control bounds.
 			mSourceRectangle.Height = this.Height;
-			mSouceRegion.Dispose();
-			mSouceRegion = new Region(mSourceRectangle);
-			pe.Graphics.FillRegion(sid, mSouceRegion);
-			mSouceRegion.Dispose();
+			mSourceRegion.Dispose();
+			mSourceRegion = new Region(mSourceRectangle);
+			pe.Graphics.FillRegion(tintBrush, mSourceRegion);
+			mSourceRegion.Dispose();
 
-			sid.Dispose();
-			siddy.Dispose();
-			idyp.Dispose();		
+			tintBrush.Dispose();
+			blueBrush.Dispose();
+			whitePen.Dispose();		
 		}
 		#endregion
 	}
