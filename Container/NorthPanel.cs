@@ -231,13 +231,13 @@ namespace vallerix.AA3_0.Container
 			this.Btnpatient.Top = (int)(this.Height* 0.77) - this.Btnpatient.Height;
 			this.BtnGraph.Left = this.Btnpatient.Right;
 			this.BtnGraph.Top = this.Btnpatient.Top;
-			int intGraphWidth=this.Btnpatient.Width;
+			int intButtonWidth=this.Btnpatient.Width;
 			this.Lblpatient.Top = this.Btnpatient.Bottom + 3;
 			// Patient label is shifted two thirds of the spare width, the data label is centred;
 			// both use the patient button width.
-			this.Lblpatient.Left = this.Btnpatient.Left+(intGraphWidth - this.Lblpatient.Width)*2/3;
+			this.Lblpatient.Left = this.Btnpatient.Left+(intButtonWidth - this.Lblpatient.Width)*2/3;
 			this.LblGraph.Top = this.Lblpatient.Top;
-			this.LblGraph.Left = this.BtnGraph.Left + (intGraphWidth - this.LblGraph.Width)/2;
+			this.LblGraph.Left = this.BtnGraph.Left + (intButtonWidth - this.LblGraph.Width)/2;
 			// Blue band ends at the button bottoms; OnPaint fills above it and draws the white
 			// line there.
 			mintWhiteLineTop=this.Btnpatient.Top+this.Btnpatient.Height;

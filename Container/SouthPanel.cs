@@ -362,16 +362,16 @@ namespace vallerix.AA3_0.Container
 		/// </summary>
 		private void ControlsLocation()
 		{
-			int itemp = 0;
+			int intButtonGap = 0;
 			BtnSave.Left = 420 * this.Width /800;
 			BtnQuit.Left = 724 * this.Width /800;
 			// Splits the space between Save and Quit into four equal gaps around the three middle
 			// buttons. This assumes all buttons share BtnSave's width, and integer division drops
 			// any remainder.
-			itemp = (BtnQuit.Left - BtnSave.Right - BtnSave.Width*3)/4;
-			BtnPrint.Left = BtnSave.Right + itemp;
-			BtnSetting.Left = BtnPrint.Right + itemp;
-			BtnHelp.Left = BtnSetting.Right + itemp;
+			intButtonGap = (BtnQuit.Left - BtnSave.Right - BtnSave.Width*3)/4;
+			BtnPrint.Left = BtnSave.Right + intButtonGap;
+			BtnSetting.Left = BtnPrint.Right + intButtonGap;
+			BtnHelp.Left = BtnSetting.Right + intButtonGap;
 
 			LblSave.Top = (int)(this.Height*0.6);
 			LblPrint.Top = LblSave.Top;
@@ -379,23 +379,23 @@ namespace vallerix.AA3_0.Container
 			LblHelp.Top = LblSave.Top;
 			LblQuit.Top = LblSave.Top;
 
-			int itempHeight = 0;
+			int intCaptionGap = 0;
 			// Gap between button and caption, scaled from an 84-high design; 114 gives 4.
-			itempHeight = 3*this.Height/84;
-			BtnSave.Top = LblSave.Top - itempHeight - BtnSave.Height;
+			intCaptionGap = 3*this.Height/84;
+			BtnSave.Top = LblSave.Top - intCaptionGap - BtnSave.Height;
 			BtnPrint.Top = BtnSave.Top;
 			BtnSetting.Top = BtnSave.Top;
 			BtnHelp.Top = BtnSave.Top;
 			BtnQuit.Top = BtnSave.Top;
 
-			int itempWidth = BtnSave.Width;
+			int intButtonWidth = BtnSave.Width;
 			// Centres each caption under its button. The offset is negative when the caption is
 			// wider than the button.
-			LblSave.Left = BtnSave.Left - (LblSave.Width - itempWidth)/2;
-			LblPrint.Left = BtnPrint.Left - (LblPrint.Width - itempWidth)/2;
-			LblSetting.Left = BtnSetting.Left - (LblSetting.Width - itempWidth)/2;
-			LblHelp.Left = BtnHelp.Left - (LblHelp.Width - itempWidth)/2;
-			LblQuit.Left = BtnQuit.Left - (LblQuit.Width - itempWidth)/2;
+			LblSave.Left = BtnSave.Left - (LblSave.Width - intButtonWidth)/2;
+			LblPrint.Left = BtnPrint.Left - (LblPrint.Width - intButtonWidth)/2;
+			LblSetting.Left = BtnSetting.Left - (LblSetting.Width - intButtonWidth)/2;
+			LblHelp.Left = BtnHelp.Left - (LblHelp.Width - intButtonWidth)/2;
+			LblQuit.Left = BtnQuit.Left - (LblQuit.Width - intButtonWidth)/2;
 
 			this.Refresh();
 		}
