@@ -1011,7 +1011,7 @@ namespace vallerix.AA3_0.Container
                 // Sunday lines are drawn three pixels wide.
                 if (Argument.gPrint.intGraduationDayW * (mfltPaperRate2 + mfltPaperRate) * rx / 2 > intWitdh)
                 {
-                    if ((int)dtTemp.DayOfWeek == 0)
+                    if (dtTemp.DayOfWeek == DayOfWeek.Sunday)
                     {
                         pen.Width = 3;
                     }
@@ -1020,9 +1020,9 @@ namespace vallerix.AA3_0.Container
                         pen.Width = 1;
                     }
                     g.DrawLine(pen, intX, mintYTop * mfltPaperRate, intX, mintYBottom * mfltPaperRate);
-                    if (dtTemp.DayOfWeek == DayOfWeek.Saturday || (int)dtTemp.DayOfWeek == 0)
+                    if (dtTemp.DayOfWeek == DayOfWeek.Saturday || dtTemp.DayOfWeek == DayOfWeek.Sunday)
                     {
-                        font = font = new System.Drawing.Font("Arial", 9 * Argument.FontRatio * mfltPaperRate2, System.Drawing.FontStyle.Bold);
+                        font = new System.Drawing.Font("Arial", 9 * Argument.FontRatio * mfltPaperRate2, System.Drawing.FontStyle.Bold);
                     }
                     mstrTemp = dtTemp.Day.ToString();
                     intWitdh = (int)(g.MeasureString(mstrTemp, font).Width);
@@ -1168,7 +1168,7 @@ namespace vallerix.AA3_0.Container
             for (int i = Argument.gPrint.intCurrentSectionV; i < Argument.gPrint.intSectionsV + 20; i++)
             {
                 int intHeight = (int)(g.MeasureString("88", this.Font).Height);
-                float fltYForLine = Height - ((Argument.gPrint.fltBaseLong + (float)i * Argument.gPrint.fltSectionLong) * mfltPaperRate2 * ry) + (float)Argument.gPrint.intCurrentSectionV * Argument.gPrint.fltSectionLong * mfltPaperRate2 * ry;
+                float fltYForLine = Height - ((Argument.gPrint.fltBaseLong + i * Argument.gPrint.fltSectionLong) * mfltPaperRate2 * ry) + Argument.gPrint.intCurrentSectionV * Argument.gPrint.fltSectionLong * mfltPaperRate2 * ry;
                 if (bolDrawGaugeLine)
                 {
                     pen.Color = Color.FromArgb(198, 195, 198);
@@ -1186,7 +1186,7 @@ namespace vallerix.AA3_0.Container
                     {
                         return;
                     }
-                    fltUnitDistance = (int)i * Argument.gPrint.fltUnitDistance;
+                    fltUnitDistance = i * Argument.gPrint.fltUnitDistance;
                     brush.Color = ForeColor;
                     fltYForLine = fltYForLine - intHeight / 2;
                     if (txtType.strLabel == globalDefinition.PrePrint_PEF)
