@@ -986,17 +986,16 @@ namespace vallerix.AA3_0.Container
             int intCacheW = 0;
             int intM = 0;
 
-            int intMXTemp = 0;
-            int intLXTemp = 0;
-            bool bolTerm = true;
+            int intLastMonthX = 0;
+            bool bolMonthLabelsFit = true;
 
-            bool bolNawMonth = false;
-            bool bolNawYear = false;
+            bool bolLeftEdgeYear = false;
+            bool bolLeftEdgeMonth = false;
 
             int intCountYear = 0;
 
-            DateTime dtTempTemp = Argument.gPrint.dtBarDayDisplayStart;
-            DateTime dtTempTemp2 = Argument.gPrint.dtBarDayDisplayStart;
+            DateTime dtLeftEdgeMonth = Argument.gPrint.dtBarDayDisplayStart;
+            DateTime dtLeftEdgeYear = Argument.gPrint.dtBarDayDisplayStart;
             for (int i = 0; i < Argument.gPrint.intBarDaysDisplay; i++)
             {
 
@@ -1051,21 +1050,21 @@ namespace vallerix.AA3_0.Container
 
                     intCountYear++;
 
-                    if (intMXTemp > 0)
+                    if (intLastMonthX > 0)
                     {
                         // If two consecutive month starts are closer together than the width of a
                         // "Month  Year" label, the month labels are dropped and only the year is
                         // printed at each January.
-                        if (intM - intMXTemp < intCacheW)
+                        if (intM - intLastMonthX < intCacheW)
                         {
-                            bolTerm = false;
+                            bolMonthLabelsFit = false;
                         }
                     }
 
-                    if (bolTerm == false)
+                    if (bolMonthLabelsFit == false)
                     {
-                        bolNawMonth = true;
-                        dtTempTemp2 = dtTemp.AddYears(-1);
+                        bolLeftEdgeYear = true;
+                        dtLeftEdgeYear = dtTemp.AddYears(-1);
                         if (dtTemp.Month == 1)
                         {
                             string strTemp2 = dtTemp.Year.ToString();
@@ -1081,13 +1080,12 @@ namespace vallerix.AA3_0.Container
                         // at the start of the range gets its own label at the left edge.
                         if (intM > intCacheW && intCountYear == 1)
                         {
-                            bolNawYear = true;
-                            dtTempTemp = dtTemp.AddMonths(-1);
+                            bolLeftEdgeMonth = true;
+                            dtLeftEdgeMonth = dtTemp.AddMonths(-1);
                         }
                     }
 
-                    intMXTemp = intM;
-                    intLXTemp++;
+                    intLastMonthX = intM;
                 }
 
 
@@ -1098,7 +1096,7 @@ namespace vallerix.AA3_0.Container
 
             dtTemp = Argument.gPrint.dtBarDayDisplayStart;
 
-            if (bolTerm)
+            if (bolMonthLabelsFit)
             {
                 for (int i = 0; i < Argument.gPrint.intBarDaysDisplay; i++)
                 {
@@ -1115,16 +1113,16 @@ namespace vallerix.AA3_0.Container
             }
 
             dtTemp = Argument.gPrint.dtBarDayDisplayStart;
-            if (bolNawYear)
+            if (bolLeftEdgeMonth)
             {
-                strTemp = BirdDateTime.DateTimeFormat(dtTempTemp, "MMMM") + "  " + dtTemp.Year.ToString();
+                strTemp = BirdDateTime.DateTimeFormat(dtLeftEdgeMonth, "MMMM") + "  " + dtTemp.Year.ToString();
                 g.DrawString(strTemp, font, new System.Drawing.SolidBrush(ForeColor),
                     mintXLeft * 2.5F * mfltPaperRate * 1.2F, (mintYBottom + 10) * mfltPaperRate);
             }
 
-            if (bolNawMonth)
+            if (bolLeftEdgeYear)
             {
-                string strTemp3 = dtTempTemp2.Year.ToString();
+                string strTemp3 = dtLeftEdgeYear.Year.ToString();
                 g.DrawString(strTemp3, font, new System.Drawing.SolidBrush(ForeColor),
                 mintXLeft * 2.5F * mfltPaperRate * 1.2F, (mintYBottom + 10) * mfltPaperRate);
             }
