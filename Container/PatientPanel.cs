@@ -1174,8 +1174,6 @@ namespace vallerix.AA3_0.Container
                 return false;
 
             }
-            int iTemp = this.patientSelector.intSelectedIndex;
-
             if ((this.patientSelector.strSelectedItem != "") && (this.patientSelector.intSelectedIndex != this.patientSelector.intBeforeSelectedIndex))
             {
                 // Family name, given name and ID are required. A "-" is the new-patient
@@ -1857,7 +1855,6 @@ namespace vallerix.AA3_0.Container
         private void CheckCkickItem()
         {
             string strTemp = "";
-            int intTemp = this.patientSelector.intSelectedIndex;
 
             if ((this.patientSelector.strSelectedItem != "") && (this.patientSelector.intSelectedIndex != this.patientSelector.intBeforeSelectedIndex))
             {
