@@ -916,7 +916,7 @@ namespace vallerix.AA3_0.Container
             string[] strTempItems = new string[i];
             string[,] strItemsDetail = new string[i, 20];
             DateTime dtBirth = new DateTime(1, 1, 1);
-            string strSexChinese;
+            string strSexText;
 
             for (int j = 0; j < i; j++)
             {
@@ -946,19 +946,19 @@ namespace vallerix.AA3_0.Container
                 switch (strItemsDetail[j, 6])
                 {
                     case "0":
-                        strSexChinese = globalDefinition.SelectBox_Female;
+                        strSexText = globalDefinition.SelectBox_Female;
                         break;
                     case "1":
-                        strSexChinese = globalDefinition.SelectBox_Male;
+                        strSexText = globalDefinition.SelectBox_Male;
                         break;
                     case "2":
-                        strSexChinese = globalDefinition.SelectBox_Diversity;
+                        strSexText = globalDefinition.SelectBox_Diversity;
                         break;
                     default:
-                        strSexChinese = "";
+                        strSexText = "";
                         break;
                 }
-                strItemsDetail[j, 15] = strSexChinese;
+                strItemsDetail[j, 15] = strSexText;
             }
             this.patientSelector.strArrayItem = strTempItems;
             this.patientSelector.strArrayItemDetail = strItemsDetail;
@@ -1017,7 +1017,7 @@ namespace vallerix.AA3_0.Container
             string[,] strItemsDetail = new string[i + 1, 20];
 
             DateTime dtBirth = new DateTime(1, 1, 1);
-            string strSexChinese;
+            string strSexText;
 
             int j = 0;
             {
@@ -1072,23 +1072,23 @@ namespace vallerix.AA3_0.Container
                 strItemsDetail[j, 14] = dtBirth.Year.ToString();
                 strItemsDetail[j, 16] = dr[k]["ValueH"].ToString();
                 strItemsDetail[j, 17] = dr[k]["ValueL"].ToString();
-                strSexChinese = dr[k]["Sex"].ToString();
-                switch (strSexChinese)
+                strSexText = dr[k]["Sex"].ToString();
+                switch (strSexText)
                 {
                     case "0":
-                        strSexChinese = globalDefinition.SelectBox_Female;
+                        strSexText = globalDefinition.SelectBox_Female;
                         break;
                     case "1":
-                        strSexChinese = globalDefinition.SelectBox_Male;
+                        strSexText = globalDefinition.SelectBox_Male;
                         break;
                     case "2":
-                        strSexChinese = globalDefinition.SelectBox_Diversity;
+                        strSexText = globalDefinition.SelectBox_Diversity;
                         break;
                     default:
-                        strSexChinese = "";
+                        strSexText = "";
                         break;
                 }
-                strItemsDetail[j, 15] = strSexChinese;
+                strItemsDetail[j, 15] = strSexText;
             }
             //**************
 
@@ -1710,25 +1710,25 @@ namespace vallerix.AA3_0.Container
                 // Throws ArgumentOutOfRangeException for a year outside 1 to 9999, so bad years
                 // stop here before any box is changed.
                 new DateTime(tyy, tmm, 1);
-                int iTemp = 28;
+                int intDaysInMonth = 28;
                 if (DateTime.IsLeapYear(tyy) && tmm == 2)
                 {
-                    iTemp = 29;
+                    intDaysInMonth = 29;
                 }
                 else if (tmm == 2)
                 {
-                    iTemp = 28;
+                    intDaysInMonth = 28;
                 }
                 if (tmm == 1 || tmm == 3 || tmm == 5 || tmm == 7 || tmm == 8 || tmm == 10 || tmm == 12)
                 {
-                    iTemp = 31;
+                    intDaysInMonth = 31;
                 }
                 if (tmm == 4 || tmm == 6 || tmm == 9 || tmm == 11)
                 {
-                    iTemp = 30;
+                    intDaysInMonth = 30;
                 }
                 txtMonth.strText = tmm.ToString();
-                if (tdd > iTemp) txtDay.strText = iTemp.ToString();
+                if (tdd > intDaysInMonth) txtDay.strText = intDaysInMonth.ToString();
             }
         }
 
@@ -1956,7 +1956,7 @@ namespace vallerix.AA3_0.Container
             }
 
             string strTemp = "";
-            string strchinese = "";
+            string strSexText = "";
             int intTemp = this.patientSelector.intSelectedIndex;
 
             Argument.genumMainCommand = enumMainCommand.Select;
@@ -2019,19 +2019,19 @@ namespace vallerix.AA3_0.Container
             switch (strTemp)
             {
                 case "0":
-                    strchinese = globalDefinition.SelectBox_Female;
+                    strSexText = globalDefinition.SelectBox_Female;
                     break;
                 case "1":
-                    strchinese = globalDefinition.SelectBox_Male;
+                    strSexText = globalDefinition.SelectBox_Male;
                     break;
                 case "2":
-                    strchinese = globalDefinition.SelectBox_Diversity;
+                    strSexText = globalDefinition.SelectBox_Diversity;
                     break;
                 default:
-                    strchinese = "";
+                    strSexText = "";
                     break;
             }
-            txtSex.strText = strchinese;
+            txtSex.strText = strSexText;
             srltxtNotes.strText = this.patientSelector.strArrayItemDetail[intTemp, 7];
 
             Argument.gPatient.BestValueType = Argument.ReadEnumOfBestValueType(this.patientSelector.strArrayItemDetail[intTemp, 8]);
@@ -2093,7 +2093,7 @@ namespace vallerix.AA3_0.Container
                 string[,] strItemsDetail = new string[i, 20];
 
                 DateTime dtBirth = new DateTime(1, 1, 1);
-                string strSexChinese;
+                string strSexText;
 
                 int j = 0;
                 for (int k = 0; k < i; k++)
@@ -2121,23 +2121,23 @@ namespace vallerix.AA3_0.Container
                     strItemsDetail[k, 14] = dtBirth.Year.ToString();
                     strItemsDetail[k, 16] = dr1[j]["ValueH"].ToString();
                     strItemsDetail[k, 17] = dr1[j]["ValueL"].ToString();
-                    strSexChinese = dr1[j]["Sex"].ToString();
-                    switch (strSexChinese)
+                    strSexText = dr1[j]["Sex"].ToString();
+                    switch (strSexText)
                     {
                         case "0":
-                            strSexChinese = globalDefinition.SelectBox_Female;
+                            strSexText = globalDefinition.SelectBox_Female;
                             break;
                         case "1":
-                            strSexChinese = globalDefinition.SelectBox_Male;
+                            strSexText = globalDefinition.SelectBox_Male;
                             break;
                         case "2":
-                            strSexChinese = globalDefinition.SelectBox_Diversity;
+                            strSexText = globalDefinition.SelectBox_Diversity;
                             break;
                         default:
-                            strSexChinese = "";
+                            strSexText = "";
                             break;
                     }
-                    strItemsDetail[k, 15] = strSexChinese;
+                    strItemsDetail[k, 15] = strSexText;
                 }
                 //**************
 
