@@ -951,13 +951,11 @@ namespace vallerix.AA3_0.Container
 			Argument.gRankSetting.Start_Year = syy;
 			Argument.gRankSetting.Start_Month = smm;
 			Argument.gRankSetting.Start_Day = sdd;
-			DateTime dt = new DateTime(syy, smm, sdd);
-			Argument.gRankSetting.StartDate = dt;
+			Argument.gRankSetting.StartDate = new DateTime(syy, smm, sdd);
 			Argument.gRankSetting.End_Year = eyy;
 			Argument.gRankSetting.End_Month = emm;
 			Argument.gRankSetting.End_Day = edd;
-			dt = new DateTime(eyy, emm, edd);
-			Argument.gRankSetting.EndDate = dt;
+			Argument.gRankSetting.EndDate = new DateTime(eyy, emm, edd);
 		}
 
 		/// <summary>
