@@ -809,14 +809,14 @@ namespace vallerix.AA3_0.Container
 
 		public static DialogResult MessageBox()
 		{
-			SetRankDialogBox reportPanel = new SetRankDialogBox();
-			reportPanel.TopMost = false;
+			SetRankDialogBox dialogBox = new SetRankDialogBox();
+			dialogBox.TopMost = false;
 
-			DialogResult res = reportPanel.ShowDialog();
+			DialogResult res = dialogBox.ShowDialog();
 
 			if (res == DialogResult.Yes && Argument.gbolDesignMode == false)
 			{
-				reportPanel.SetUIToArguments();
+				dialogBox.SetUIToArguments();
 			}
 
 			return res;
