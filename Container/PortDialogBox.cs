@@ -243,7 +243,6 @@ namespace vallerix.AA3_0.Container
                         succeedFolder++;
                     strDirectory = strDirectory + " (" + succeedFolder.ToString() + ")";
                 }
-                string[] directionderieo = System.IO.Directory.GetDirectories(mstrCurrentPath);
                 System.IO.Directory.CreateDirectory(strDirectory);
                 // Setting the path again makes the lower list show the new folder.
                 this.lowerFolderSelector.strCurrentPath = this.mstrCurrentPath;
@@ -418,7 +417,6 @@ namespace vallerix.AA3_0.Container
             this.currentFolderBox.Left = 5;
             this.upperFolderSelector.Left = this.currentFolderBox.Left;
             this.currentFolderBox.Width = this.mbmpUpperFolder.Left - 20;
-            this.currentFolderBox.Width = currentFolderBox.Width;
             this.mbmpFolder.Top = 20;
             this.mbmpHome.Top = this.mbmpFolder.Top;
             this.mbmpUpperFolder.Top = this.mbmpFolder.Top;
@@ -466,12 +464,10 @@ namespace vallerix.AA3_0.Container
         /// </summary>
         public static new DialogResult MessageBox(vallerix.AA3_0.Control.Common.enumDialogFormat thisDialogFormat)
         {
-            DialogResult returnResult;
             menumDialogFormat = thisDialogFormat;
             PortDialogBox dialogBox = new PortDialogBox();
             dialogBox.TopMost = false;
-            returnResult = dialogBox.ShowDialog();
-            return returnResult;
+            return dialogBox.ShowDialog();
         }
         /// <summary>
         /// This is shared by every PortDialogBox. It decides export versus import mode, the title
