@@ -226,22 +226,22 @@ namespace vallerix.AA3_0.Container
             try
             {
                 string[] directories = System.IO.Directory.GetDirectories(mstrCurrentPath);
-                int succeedFolder = 0;
+                int intSameNameCount = 0;
                 foreach (string str in directories)
                 {
                     if (str.Length >= strDirectory.Length)
                         if (str.Substring(0, strDirectory.Length).ToUpper() == strDirectory.ToUpper())
                         {
-                            succeedFolder++;
+                            intSameNameCount++;
                         }
                 }
-                if (succeedFolder > 0)
+                if (intSameNameCount > 0)
                 {
-                    succeedFolder++;
+                    intSameNameCount++;
                     // A number that a folder already holds, left by a gap, is passed over.
-                    while (System.IO.Directory.Exists(strDirectory + " (" + succeedFolder.ToString() + ")"))
-                        succeedFolder++;
-                    strDirectory = strDirectory + " (" + succeedFolder.ToString() + ")";
+                    while (System.IO.Directory.Exists(strDirectory + " (" + intSameNameCount.ToString() + ")"))
+                        intSameNameCount++;
+                    strDirectory = strDirectory + " (" + intSameNameCount.ToString() + ")";
                 }
                 System.IO.Directory.CreateDirectory(strDirectory);
                 // Setting the path again makes the lower list show the new folder.
@@ -439,17 +439,17 @@ namespace vallerix.AA3_0.Container
         private void ComeBackToHomePath()
         {
             string appPath = Application.LocalUserAppDataPath;
-            int iFlag = 0;
+            int intSeparatorCount = 0;
             for (int i = 0; i < appPath.Length; i++)
             {
                 if (appPath.Substring(i, 1) == "\\" || appPath[i] == System.IO.Path.DirectorySeparatorChar)
                 {
-                    iFlag++;
+                    intSeparatorCount++;
                 }
                 // Substring(0, i) leaves out the backslash at i, so the home path never ends with
                 // a separator.
                 this.mstrCurrentPath = appPath.Substring(0, i);
-                if (iFlag == 3)
+                if (intSeparatorCount == 3)
                 {
                     break;
                 }
