@@ -763,7 +763,7 @@ namespace vallerix.AA3_0.Container
 
             // The chart sits mintGapB pixels to the right of the comment box and fills the rest of
             // the width.
-            measurePanel.Left = commentBox.Right + mintGapB; ;
+            measurePanel.Left = commentBox.Right + mintGapB;
 
 
             lblBest.Left = pnlBest.Left + 5;

@@ -63,7 +63,7 @@ namespace vallerix.AA3_0.Container
 			pictureBoxBottom.Top= mintSplitLineTop;
 			// A split line below the panel height gives a negative height, which the control
 			// clamps.
-			pictureBoxBottom.Height=this.Height-mintSplitLineTop;;
+			pictureBoxBottom.Height=this.Height-mintSplitLineTop;
 		}
 		#endregion
 

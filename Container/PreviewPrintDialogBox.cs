@@ -877,7 +877,7 @@ namespace vallerix.AA3_0.Container
             #region DrawMask - Left
             // Drawing and masking are interleaved. White masks cover whatever overflowed the frame
             // before the next layer is drawn, so the axis labels and the date scale stay visible.
-            DrawMask(g, enumPosition.Left); ;
+            DrawMask(g, enumPosition.Left);
             #endregion
 
             #region DrawGraduationV
