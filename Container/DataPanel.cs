@@ -7,7 +7,7 @@ using vallerix.AA3_0.ProjectOperation;
 namespace vallerix.AA3_0.Container
 {
     /// <summary>
-    /// This class represent the ranks form
+    /// The graph page: the patient's chart, with the comment box or the ranking list beside it
     /// </summary>
     public class DataPanel : UserControl
     {
