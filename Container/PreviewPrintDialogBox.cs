@@ -1881,9 +1881,9 @@ namespace vallerix.AA3_0.Container
                 {
                     intHeight = (int)(mintYBottom * mfltPaperRate) - (int)(mfltPercentZero + mfltPercentLong * i);
 
-                    int intMBitmaps = (int)(g.MeasureString("88", mfontTemp).Height);
+                    int intLabelHeight = (int)(g.MeasureString("88", mfontTemp).Height);
 
-                    intHeight = intHeight - intMBitmaps / 2;
+                    intHeight = intHeight - intLabelHeight / 2;
 
                     if (i % 10 == 0)
                     {
@@ -1904,15 +1904,15 @@ namespace vallerix.AA3_0.Container
         private void DrawVariationPillar(Graphics g)
         {
             #region Init
-            System.DateTime dtTemp1 = new DateTime();
-            System.DateTime dtTemp2 = new DateTime();
+            System.DateTime dtMeasure = new DateTime();
+            System.DateTime dtPrevious = new DateTime();
             float fltX = 0;
             float fltTemp = 0;
-            float fltT1 = 0;
-            float fltT2 = 0;
+            float fltHigh = 0;
+            float fltLow = 0;
             int intPercent = 0;
             new Pen(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(189, 215, 239)), 1);
-            System.Drawing.Color e = System.Drawing.Color.FromArgb(230, 250, 255);
+            System.Drawing.Color colorPillar = System.Drawing.Color.FromArgb(230, 250, 255);
             #endregion
 
             // One pass more than there are readings closes the last day's bar as well.
@@ -1921,19 +1921,19 @@ namespace vallerix.AA3_0.Container
                 #region Init
                 if (i < MeasureManager.arryMeasures.Count)
                     Argument.gMeasure = (MeasureInf)MeasureManager.arryMeasures[i];
-                dtTemp1 = Argument.gMeasure.DayMeasure;
+                dtMeasure = Argument.gMeasure.DayMeasure;
                 float fltX1 = 0;
                 fltX1 = GetXFromDatePix(Argument.gMeasure.DayMeasure.Date);
                 #endregion
 
                 #region DrawPillar
                 // A bar is closed when the calendar day changes, or after the last reading.
-                if ((dtTemp1.Day != dtTemp2.Day && i != 0) || i == MeasureManager.arryMeasures.Count)
+                if ((dtMeasure.Day != dtPrevious.Day && i != 0) || i == MeasureManager.arryMeasures.Count)
                 {
                     // A day that is missing either a morning or an evening value, or whose morning
                     // low exceeds its evening high, gets a flat placeholder bar instead of a
                     // percentage.
-                    if (fltT2 == 0 || fltT1 == 0 || fltT2 > fltT1)
+                    if (fltLow == 0 || fltHigh == 0 || fltLow > fltHigh)
                     {
                         g.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 214)),
                                 fltX, mintYBottom * mfltPaperRate, Argument.gPrint.intGraduationDayW * mfltPaperRate2 * rx,
@@ -1944,38 +1944,38 @@ namespace vallerix.AA3_0.Container
                         // Day variation is (high - low) / average * 100, floored to a whole
                         // percent. For example, a high of 300 and a low of 240 give 60 / 270 * 100
                         // = 22.2, so 22.
-                        intPercent = (int)Math.Floor((float)Math.Round(((fltT1 - fltT2) / ((fltT1 + fltT2) / 2) * 100), 2));
+                        intPercent = (int)Math.Floor((float)Math.Round(((fltHigh - fltLow) / ((fltHigh + fltLow) / 2) * 100), 2));
                         if (intPercent == 0)
                         {
-                            e = Color.FromArgb(50, 99, 146, 198);
+                            colorPillar = Color.FromArgb(50, 99, 146, 198);
                         }
                         if (intPercent > 0)
                         {
-                            e = Color.FromArgb(100, 99, 146, 198);
+                            colorPillar = Color.FromArgb(100, 99, 146, 198);
                         }
                         // Opacity steps up at the configured variation rates, so higher-variation
                         // days are drawn darker.
                         if (intPercent > Argument.gVariateSetting.RateL)
                         {
-                            e = Color.FromArgb(150, 99, 146, 198);
+                            colorPillar = Color.FromArgb(150, 99, 146, 198);
                         }
                         if (intPercent > Argument.gVariateSetting.RateH)
                         {
-                            e = Color.FromArgb(200, 99, 146, 198);
+                            colorPillar = Color.FromArgb(200, 99, 146, 198);
                         }
                         float fltHeight = mintYBottom * mfltPaperRate - (mfltPercentZero + mfltPercentLong * intPercent);
                         if (intPercent == 0)
                         {
                             fltHeight -= 2;
                         }
-                        g.FillRectangle(new SolidBrush(e),
+                        g.FillRectangle(new SolidBrush(colorPillar),
                                         fltX, fltHeight, Argument.gPrint.intGraduationDayW * mfltPaperRate2 * rx,
                                         mintYBottom * mfltPaperRate - fltHeight);
                     }
 
                     #region ResInt
-                    fltT2 = 0;
-                    fltT1 = 0;
+                    fltLow = 0;
+                    fltHigh = 0;
                     intPercent = 0;
                     #endregion
                 }
@@ -1985,19 +1985,19 @@ namespace vallerix.AA3_0.Container
                 // highest.
                 if (Argument.gMeasure.DayMeasure.Hour <= 12)
                 {
-                    if (fltT2 > fltTemp || fltT2 == 0)
+                    if (fltLow > fltTemp || fltLow == 0)
                     {
-                        fltT2 = fltTemp;
+                        fltLow = fltTemp;
                     }
                 }
                 else
                 {
-                    if (fltT1 < fltTemp || fltT1 == 0)
+                    if (fltHigh < fltTemp || fltHigh == 0)
                     {
-                        fltT1 = fltTemp;
+                        fltHigh = fltTemp;
                     }
                 }
-                dtTemp2 = dtTemp1;
+                dtPrevious = dtMeasure;
 
                 fltX = fltX1;
 
