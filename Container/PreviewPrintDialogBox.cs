@@ -1911,7 +1911,6 @@ namespace vallerix.AA3_0.Container
             float fltHigh = 0;
             float fltLow = 0;
             int intPercent = 0;
-            new Pen(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(189, 215, 239)), 1);
             System.Drawing.Color colorPillar = System.Drawing.Color.FromArgb(230, 250, 255);
             #endregion
 
@@ -1922,8 +1921,7 @@ namespace vallerix.AA3_0.Container
                 if (i < MeasureManager.arryMeasures.Count)
                     Argument.gMeasure = (MeasureInf)MeasureManager.arryMeasures[i];
                 dtMeasure = Argument.gMeasure.DayMeasure;
-                float fltX1 = 0;
-                fltX1 = GetXFromDatePix(Argument.gMeasure.DayMeasure.Date);
+                float fltX1 = GetXFromDatePix(Argument.gMeasure.DayMeasure.Date);
                 #endregion
 
                 #region DrawPillar
