@@ -615,8 +615,7 @@ namespace vallerix.AA3_0.Container
             // Opens the dialog as a topmost modal window and returns its result.
             PreviewPrintDialogBox previewPrintDialogBox = new PreviewPrintDialogBox();
             previewPrintDialogBox.TopMost = true;
-			DialogResult result = previewPrintDialogBox.ShowDialog();
-			return result;
+			return previewPrintDialogBox.ShowDialog();
         }
 		#endregion
 
@@ -697,10 +696,7 @@ namespace vallerix.AA3_0.Container
             mintYTop = 100;
             mintYBottom = 310;
 
-            for (int i = 0; i < 3; i++)
-            {
-                timer1.Interval = 200;
-            }
+            timer1.Interval = 200;
             // After a short delay the timer brings the dialog back to the front once, then stops
             // itself.
             timer1.Enabled = true;
