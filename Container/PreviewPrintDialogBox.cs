@@ -108,7 +108,7 @@ namespace vallerix.AA3_0.Container
         private int mintTrafficXWidth = 0;
 
         private int mintTrafficXTail = 0;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer timerActivate;
 
         private System.ComponentModel.IContainer components;
 
@@ -161,7 +161,7 @@ namespace vallerix.AA3_0.Container
             this.BtnPrint = new vallerix.AA3_0.Component.RoundConnerButton();
             this.radSetPrint = new vallerix.AA3_0.Component.RadioButton();
             this.btnSetPrint = new vallerix.AA3_0.Component.RoundConnerButton();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.timerActivate = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // btnYes
@@ -359,9 +359,9 @@ namespace vallerix.AA3_0.Container
             this.btnSetPrint.Text = "roundConnerButton1";
             this.btnSetPrint.Click += new System.EventHandler(this.btnSetPrint_Click);
             // 
-            // timer1
+            // timerActivate
             // 
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerActivate.Tick += new System.EventHandler(this.timerActivate_Tick);
             // 
             // PreviewPrintDialogBox
             // 
@@ -542,7 +542,7 @@ namespace vallerix.AA3_0.Container
             mpd.Print();
 
             this.Activate();
-            timer1.Enabled = false;
+            timerActivate.Enabled = false;
             this.Close();
         }
 
@@ -696,10 +696,10 @@ namespace vallerix.AA3_0.Container
             mintYTop = 100;
             mintYBottom = 310;
 
-            timer1.Interval = 200;
+            timerActivate.Interval = 200;
             // After a short delay the timer brings the dialog back to the front once, then stops
             // itself.
-            timer1.Enabled = true;
+            timerActivate.Enabled = true;
 
         }
         #endregion
@@ -2033,10 +2033,10 @@ namespace vallerix.AA3_0.Container
 
         #endregion
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerActivate_Tick(object sender, EventArgs e)
         {
             this.Activate();
-            timer1.Enabled = false;
+            timerActivate.Enabled = false;
         }
 
     }
