@@ -1740,14 +1740,14 @@ namespace vallerix.AA3_0.Container
         private void ControlsLocation()
         {
             this.patientSelector.Height = this.Height;
-            mintUnitRateWidth = BirdMath.RoundUp((this.Width - this.patientSelector.Width - 50 - 4) / 4d);
+            mintUnitRateWidth = BirdMath.RoundUp((this.Width - this.patientSelector.Width - mintGapC - mintGapS) / 4d);
             mintUnitRateHeight = BirdMath.RoundUp((this.Height - 20 - 20) / 10d);
 
             pnlA.Width = mintUnitRateWidth;
             pnlB.Width = mintUnitRateWidth;
             pnlC.Width = mintUnitRateWidth;
 
-            pnlA.Left = this.patientSelector.Right + 50;
+            pnlA.Left = this.patientSelector.Right + mintGapC;
             pnlB.Left = pnlA.Left;
             pnlC.Left = pnlA.Left;
 
@@ -1769,14 +1769,14 @@ namespace vallerix.AA3_0.Container
 
             // Three date boxes share the field width less two 4-pixel gaps. The middle box takes
             // the remainder so the row ends flush.
-            txtDay.Width = BirdMath.RoundUp((txtFamily.Width - 8) / 3d);
+            txtDay.Width = BirdMath.RoundUp((txtFamily.Width - 2 * mintGapS) / 3d);
             txtLast.Width = txtDay.Width;
-            txtMonth.Width = txtFamily.Width - txtDay.Width * 2 - 8;//8 = 2*mintGapS
+            txtMonth.Width = txtFamily.Width - txtDay.Width * 2 - 2 * mintGapS;
             txtSex.Width = txtMonth.Width;
             txtYear.Width = txtDay.Width;
             txtAge.Width = txtDay.Width;
 
-            txtFamily.Left = this.pnlA.Right + 4;
+            txtFamily.Left = this.pnlA.Right + mintGapS;
             txtGiven.Left = txtFamily.Left;
             txtID.Left = txtFamily.Left;
             txtAddress.Left = txtFamily.Left;
@@ -1785,16 +1785,16 @@ namespace vallerix.AA3_0.Container
 
             txtDay.Left = txtFamily.Left;
             txtLast.Left = txtDay.Left;
-            txtMonth.Left = txtDay.Right + 4;
+            txtMonth.Left = txtDay.Right + mintGapS;
             txtSex.Left = txtMonth.Left;
-            txtYear.Left = txtMonth.Right + 4;
+            txtYear.Left = txtMonth.Right + mintGapS;
             txtAge.Left = txtYear.Left;
 
             pnlA.Height = (mintUnitRateHeight * 3) + 8;
             pnlB.Height = (mintUnitRateHeight * 4) + 12;
 
             pnlA.Top = 0;
-            pnlB.Top = pnlA.Bottom + 10;
+            pnlB.Top = pnlA.Bottom + mintGapB;
 
 
             txtFamily.Height = mintUnitRateHeight;
@@ -1831,7 +1831,7 @@ namespace vallerix.AA3_0.Container
             lblB4.Top = txtLast.Top + txtLast.intStringTop;
 
             // Notes fill whatever height is left below the last-transfer row, less 10 pixels.
-            this.srltxtNotes.Height = this.Height - txtLast.Bottom - 10;
+            this.srltxtNotes.Height = this.Height - txtLast.Bottom - mintGapB;
             this.srltxtNotes.Top = this.Height - this.srltxtNotes.Height;
             pnlC.Height = txtFamily.Height;
             pnlC.Top = srltxtNotes.Top;
