@@ -388,15 +388,15 @@ namespace vallerix.AA3_0.Container
             LblSend.Top = LblNew.Top;
             LblData.Top = LblNew.Top;
 
-            int YDistance4text2btn = 0;
+            int intCaptionGap = 0;
             // Scales a 4-pixel gap from a 68-pixel reference height, using integer division. At
             // Height 84 this gives 336/68 = 4. Below Height 17 the gap becomes 0 and the button
             // touches its caption.
-            YDistance4text2btn = 4 * Height / 68;
+            intCaptionGap = 4 * Height / 68;
 
             // Buttons are placed above the captions, so this must run after the label tops are
             // set. With Height 84, a 4-pixel gap and 33-pixel buttons, Top = 52-4-33 = 15.
-            BtnNew.Top = LblNew.Top - YDistance4text2btn - BtnNew.Height;
+            BtnNew.Top = LblNew.Top - intCaptionGap - BtnNew.Height;
             BtnDelete.Top = BtnNew.Top;
             BtnSend.Top = BtnNew.Top;
             BtnData.Top = BtnNew.Top;
@@ -404,14 +404,14 @@ namespace vallerix.AA3_0.Container
             Console.Write(BtnNew.Top.ToString());
 
             //标签左右位置调整
-            int wButton = BtnNew.Width;
+            int intButtonWidth = BtnNew.Width;
             // Centres each caption under its button. A 68-pixel label over a 34-pixel button
             // starts (68-34)/2 = 17 pixels left of the button. Labels wider than the button go
             // left, narrower ones go right.
-            LblNew.Left = BtnNew.Left - (LblNew.Width - wButton) / 2;
-            LblDelete.Left = BtnDelete.Left - (LblDelete.Width - wButton) / 2;
-            LblSend.Left = BtnSend.Left - (LblSend.Width - wButton) / 2;
-            LblData.Left = BtnData.Left - (LblData.Width - wButton) / 2;
+            LblNew.Left = BtnNew.Left - (LblNew.Width - intButtonWidth) / 2;
+            LblDelete.Left = BtnDelete.Left - (LblDelete.Width - intButtonWidth) / 2;
+            LblSend.Left = BtnSend.Left - (LblSend.Width - intButtonWidth) / 2;
+            LblData.Left = BtnData.Left - (LblData.Width - intButtonWidth) / 2;
         }
 
         /// <summary>
