@@ -79,7 +79,7 @@ namespace vallerix.AA3_0.Container
 
         private int mintTopBegin = 0;
 
-        private int mintColWith = 0;
+        private int mintColWidth = 0;
 
         private int mintCols = 0;
 
@@ -976,7 +976,7 @@ namespace vallerix.AA3_0.Container
             DateTime dtTemp = Argument.gPrint.dtBarDayDisplayStart;
 
             Font font = new System.Drawing.Font("Arial", 9 * Argument.FontRatio * mfltPaperRate2);
-            int intWitdh = (int)(g.MeasureString("88", font).Width);
+            int intWidth = (int)(g.MeasureString("88", font).Width);
             int intXOffset = 0;
             string strTemp = "";
             int intCacheW = 0;
@@ -1004,7 +1004,7 @@ namespace vallerix.AA3_0.Container
                 // Day numbers and day lines are drawn only when a day column is wider than a
                 // two-digit label. Otherwise only lines on the first day of each month are drawn.
                 // Sunday lines are drawn three pixels wide.
-                if (Argument.gPrint.intGraduationDayW * (mfltPaperRate2 + mfltPaperRate) * rx / 2 > intWitdh)
+                if (Argument.gPrint.intGraduationDayW * (mfltPaperRate2 + mfltPaperRate) * rx / 2 > intWidth)
                 {
                     if (dtTemp.DayOfWeek == DayOfWeek.Sunday)
                     {
@@ -1020,8 +1020,8 @@ namespace vallerix.AA3_0.Container
                         font = new System.Drawing.Font("Arial", 9 * Argument.FontRatio * mfltPaperRate2, System.Drawing.FontStyle.Bold);
                     }
                     mstrTemp = dtTemp.Day.ToString();
-                    intWitdh = (int)(g.MeasureString(mstrTemp, font).Width);
-                    intXOffset = (int)(Argument.gPrint.intGraduationDayW * mfltPaperRate2 * rx - intWitdh) / 2;
+                    intWidth = (int)(g.MeasureString(mstrTemp, font).Width);
+                    intXOffset = (int)(Argument.gPrint.intGraduationDayW * mfltPaperRate2 * rx - intWidth) / 2;
                     intX = mintXLeft + mintChartLocationX + (i) * Argument.gPrint.intGraduationDayW;
                     intX = (int)(intX * mfltPaperRate2 * rx) + intXOffset;
                     g.DrawString(mstrTemp, font, new System.Drawing.SolidBrush(ForeColor), intX, mintYBottom * mfltPaperRate);
@@ -1473,7 +1473,7 @@ namespace vallerix.AA3_0.Container
                 // Column = slot / rows and row = slot % rows, so items fill each column from top
                 // to bottom before moving right.
                 int intItem = (i - mintCols * mintRows * mintCurrentPage);
-                int intX = mintXLeft + mintColWith * BirdMath.RoundUp(intItem / mintRows);
+                int intX = mintXLeft + mintColWidth * BirdMath.RoundUp(intItem / mintRows);
                 int intY = mintTopBegin + 36 * (intItem % mintRows);
 
                 Argument.gCommentPrint = (CommentInf)CommentManager.arryComments[i];
@@ -1548,7 +1548,7 @@ namespace vallerix.AA3_0.Container
             for (int i = mintCurrentItem; i < intEnd; i++)
             {
                 int intItem = (i - mintCols * mintRows * mintCurrentPage);
-                int intX = mintXLeft + mintColWith * BirdMath.RoundUp(intItem / mintRows);
+                int intX = mintXLeft + mintColWidth * BirdMath.RoundUp(intItem / mintRows);
                 // Row spacing comes from the font height, so a larger Arial9N font makes the 22
                 // rows run taller on the page.
                 int intY = mintTopBegin + mfontTemp.Height * (intItem % mintRows);
@@ -1811,7 +1811,7 @@ namespace vallerix.AA3_0.Container
                         mintTopBegin = mintYTop + mintChartLocationX;
                         // Column width follows the dialog's current width, so resizing the dialog
                         // changes the comment columns on the printout.
-                        mintColWith = this.Width / mintCols + 75;
+                        mintColWidth = this.Width / mintCols + 75;
                         // The comment list is reset before it is counted, so the page total always
                         // matches what PrintComment draws next.
                         CommentManager.ReSetCommentManager();
@@ -1826,7 +1826,7 @@ namespace vallerix.AA3_0.Container
                         mintRows = 22;
                         mintCols = 5;
                         mintTopBegin = mintYTop + mintChartLocationX;
-                        mintColWith = (this.Width + 125) / mintCols;
+                        mintColWidth = (this.Width + 125) / mintCols;
                         mstrArrRank = MeasureManager.ExportMeasureRank();
                         // With no ranking data the method returns before mintCurrentPage is reset.
                         // PrintRanking then sees a null array and draws the no-values text instead
