@@ -1719,10 +1719,10 @@ namespace vallerix.AA3_0.Container
                 420 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
 
 
-            TimeSpan sapnBirthday = DateTime.Now - Argument.gPatient.Birthday;
+            TimeSpan spanBirthday = DateTime.Now - Argument.gPatient.Birthday;
             // Age is the whole-days span divided by 365, rounded up, minus one. It ignores leap
             // days, so it can be off by one near a birthday.
-            mstrTemp = System.Convert.ToString((int)Math.Ceiling(sapnBirthday.TotalDays / 365) - 1);
+            mstrTemp = System.Convert.ToString((int)Math.Ceiling(spanBirthday.TotalDays / 365) - 1);
 
             g.DrawString(mstrTemp, mfontTemp, Brushes.Black,
                 520 * mfltPaperRate, (9 * 25F + 5) * mfltPaperRate, new StringFormat());
