@@ -220,7 +220,7 @@ namespace vallerix.AA3_0.Container
             this.commentBox.strValueEnd = "";
             this.commentBox.strValueStart = "";
             this.commentBox.TabIndex = 2;
-            this.commentBox.geventDeleteComment += new System.EventHandler(this.commentBox_geventDeleteComemnt);
+            this.commentBox.geventDeleteComment += new System.EventHandler(this.commentBox_geventDeleteComment);
             this.commentBox.geventChangedComment += new System.EventHandler(this.commentBox_geventChangedComment);
             this.commentBox.geventUpdateCommentInf += new System.EventHandler(this.commentBox_geventUpdateCommentInf);
             // 
@@ -379,7 +379,7 @@ namespace vallerix.AA3_0.Container
 
 
 
-        private void commentBox_geventDeleteComemnt(object sender, EventArgs e)
+        private void commentBox_geventDeleteComment(object sender, EventArgs e)
         {
             //Database operetion
 
