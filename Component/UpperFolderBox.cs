@@ -153,8 +153,8 @@ namespace vallerix.AA3_0.Component
 			if(mstrCurrentPath != strRoot)
 			{
 				// For C:\A\B, backslashes at 2 and 4 give "0,2,4" and three levels: C:\, then A
-				// with path C:\A, then B with the full path. A path with no backslash leaves strSlashPositions
-				// empty, and Substring(0, -1) throws.
+				// with path C:\A, then B with the full path. A path with no backslash leaves
+				// strSlashPositions empty, and Substring(0, -1) throws.
 				string strSlashPositions = "";
 				int intPointCount = 0;
 				string[] strs;
