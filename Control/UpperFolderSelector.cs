@@ -14,7 +14,7 @@ namespace vallerix.AA3_0.Control
     public class UpperFolderSelector : System.Windows.Forms.UserControl
     {
         /// <summary>
-        /// 控制項與邊界的間隙
+        /// 手指與邊界的間隙
         /// </summary>
         private const int mintGapToBorder = 2;
         private Component.ScrollBar scrollBar;
