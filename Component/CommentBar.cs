@@ -55,7 +55,7 @@ namespace vallerix.AA3_0.Component
 		private const int mintDefaultDaysBlankBehind = 12;
 		private const int mintDaysUnline = 6;
 
-		private int mintNewCommentDgree;
+		private int mintNewCommentDegree;
 		private int mintDragCommentLeft;
 		private int mintDragCommentRight;
 
@@ -157,9 +157,9 @@ namespace vallerix.AA3_0.Component
 		/// <summary>
 		/// New comment degree;
 		/// </summary>
-		public int intNewCommentDgree
+		public int intNewCommentDegree
 		{
-			set{mintNewCommentDgree = value;}
+			set{mintNewCommentDegree = value;}
 		}
 		/// <summary>
 		///  当前所选择要显示的批注信息在绘图的下标
@@ -231,7 +231,7 @@ namespace vallerix.AA3_0.Component
 				Argument.gCommentTemp.CommentID = CommentManager.NewCommentID();
 				Argument.gCommentTemp.DayStart = GetDateFromX(e.X);
 				Argument.gCommentTemp.DayEnd = Argument.gCommentTemp.DayStart;
-				Argument.gCommentTemp.Degree = mintNewCommentDgree;
+				Argument.gCommentTemp.Degree = mintNewCommentDegree;
 				Argument.gCommentTemp.Inf = "";
 				CommentManager.SaveDatabase(enumSaveStyle.NewSave);
 				if (this.geventNewComment != null)

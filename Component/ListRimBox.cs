@@ -100,7 +100,7 @@ namespace vallerix.AA3_0.Component
 		private System.ComponentModel.Container components = null;
 		#region 事件
 
-		public event System.EventHandler geventRoolledItems;
+		public event System.EventHandler geventRolledItems;
 		#endregion
 
 		#region 设计器
@@ -467,11 +467,11 @@ namespace vallerix.AA3_0.Component
 			}
 		}
 
-		private void RoolledItems()
+		private void RolledItems()
 		{
-			if (geventRoolledItems != null)
+			if (geventRolledItems != null)
 			{
-				geventRoolledItems(this,new EventArgs());
+				geventRolledItems(this,new EventArgs());
 			}
 		}
 

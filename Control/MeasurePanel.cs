@@ -344,7 +344,7 @@ namespace vallerix.AA3_0.Control
 		{
 			CommentSelectBox.Visible = false;
 			btnNewComment.ButtonState = ButtonState.Normal;
-			CommentBar.intNewCommentDgree = this.CommentSelectBox.intCommentDegree;
+			CommentBar.intNewCommentDegree = this.CommentSelectBox.intCommentDegree;
 			// Only degrees 0 to 3 have images. Any other degree keeps the button's current images,
 			// although the comment bar still receives the value.
 			switch( CommentSelectBox.intCommentDegree )
