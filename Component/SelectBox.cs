@@ -42,7 +42,7 @@ namespace vallerix.AA3_0.Component
         /// True only during the repaint forced by OnVisibleChanged. That paint draws every cell in
         /// ForeColor, including disabled ones.
         /// </summary>
-        private Boolean mbolVisableChange = false;
+        private Boolean mbolVisibleChange = false;
 
         private System.ComponentModel.Container components = null;
 
@@ -219,10 +219,10 @@ namespace vallerix.AA3_0.Component
         {
             // The flag must be set before Update so the synchronous paint sees it. It is cleared
             // before base so VisibleChanged handlers run with normal drawing.
-            this.mbolVisableChange = true;
+            this.mbolVisibleChange = true;
             this.Invalidate();
             this.Update();
-            this.mbolVisableChange = false;
+            this.mbolVisibleChange = false;
             // Each showing waits again for the pointer to cross the box before a leave hides it.
             mbolOnMouseMoved = false;
             base.OnVisibleChanged(e);
@@ -336,7 +336,7 @@ namespace vallerix.AA3_0.Component
                         }
 
                         //当选控件首次运行，以及外部调用VISIBLE属性改变都要执行
-                        if (mbolVisableChange == true ||
+                        if (mbolVisibleChange == true ||
                             CheckDisableItem(mstrCell) == false)
                             g.DrawString(mstrCell, Font, new SolidBrush(ForeColor), spaceCell);
                         else if (CheckDisableItem(mstrCell) == true)
