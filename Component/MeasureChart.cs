@@ -1076,26 +1076,26 @@ namespace vallerix.AA3_0.Component
 			if (this.menumMeasureStyle == enumMeasureStyle.PEF)
 			{
 				//记录图表的最大尺寸
-                if (Argument.gPrintPEF.intMeasurChartMaxSizeW < this.Width)
-                    Argument.gPrintPEF.intMeasurChartMaxSizeW = this.Width;
-                if (Argument.gPrintPEF.intMeasurChartMaxSizeH < this.Height)
-                    Argument.gPrintPEF.intMeasurChartMaxSizeH = this.Height;
+                if (Argument.gPrintPEF.intMeasureChartMaxSizeW < this.Width)
+                    Argument.gPrintPEF.intMeasureChartMaxSizeW = this.Width;
+                if (Argument.gPrintPEF.intMeasureChartMaxSizeH < this.Height)
+                    Argument.gPrintPEF.intMeasureChartMaxSizeH = this.Height;
 
 				//记录图表的宽高系数
-                Argument.gPrintPEF.fltRateW = (float)Argument.gPrintPEF.intMeasurChartMaxSizeW / (float)this.Width;
-                Argument.gPrintPEF.fltRateH = (float)Argument.gPrintPEF.intMeasurChartMaxSizeH / (float)this.Height;
+                Argument.gPrintPEF.fltRateW = (float)Argument.gPrintPEF.intMeasureChartMaxSizeW / (float)this.Width;
+                Argument.gPrintPEF.fltRateH = (float)Argument.gPrintPEF.intMeasureChartMaxSizeH / (float)this.Height;
 			}
 			else
 			{
 				//记录图表的最大尺寸
-                if (Argument.gPrintFEV1.intMeasurChartMaxSizeW < this.Width)
-                    Argument.gPrintFEV1.intMeasurChartMaxSizeW = this.Width;
-                if (Argument.gPrintFEV1.intMeasurChartMaxSizeH < this.Height)
-                    Argument.gPrintFEV1.intMeasurChartMaxSizeH = this.Height;
+                if (Argument.gPrintFEV1.intMeasureChartMaxSizeW < this.Width)
+                    Argument.gPrintFEV1.intMeasureChartMaxSizeW = this.Width;
+                if (Argument.gPrintFEV1.intMeasureChartMaxSizeH < this.Height)
+                    Argument.gPrintFEV1.intMeasureChartMaxSizeH = this.Height;
 
 				//记录图表的宽高系数
-                Argument.gPrintFEV1.fltRateW = (float)Argument.gPrintFEV1.intMeasurChartMaxSizeW / (float)this.Width;
-                Argument.gPrintFEV1.fltRateH = (float)Argument.gPrintFEV1.intMeasurChartMaxSizeH / (float)this.Height;
+                Argument.gPrintFEV1.fltRateW = (float)Argument.gPrintFEV1.intMeasureChartMaxSizeW / (float)this.Width;
+                Argument.gPrintFEV1.fltRateH = (float)Argument.gPrintFEV1.intMeasureChartMaxSizeH / (float)this.Height;
 			}
 
 			// If the FEV1 rates have never been set, they borrow the PEF rates.
@@ -1109,10 +1109,10 @@ namespace vallerix.AA3_0.Component
 			}
 
 			//记录图表实际尺寸
-            Argument.gPrintPEF.intMeasurChartWidth = this.Width;
-            Argument.gPrintFEV1.intMeasurChartWidth = this.Width;
-            Argument.gPrintPEF.intMeasurChartHeight = this.Height;
-            Argument.gPrintFEV1.intMeasurChartHeight = this.Height;
+            Argument.gPrintPEF.intMeasureChartWidth = this.Width;
+            Argument.gPrintFEV1.intMeasureChartWidth = this.Width;
+            Argument.gPrintPEF.intMeasureChartHeight = this.Height;
+            Argument.gPrintFEV1.intMeasureChartHeight = this.Height;
 		}
 
 		#region variation pillar

@@ -847,8 +847,8 @@ namespace vallerix.AA3_0.Container
             #region Init
             // Horizontal and vertical factors that fit the on-screen chart size into the fixed
             // print area. The extra 0.78 divisor stretches the X scale.
-            rx = 555F / Argument.gPrint.intMeasurChartWidth / 0.78F;
-            ry = 295f / Argument.gPrint.intMeasurChartHeight;
+            rx = 555F / Argument.gPrint.intMeasureChartWidth / 0.78F;
+            ry = 295f / Argument.gPrint.intMeasureChartHeight;
             #endregion
 
             #region DrawTrafficLight

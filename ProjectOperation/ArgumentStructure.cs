@@ -75,7 +75,7 @@ namespace vallerix.AA3_0.ProjectOperation
         public string SoftWareName;
         public enumVersionArea SuitableArea;
         public string SubordinateVersionSerial;
-        public DateTime AnnounanceDate;
+        public DateTime AnnouncementDate;
         #endregion
     }
 
@@ -239,7 +239,7 @@ namespace vallerix.AA3_0.ProjectOperation
         public PrinterSettings PrinterSettings;
         public DateTime dtBarDayDisplayStart;
         public int intBarDaysDisplay;
-        public int intChartLoctionX;
+        public int intChartLocationX;
         public int intGraduationDayW;
         public int intCurrentSectionV;
         public int intSectionsV;
@@ -248,10 +248,10 @@ namespace vallerix.AA3_0.ProjectOperation
         public float fltSectionLong;
         public int intBestValue;
         public int intMeasurePixW;
-        public int intMeasurChartWidth;
-        public int intMeasurChartHeight;
-        public int intMeasurChartMaxSizeW;
-        public int intMeasurChartMaxSizeH;
+        public int intMeasureChartWidth;
+        public int intMeasureChartHeight;
+        public int intMeasureChartMaxSizeW;
+        public int intMeasureChartMaxSizeH;
         public float fltRateW;
         public float fltRateH;
     }

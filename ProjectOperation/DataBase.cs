@@ -424,7 +424,7 @@ namespace vallerix.AA3_0.ProjectOperation
 			// so those three fields must stay valid, e.g. 1957/12/5.
 			r["Birthday"] = new DateTime(Argument.gPatientSample.Birth_Year, Argument.gPatientSample.Birth_Month, Argument.gPatientSample.Birth_Day);
 			// Sex is an Int32 column, so the bool is stored as 1 for true and 0 for false.
-			r["Sex"] = DataBase.ReadBoolenOfSex(Argument.gPatientSample.Sex);
+			r["Sex"] = DataBase.ReadBooleanOfSex(Argument.gPatientSample.Sex);
 			r["PatientNotes"] = Argument.gPatientSample.PatientNotes;
 			r["BestValueType"] = Argument.ReadStringOfBestValueType(Argument.gPatientSample.BestValueType);
 			r["BestValueTarget"] = Argument.gPatientSample.BestValueTarget;
@@ -742,7 +742,7 @@ namespace vallerix.AA3_0.ProjectOperation
 		/// Only "Мужской", in any letter case, returns true (code 1, as PatientManager stores it).
 		/// Any other text returns false. A null argument throws NullReferenceException.
 		/// </summary>
-		public static bool ReadBoolenOfSex(string strSex)
+		public static bool ReadBooleanOfSex(string strSex)
 		{
 			bool val;
 			if (strSex.ToLower() == "мужской")
