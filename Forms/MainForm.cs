@@ -33,7 +33,7 @@ namespace vallerix.AA3_0.Forms
 		public Button btnTraffic;
 		public Button btnData;
 		public SelectBox sltMenu;
-		public PFMProtocal protocal;
+		public PFMProtocol protocol;
 		public vallerix.AA3_0.Component.ProgressBar progressBar;
 		private int intTransferred;
 
@@ -211,7 +211,7 @@ namespace vallerix.AA3_0.Forms
 		private void SetButtonState()
 		{
 			this.patientButtons.SetButtonState();
-			bool bolMeter = Argument.gProtocal.bolConnected && Argument.gPatient.SelectedID.Length > 0;
+			bool bolMeter = Argument.gProtocol.bolConnected && Argument.gPatient.SelectedID.Length > 0;
 			this.patientButtons.bolBtnSendEnable = bolMeter;
 			this.patientButtons.bolBtnDataEnable = bolMeter;
 		}
@@ -369,24 +369,24 @@ namespace vallerix.AA3_0.Forms
 		/// </summary>
 		private void MainForm_Shown(object sender, EventArgs e)
 		{
-			this.protocal = new PFMProtocal();
-			this.protocal.DeviceConnected += new EventHandler(this.protocal_DeviceConnected);
-			this.protocal.DeviceDisconnected += new EventHandler(this.protocal_DeviceDisconnected);
+			this.protocol = new PFMProtocol();
+			this.protocol.DeviceConnected += new EventHandler(this.protocol_DeviceConnected);
+			this.protocol.DeviceDisconnected += new EventHandler(this.protocol_DeviceDisconnected);
 		}
 
 		/// <summary>
-		/// PFMProtocal stops looking once a meter answers, so a new one keeps watching for the
+		/// PFMProtocol stops looking once a meter answers, so a new one keeps watching for the
 		/// meter going away. The meter's ID selects its patient and the meter's clock is set.
 		/// </summary>
-		private void protocal_DeviceConnected(object sender, EventArgs e)
+		private void protocol_DeviceConnected(object sender, EventArgs e)
 		{
 			this.MainForm_Shown(sender, e);
-			if (Argument.gProtocal.bolConnected)
+			if (Argument.gProtocol.bolConnected)
 				return;
-			Argument.gProtocal.bolConnected = true;
+			Argument.gProtocol.bolConnected = true;
 			int intFirmwareID = 0;
 			PFMDLL.PfmReadID(ref intFirmwareID);
-			Argument.gProtocal.intFirmWareID = intFirmwareID;
+			Argument.gProtocol.intFirmWareID = intFirmwareID;
 			this.SetButtonState();
 			DialogBox.MessageBox(globalDefinition.Main_Device_Inf, globalDefinition.Main_AA_Connect_1 + intFirmwareID + globalDefinition.Main_AA_Connect_2, enumDialogFormat.OK);
 			string strID = IDSynopsisManager.InputFirmwareIDReturnID(intFirmwareID);
@@ -427,11 +427,11 @@ namespace vallerix.AA3_0.Forms
 		/// Raised on every tick while no meter answers: the user is told once, when a connected
 		/// meter goes away.
 		/// </summary>
-		private void protocal_DeviceDisconnected(object sender, EventArgs e)
+		private void protocol_DeviceDisconnected(object sender, EventArgs e)
 		{
-			if (!Argument.gProtocal.bolConnected)
+			if (!Argument.gProtocol.bolConnected)
 				return;
-			Argument.gProtocal.bolConnected = false;
+			Argument.gProtocol.bolConnected = false;
 			this.SetButtonState();
 			DialogBox.MessageBox(globalDefinition.Main_Disconnect_Title, globalDefinition.Main_Disconnect_Content, enumDialogFormat.OK);
 		}
@@ -441,12 +441,12 @@ namespace vallerix.AA3_0.Forms
 		/// </summary>
 		public void SendID()
 		{
-			if (!Argument.gProtocal.bolConnected || Argument.gPatient.SelectedID.Length == 0)
+			if (!Argument.gProtocol.bolConnected || Argument.gPatient.SelectedID.Length == 0)
 				return;
 			int intFirmwareID = IDSynopsisManager.DoSendIDAndReturnFirmwareID();
 			if (PFMDLL.PfmWriteID(intFirmwareID) == 1)
 			{
-				Argument.gProtocal.intFirmWareID = intFirmwareID;
+				Argument.gProtocol.intFirmWareID = intFirmwareID;
 				DialogBox.MessageBox(globalDefinition.Main_SendID_Title, globalDefinition.Main_SendID_Content_1 + Argument.gPatient.SelectedID + globalDefinition.Main_SendID_Content_2 + " "
 					+ globalDefinition.Main_NewFirmwareID_Content_1 + intFirmwareID + globalDefinition.Main_NewFirmwareID_Content_2, enumDialogFormat.OK);
 			}
@@ -458,7 +458,7 @@ namespace vallerix.AA3_0.Forms
 		/// </summary>
 		public void DataTransfer()
 		{
-			if (!Argument.gProtocal.bolConnected || Argument.gPatient.SelectedID.Length == 0)
+			if (!Argument.gProtocol.bolConnected || Argument.gPatient.SelectedID.Length == 0)
 				return;
 			int intTotal = 0;
 			PFMDLL.PfmData data = new PFMDLL.PfmData();
@@ -467,7 +467,7 @@ namespace vallerix.AA3_0.Forms
 			ArrayList arryMeasures = new ArrayList();
 			for (int i = 0; i < intTotal; i++)
 			{
-				PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
+				PFMProtocol.PFM_Measure_Rec rec = new PFMProtocol.PFM_Measure_Rec();
 				PFMDLL.SystemTime time = data.time[i];
 				rec.PFM_DT = new DateTime(time.wYear, time.wMonth, time.wDay, time.wHour, time.wMinute, time.wSecond);
 				rec.PEF_liter = data.PEF[i];

@@ -35,7 +35,7 @@ namespace vallerix.AA3_0.ProjectOperation
         public static CommentInf gCommentTemp;
         public static CommentInf gCommentPrint;
         public static TransferInf gTransfer;
-        public static ProtocalInf gProtocal;
+        public static ProtocolInf gProtocol;
 
         public static string CheckBestValue = "";
         public static int MeasureBestValue = 0;
@@ -174,7 +174,7 @@ namespace vallerix.AA3_0.ProjectOperation
                 Argument.gPatient.BestValue = Argument.gPatient.BestValueTarget;    //把新设出来的目标值设到最佳值上
                 if (Argument.gPatient.MeasureBestValue > Argument.gPatient.BestValue)   //如果在数据库中的测量值大于目标值--连接缓和病人才更新最佳值
                 {
-                    if ((gProtocal.bolConnected == true) && (CheckBestValue == "Update")) //病人修改过测量值时
+                    if ((gProtocol.bolConnected == true) && (CheckBestValue == "Update")) //病人修改过测量值时
                     {
                         Argument.gPatient.BestValueType = enumBestValueType.Measure;//按测量值更新
                         Argument.gPatient.BestValue = Argument.gPatient.MeasureBestValue;  //在数据库中的测量值
@@ -184,7 +184,7 @@ namespace vallerix.AA3_0.ProjectOperation
                         Argument.gTrafficSetting.BestValue = Argument.gPatient.BestValueMeasure;   
                         UpdateData();                //更新范围 
                     }
-                    else if (((gProtocal.bolConnected == true) && (CheckBestValue == "NoChange"))||(CheckTargetType=="Target"))//病人没修改过测量值时
+                    else if (((gProtocol.bolConnected == true) && (CheckBestValue == "NoChange"))||(CheckTargetType=="Target"))//病人没修改过测量值时
                     {
                         Argument.gPatient.BestValueType = enumBestValueType.Target;//不更新
                         Argument.gPatient.BestValue = Argument.gPatient.BestValueTarget;   //保持目标值
@@ -230,7 +230,7 @@ namespace vallerix.AA3_0.ProjectOperation
         /// </summary>
         public static void UpdateData()
         {
-            if (gProtocal.bolConnected == true)
+            if (gProtocol.bolConnected == true)
             {
                 Argument.gPatient.RateH = Argument.gTrafficSetting.RateH;
                 Argument.gPatient.RateL = Argument.gTrafficSetting.RateL;

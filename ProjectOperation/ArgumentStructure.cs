@@ -149,8 +149,8 @@ namespace vallerix.AA3_0.ProjectOperation
         public int MeasureBestValue;
     }
 
-    //Protocal
-    public struct ProtocalInf
+    //Protocol
+    public struct ProtocolInf
     {
         public bool bolConnected;
         public int intDeviceType;

@@ -60,7 +60,7 @@ namespace vallerix.AA3_0.ProjectOperation
 
             for (int i = 0; i < arryFirmwareMeasure.Count; i++)
             {
-                PFMProtocal.PFM_Measure_Rec pfm_measure_rec = (PFMProtocal.PFM_Measure_Rec)arryFirmwareMeasure[i];
+                PFMProtocol.PFM_Measure_Rec pfm_measure_rec = (PFMProtocol.PFM_Measure_Rec)arryFirmwareMeasure[i];
 
                 DataRow drtMeasureRec = dtMeasureEntireRec.NewRow();
                 drtMeasureRec["ID"] = Argument.gPatient.SelectedID;
@@ -73,7 +73,7 @@ namespace vallerix.AA3_0.ProjectOperation
 
                 // BestValue is written only when connected with "Update" requested, or when the
                 // patient's best-value type is Measure and the setting is not "NoChange".
-                if ((Argument.gProtocal.bolConnected && Argument.CheckBestValue == "Update") || (Argument.CheckBestValue != "NoChange" && Argument.gPatient.BestValueType == enumBestValueType.Measure))
+                if ((Argument.gProtocol.bolConnected && Argument.CheckBestValue == "Update") || (Argument.CheckBestValue != "NoChange" && Argument.gPatient.BestValueType == enumBestValueType.Measure))
                 {
                     drtMeasureRec["BestValue"] = Argument.MeasureBestValue;
                 }

@@ -31,7 +31,7 @@ namespace PeakFlow.Tests
 			ArrayList list = new ArrayList();
 			for (int i = 0; i < pefs.Length; i++)
 			{
-				PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
+				PFMProtocol.PFM_Measure_Rec rec = new PFMProtocol.PFM_Measure_Rec();
 				rec.PFM_DT = new DateTime(2026, 12, 1 + i, 8, 5, 0);
 				rec.PEF_liter = pefs[i];
 				rec.FEV_liter = 2.5f;

@@ -36,7 +36,7 @@ namespace PeakFlow.Tests
 			ArrayList list = new ArrayList();
 			foreach (double hours in new[] { -10 * 24 + 20, -9 * 24 + 8, -9 * 24 + 20, -8 * 24 + 8.3, -8 * 24 + 19.9 })
 			{
-				PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
+				PFMProtocol.PFM_Measure_Rec rec = new PFMProtocol.PFM_Measure_Rec();
 				rec.PFM_DT = DateTime.Today.AddHours(hours);
 				rec.PEF_liter = new[] { 410, 400, 430, 455, 478 }[list.Count];
 				list.Add(rec);

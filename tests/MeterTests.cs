@@ -23,13 +23,13 @@ namespace PeakFlow.Tests
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("PFM_METER_FILE", null);
-			Argument.gProtocal.bolConnected = false;
+			Argument.gProtocol.bolConnected = false;
 		}
 
 		/// <summary>One tick of the program's meter polling.</summary>
 		static void Tick(MainForm form)
 		{
-			TestData.Call(form.protocal, "timerDetectMeter_Tick", null, EventArgs.Empty);
+			TestData.Call(form.protocol, "timerDetectMeter_Tick", null, EventArgs.Empty);
 			Application.DoEvents();
 		}
 
@@ -65,7 +65,7 @@ namespace PeakFlow.Tests
 			FinishBar(form);
 			Assert.True(Said(globalDefinition.Main_Has_Data_Content));
 			Assert.Equal(2, TestData.OnDisk().Tables["MeasureRec"].Select("ID = 'Абр'").Length);
-			Assert.True(Argument.gProtocal.bolConnected);
+			Assert.True(Argument.gProtocol.bolConnected);
 			Assert.Equal("Абр", Argument.gPatient.SelectedID);
 			Assert.Equal("Абр", TestData.List(form).strSelectedItem);
 			Assert.InRange(int.Parse(Line("clock_offset")), -5, 5);
@@ -74,7 +74,7 @@ namespace PeakFlow.Tests
 			File.Delete(meter);
 			Tick(form);
 			Tick(form);
-			Assert.False(Argument.gProtocal.bolConnected);
+			Assert.False(Argument.gProtocol.bolConnected);
 			Assert.Single(TestData.Dialogs.Where(d => d.EndsWith(globalDefinition.Main_Disconnect_Content)));
 
 			File.WriteAllText(meter, "id 9\n");
@@ -143,7 +143,7 @@ namespace PeakFlow.Tests
 			MainForm form = TestData.Window("Абрамова");
 			Tick(form);
 			Tick(form);
-			Assert.False(Argument.gProtocal.bolConnected);
+			Assert.False(Argument.gProtocol.bolConnected);
 			TestData.Select(form, "Абр");
 			StartTests.Press(form.patientButtons, "BtnData");
 			StartTests.Press(form.patientButtons, "BtnSend");

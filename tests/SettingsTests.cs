@@ -122,7 +122,7 @@ namespace PeakFlow.Tests
 		{
 			MainForm form = TestData.Window();
 			Argument.gPatient.SelectedID = "632003-452";
-			PFMProtocal.PFM_Measure_Rec rec = new PFMProtocal.PFM_Measure_Rec();
+			PFMProtocol.PFM_Measure_Rec rec = new PFMProtocol.PFM_Measure_Rec();
 			rec.PFM_DT = new DateTime(2003, 11, 20, 19, 0, 0);
 			rec.PEF_liter = 300;
 			MeasureManager.SaveDatabase(new System.Collections.ArrayList { rec });

@@ -40,14 +40,14 @@ namespace vallerix.AA3_0.ProjectOperation
     /// Timer here is System.Windows.Forms.Timer, so Tick runs on the UI thread and needs a message
     /// loop.
     /// </summary>
-    public class PFMProtocal
+    public class PFMProtocol
     {
         
         public event EventHandler DeviceConnected;
         public event EventHandler DeviceDisconnected;
         private Timer timerDetectMeter = new Timer();
         public int retryidx = 3;
-        public PFMProtocal()
+        public PFMProtocol()
         {
             // 2000 ms. USB polling starts as soon as the object is built.
             this.timerDetectMeter.Interval = 2000;
@@ -213,7 +213,7 @@ namespace vallerix.AA3_0.ProjectOperation
             }
             catch
             {
-                MessageBox.Show("Module PFMProtocal::RegistryCheck failed, please click OK to continue.");
+                MessageBox.Show("Module PFMProtocol::RegistryCheck failed, please click OK to continue.");
             }
             return strarray;
         }
