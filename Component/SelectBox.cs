@@ -15,7 +15,7 @@ namespace vallerix.AA3_0.Component
     /// <summary>
     /// Pop-up table of choices that draws its own rounded frame, resizes itself to the chosen
     /// format on each paint, highlights the hovered cell, and hides after a click or after the
-    /// mouse leaves. TableStyle rebuilds the layout from SelectBoxFormate during every paint; only
+    /// mouse leaves. TableStyle rebuilds the layout from SelectBoxFormat during every paint; only
     /// a leave that follows a move over the box hides it.
     /// </summary>
     public partial class SelectBox : System.Windows.Forms.Control
@@ -68,7 +68,7 @@ namespace vallerix.AA3_0.Component
         /// <summary>
         /// 单元类型
         /// </summary>
-        private Common.enumSelectBoxFormate menumSelectBoxFormate = Common.enumSelectBoxFormate.days31;
+        private Common.enumSelectBoxFormat menumSelectBoxFormat = Common.enumSelectBoxFormat.days31;
         private int mintGapTableToBorder = 8;
         private int mintTableColumn = 6;
         private int mintTableRow = 6;
@@ -86,18 +86,18 @@ namespace vallerix.AA3_0.Component
         private Common.enumAlign menumTextAlign = Common.enumAlign.Center;
 
         /// <summary>
-        /// enumSelectBoxFormate 类型
+        /// enumSelectBoxFormat 类型
         /// </summary>
-        public Common.enumSelectBoxFormate SelectBoxFormate
+        public Common.enumSelectBoxFormat SelectBoxFormat
         {
 
             get
             {
-                return menumSelectBoxFormate;
+                return menumSelectBoxFormat;
             }
             set
             {
-                menumSelectBoxFormate = value;
+                menumSelectBoxFormat = value;
                 // Invalidate plus Update paints at once. The new format's rows, cells and control
                 // size are applied by TableStyle during that paint, not here.
                 Invalidate();
@@ -141,7 +141,7 @@ namespace vallerix.AA3_0.Component
         }
 
         /// <summary>
-        /// enumSelectBoxFormate = enumSelectBoxFormate.oneColumnFreedom 
+        /// enumSelectBoxFormat = enumSelectBoxFormat.oneColumnFreedom 
         /// 格式改为自由浮动式一列格式时，为之赋值
         /// 用于用户指定项目
         /// eg：SelectBoxSex.strItems = "Sourth Africa,Indearm,united,France"
@@ -154,7 +154,7 @@ namespace vallerix.AA3_0.Component
             }
             set
             {
-                //在设置新值前，要将旧值转化为enumSelectBoxFormate.oneColumnFreedom类别，并算出新的Height和Width
+                //在设置新值前，要将旧值转化为enumSelectBoxFormat.oneColumnFreedom类别，并算出新的Height和Width
                 SetOneColumnFreedomStyle();
                 // The call above splits the previous string. The new one is split only when
                 // TableStyle runs during the next paint. An empty string gives one empty item, so
@@ -454,13 +454,13 @@ namespace vallerix.AA3_0.Component
             // Each listed format fixes rows, columns, cell count, cell size and gaps. Formats not
             // listed keep the previous geometry. Cell counts can be below rows times columns:
             // days31 has 31 cells in 36 slots, so its last row is partly blank.
-            switch (menumSelectBoxFormate)
+            switch (menumSelectBoxFormat)
             {
-                case Common.enumSelectBoxFormate.oneColumnFreedom:
+                case Common.enumSelectBoxFormat.oneColumnFreedom:
                     // Sets rows and cells from the item list but leaves the cell width as it was.
                     SetOneColumnFreedomStyle();
                     break;
-                case Common.enumSelectBoxFormate.days31:
+                case Common.enumSelectBoxFormat.days31:
                     this.mintGapTableToBorder = 8;
                     mintTableColumn = 6;
                     mintTableRow = 6;
@@ -470,7 +470,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 4;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.days30:
+                case Common.enumSelectBoxFormat.days30:
                     this.mintGapTableToBorder = 8;
                     mintTableColumn = 6;
                     mintTableRow = 5;
@@ -480,7 +480,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 4;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.days29:
+                case Common.enumSelectBoxFormat.days29:
                     this.mintGapTableToBorder = 8;
                     mintTableColumn = 6;
                     mintTableRow = 5;
@@ -490,7 +490,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 4;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.days28:
+                case Common.enumSelectBoxFormat.days28:
                     this.mintGapTableToBorder = 8;
                     mintTableColumn = 6;
                     mintTableRow = 5;
@@ -500,7 +500,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 4;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.month:
+                case Common.enumSelectBoxFormat.month:
                     this.mintGapTableToBorder = 8;
                     mintTableColumn = 3;
                     this.mintTableRow = 4;
@@ -510,7 +510,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 10;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.sex:
+                case Common.enumSelectBoxFormat.sex:
                     //--有Style
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
@@ -521,7 +521,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.bln:
+                case Common.enumSelectBoxFormat.bln:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -531,7 +531,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.dataFormat:
+                case Common.enumSelectBoxFormat.dataFormat:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 3;
@@ -541,7 +541,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.showRank:
+                case Common.enumSelectBoxFormat.showRank:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -551,7 +551,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.showVariate:
+                case Common.enumSelectBoxFormat.showVariate:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 3;
@@ -561,7 +561,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.showTraffic:
+                case Common.enumSelectBoxFormat.showTraffic:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -572,7 +572,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellY = 2;
                     break;
 
-                case Common.enumSelectBoxFormate.hideRank:
+                case Common.enumSelectBoxFormat.hideRank:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -582,7 +582,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.hideVariate:
+                case Common.enumSelectBoxFormat.hideVariate:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 3;
@@ -592,7 +592,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.hideTraffic:
+                case Common.enumSelectBoxFormat.hideTraffic:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -602,7 +602,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.timeFormat:
+                case Common.enumSelectBoxFormat.timeFormat:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -612,7 +612,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.searchType:
+                case Common.enumSelectBoxFormat.searchType:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 2;
@@ -622,7 +622,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.printPEF:
+                case Common.enumSelectBoxFormat.printPEF:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 4;
@@ -632,7 +632,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.printFEV1:
+                case Common.enumSelectBoxFormat.printFEV1:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 4;
@@ -642,7 +642,7 @@ namespace vallerix.AA3_0.Component
                     this.mintGapCellX = 0;
                     this.mintGapCellY = 2;
                     break;
-                case Common.enumSelectBoxFormate.printNoMeasure:
+                case Common.enumSelectBoxFormat.printNoMeasure:
                     this.mintGapTableToBorder = 8;
                     this.mintTableColumn = 1;
                     this.mintTableRow = 3;
@@ -683,11 +683,11 @@ namespace vallerix.AA3_0.Component
             if (currentCell > mintCells)
                 currentCell = mintCells;
 
-            switch (menumSelectBoxFormate)
+            switch (menumSelectBoxFormat)
             {
                 // Indexing relies on mintCells equalling mItems.Length, which
                 // SetOneColumnFreedomStyle sets together. A negative cell gives an empty string.
-                case Common.enumSelectBoxFormate.oneColumnFreedom:
+                case Common.enumSelectBoxFormat.oneColumnFreedom:
 
                     if (mItems.Length == 0)
                     {
@@ -700,7 +700,7 @@ namespace vallerix.AA3_0.Component
                     }
                     break;
                 // Cell 3, and any number other than 1 or 2, falls to the default text.
-                case Common.enumSelectBoxFormate.sex:
+                case Common.enumSelectBoxFormat.sex:
                     switch (currentCell)
                     {
                         case (1):
@@ -714,7 +714,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.bln:
+                case Common.enumSelectBoxFormat.bln:
                     switch (currentCell)
                     {
                         case (1):
@@ -725,7 +725,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.showRank:
+                case Common.enumSelectBoxFormat.showRank:
                     switch (currentCell)
                     {
                         case (1):
@@ -736,7 +736,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.showVariate:
+                case Common.enumSelectBoxFormat.showVariate:
                     switch (currentCell)
                     {
                         case (1):
@@ -750,7 +750,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.showTraffic:
+                case Common.enumSelectBoxFormat.showTraffic:
                     switch (currentCell)
                     {
                         case (1):
@@ -762,7 +762,7 @@ namespace vallerix.AA3_0.Component
                     }
                     break;
 
-                case Common.enumSelectBoxFormate.hideRank:
+                case Common.enumSelectBoxFormat.hideRank:
                     switch (currentCell)
                     {
                         case (1):
@@ -773,7 +773,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.hideVariate:
+                case Common.enumSelectBoxFormat.hideVariate:
                     switch (currentCell)
                     {
                         case (1):
@@ -787,7 +787,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.hideTraffic:
+                case Common.enumSelectBoxFormat.hideTraffic:
                     switch (currentCell)
                     {
                         case (1):
@@ -799,7 +799,7 @@ namespace vallerix.AA3_0.Component
                     }
                     break;
 
-                case Common.enumSelectBoxFormate.dataFormat:
+                case Common.enumSelectBoxFormat.dataFormat:
                     switch (currentCell)
                     {
                         case (1):
@@ -813,7 +813,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.timeFormat:
+                case Common.enumSelectBoxFormat.timeFormat:
                     switch (currentCell)
                     {
                         case (1):
@@ -824,7 +824,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.searchType:
+                case Common.enumSelectBoxFormat.searchType:
                     switch (currentCell)
                     {
                         case (1):
@@ -837,7 +837,7 @@ namespace vallerix.AA3_0.Component
                     break;
                 // The print lists have no default branch, so a cell outside their range reads as
                 // empty.
-                case Common.enumSelectBoxFormate.printPEF:
+                case Common.enumSelectBoxFormat.printPEF:
                     switch (currentCell)
                     {
                         case (1):
@@ -854,7 +854,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.printFEV1:
+                case Common.enumSelectBoxFormat.printFEV1:
                     switch (currentCell)
                     {
                         case (1):
@@ -871,7 +871,7 @@ namespace vallerix.AA3_0.Component
                             break;
                     }
                     break;
-                case Common.enumSelectBoxFormate.printNoMeasure:
+                case Common.enumSelectBoxFormat.printNoMeasure:
                     switch (currentCell)
                     {
                         case (1):
@@ -920,7 +920,7 @@ namespace vallerix.AA3_0.Component
         private void SetOneColumnFreedomStyle()
         {
             // Acts only in oneColumnFreedom. Other formats leave the item list untouched.
-            if (menumSelectBoxFormate == Common.enumSelectBoxFormate.oneColumnFreedom)
+            if (menumSelectBoxFormat == Common.enumSelectBoxFormat.oneColumnFreedom)
             {
                 //规格化项目字符串
                 if (mstrItems.Length > 0)

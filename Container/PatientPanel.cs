@@ -570,7 +570,7 @@ namespace vallerix.AA3_0.Container
             this.sltBox.intTableRow = 6;
             this.sltBox.Location = new System.Drawing.Point(32, 96);
             this.sltBox.Name = "sltBox";
-            this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.daySet1;
+            this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.daySet1;
             this.sltBox.Size = new System.Drawing.Size(156, 146);
             this.sltBox.strDisableItems = "";
             this.sltBox.strItems = "";
@@ -689,16 +689,16 @@ namespace vallerix.AA3_0.Container
             switch (intNum)
             {
                 case 28:
-                    sltBox.SelectBoxFormate = enumSelectBoxFormate.daySet4;
+                    sltBox.SelectBoxFormat = enumSelectBoxFormat.daySet4;
                     break;
                 case 29:
-                    sltBox.SelectBoxFormate = enumSelectBoxFormate.daySet3;
+                    sltBox.SelectBoxFormat = enumSelectBoxFormat.daySet3;
                     break;
                 case 30:
-                    sltBox.SelectBoxFormate = enumSelectBoxFormate.daySet2;
+                    sltBox.SelectBoxFormat = enumSelectBoxFormat.daySet2;
                     break;
                 default:
-                    sltBox.SelectBoxFormate = enumSelectBoxFormate.daySet1;
+                    sltBox.SelectBoxFormat = enumSelectBoxFormat.daySet1;
                     break;
             }
 
@@ -710,7 +710,7 @@ namespace vallerix.AA3_0.Container
 
         private void txtMonth_geventClickedButton(object sender, EventArgs e)
         {
-            sltBox.SelectBoxFormate = enumSelectBoxFormate.months;
+            sltBox.SelectBoxFormat = enumSelectBoxFormat.months;
             sltBox.Left = this.txtMonth.Left + this.txtMonth.Width / 2;
             sltBox.Top = this.txtMonth.Top;
             sltBox.Visible = true;
@@ -718,7 +718,7 @@ namespace vallerix.AA3_0.Container
 
         private void txtSex_geventClickedButton(object sender, EventArgs e)
         {
-            sltBox.SelectBoxFormate = enumSelectBoxFormate.sex;
+            sltBox.SelectBoxFormat = enumSelectBoxFormat.sex;
             sltBox.Left = this.txtSex.Right - this.txtSex.Width / 4;
             sltBox.Top = this.txtSex.Top;
             sltBox.Visible = true;
@@ -795,39 +795,39 @@ namespace vallerix.AA3_0.Container
         /// </summary>
         private void sltBox_MouseLeave(object sender, EventArgs e)
         {
-            switch (sltBox.SelectBoxFormate)
+            switch (sltBox.SelectBoxFormat)
             {
-                case enumSelectBoxFormate.daySet1:
+                case enumSelectBoxFormat.daySet1:
                     if (sltBox.strSelectCellValue != "")
                     {
                         txtDay.strText = sltBox.strSelectCellValue;
                     }
                     break;
-                case enumSelectBoxFormate.daySet2:
+                case enumSelectBoxFormat.daySet2:
                     if (sltBox.strSelectCellValue != "")
                     {
                         txtDay.strText = sltBox.strSelectCellValue;
                     }
                     break;
-                case enumSelectBoxFormate.daySet3:
+                case enumSelectBoxFormat.daySet3:
                     if (sltBox.strSelectCellValue != "")
                     {
                         txtDay.strText = sltBox.strSelectCellValue;
                     }
                     break;
-                case enumSelectBoxFormate.daySet4:
+                case enumSelectBoxFormat.daySet4:
                     if (sltBox.strSelectCellValue != "")
                     {
                         txtDay.strText = sltBox.strSelectCellValue;
                     }
                     break;
-                case enumSelectBoxFormate.months:
+                case enumSelectBoxFormat.months:
                     if (sltBox.strSelectCellValue != "")
                     {
                         txtMonth.strText = sltBox.strSelectCellValue;
                     }
                     break;
-                case enumSelectBoxFormate.sex:
+                case enumSelectBoxFormat.sex:
                     if (sltBox.strSelectCellValue != "")
                     {
                         txtSex.strText = sltBox.strSelectCellValue;

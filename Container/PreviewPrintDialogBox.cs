@@ -247,7 +247,7 @@ namespace vallerix.AA3_0.Container
             this.sltBox.intTableRow = 5;
             this.sltBox.Location = new System.Drawing.Point(40, 45);
             this.sltBox.Name = "sltBox";
-            this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.One;
+            this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.One;
             this.sltBox.Size = new System.Drawing.Size(102, 114);
             this.sltBox.strDisableItems = "";
             this.sltBox.strItems = "Graph of PEF,Graph of FEV1,Comment,Ranking,Patient Profile";

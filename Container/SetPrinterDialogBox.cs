@@ -69,7 +69,7 @@ namespace vallerix.AA3_0.Container
             this.selectBox.intTableRow = 1;
             this.selectBox.Location = new System.Drawing.Point(31, 56);
             this.selectBox.Name = "selectBox";
-            this.selectBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Combox;
+            this.selectBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Combox;
             this.selectBox.Size = new System.Drawing.Size(35, 34);
             this.selectBox.strDisableItems = "";
             this.selectBox.strItems = "";

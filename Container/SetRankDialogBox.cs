@@ -263,7 +263,7 @@ namespace vallerix.AA3_0.Container
 			this.sltBox.intTableRow = 6;
 			this.sltBox.Location = new System.Drawing.Point(164, 40);
 			this.sltBox.Name = "sltBox";
-			this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31;
+			this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31;
 			this.sltBox.Size = new System.Drawing.Size(156, 146);
 			this.sltBox.strDisableItems = "";
 			this.sltBox.strItems = "";
@@ -609,25 +609,25 @@ namespace vallerix.AA3_0.Container
 		{
 			if (this.sltBox.Text == "S")
 			{
-				switch (sltBox.SelectBoxFormate)
+				switch (sltBox.SelectBoxFormat)
 				{
-					case enumSelectBoxFormate.Day31:
+					case enumSelectBoxFormat.Day31:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayS.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Day30:
+					case enumSelectBoxFormat.Day30:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayS.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Day29:
+					case enumSelectBoxFormat.Day29:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayS.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Day28:
+					case enumSelectBoxFormat.Day28:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayS.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Month12:
+					case enumSelectBoxFormat.Month12:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtMonthS.strText = sltBox.strSelectCellValue;
 						break;
@@ -635,25 +635,25 @@ namespace vallerix.AA3_0.Container
 			}
 			else
 			{
-				switch (sltBox.SelectBoxFormate)
+				switch (sltBox.SelectBoxFormat)
 				{
-					case enumSelectBoxFormate.Day31:
+					case enumSelectBoxFormat.Day31:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayE.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Day30:
+					case enumSelectBoxFormat.Day30:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayE.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Day29:
+					case enumSelectBoxFormat.Day29:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayE.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Day28:
+					case enumSelectBoxFormat.Day28:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtDayE.strText = sltBox.strSelectCellValue;
 						break;
-					case enumSelectBoxFormate.Month12:
+					case enumSelectBoxFormat.Month12:
 						if (this.sltBox.strSelectCellValue != "")
 							this.txtMonthE.strText = sltBox.strSelectCellValue;
 						break;
@@ -675,16 +675,16 @@ namespace vallerix.AA3_0.Container
 			switch (dy)
 			{
 				case 28:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day28;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day28;
 					break;
 				case 29:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day29;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day29;
 					break;
 				case 30:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day30;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day30;
 					break;
 				default:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31;
 					break;
 			}
 
@@ -707,16 +707,16 @@ namespace vallerix.AA3_0.Container
 			switch (dy)
 			{
 				case 28:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day28;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day28;
 					break;
 				case 29:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day29;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day29;
 					break;
 				case 30:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day30;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day30;
 					break;
 				default:
-					this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31;
+					this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31;
 					break;
 			}
 
@@ -729,7 +729,7 @@ namespace vallerix.AA3_0.Container
 		private void txtMonthS_geventClickedButton(object sender, EventArgs e)
 		{
 			this.sltBox.Text = "S";
-			this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Month12;
+			this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Month12;
 			this.sltBox.Left = this.txtMonthS.Right - this.sltBox.Width;
 			this.sltBox.Top = this.txtMonthS.Bottom - this.sltBox.Height;
 			this.sltBox.Visible = true;
@@ -738,7 +738,7 @@ namespace vallerix.AA3_0.Container
 		private void txtMonthE_geventClickedButton(object sender, EventArgs e)
 		{
 			this.sltBox.Text = "E";
-			this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Month12;
+			this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Month12;
 			this.sltBox.Left = this.txtMonthE.Right - this.sltBox.Width;
 			this.sltBox.Top = this.txtMonthE.Bottom - this.sltBox.Height;
 			this.sltBox.Visible = true;

@@ -224,7 +224,7 @@ namespace vallerix.AA3_0.Container
             this.sltBox.intTableRow = 6;
             this.sltBox.Location = new System.Drawing.Point(256, 16);
             this.sltBox.Name = "sltBox";
-            this.sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31;
+            this.sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31;
             this.sltBox.Size = new System.Drawing.Size(150, 146);
             this.sltBox.strDisableItems = "";
             this.sltBox.strItems = "";
@@ -564,27 +564,27 @@ namespace vallerix.AA3_0.Container
             // the value goes into the day field or the month field.
             if (sltBox.Text == "S")
             {
-                switch (sltBox.SelectBoxFormate)
+                switch (sltBox.SelectBoxFormat)
                 {
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31:
                         // An empty selection leaves the field unchanged. The picker is still
                         // hidden afterwards.
                         if (sltBox.strSelectCellValue != "")
                             txtDayS.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day30:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day30:
                         if (sltBox.strSelectCellValue != "")
                             txtDayS.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day29:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day29:
                         if (sltBox.strSelectCellValue != "")
                             txtDayS.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day28:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day28:
                         if (sltBox.strSelectCellValue != "")
                             txtDayS.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Month12:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Month12:
                         if (sltBox.strSelectCellValue != "")
                             txtMonthS.strText = sltBox.strSelectCellValue;
                         break;
@@ -592,25 +592,25 @@ namespace vallerix.AA3_0.Container
             }
             else
             {
-                switch (sltBox.SelectBoxFormate)
+                switch (sltBox.SelectBoxFormat)
                 {
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31:
                         if (sltBox.strSelectCellValue != "")
                             txtDayE.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day30:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day30:
                         if (sltBox.strSelectCellValue != "")
                             txtDayE.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day29:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day29:
                         if (sltBox.strSelectCellValue != "")
                             txtDayE.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day28:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day28:
                         if (sltBox.strSelectCellValue != "")
                             txtDayE.strText = sltBox.strSelectCellValue;
                         break;
-                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Month12:
+                    case vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Month12:
                         if (sltBox.strSelectCellValue != "")
                             txtMonthE.strText = sltBox.strSelectCellValue;
                         break;
@@ -638,16 +638,16 @@ namespace vallerix.AA3_0.Container
             switch (intMaxDay)
             {
                 case 28:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day28;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day28;
                     break;
                 case 29:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day29;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day29;
                     break;
                 case 30:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day30;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day30;
                     break;
                 default:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31;
                     break;
             }
             // The picker is aligned to the bottom-right corner of the field and opens above and to
@@ -671,16 +671,16 @@ namespace vallerix.AA3_0.Container
             switch (intMaxDay)
             {
                 case 28:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day28;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day28;
                     break;
                 case 29:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day29;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day29;
                     break;
                 case 30:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day30;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day30;
                     break;
                 default:
-                    sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Day31;
+                    sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Day31;
                     break;
             }
             sltBox.Left = txtDayE.Right - sltBox.Width;
@@ -690,7 +690,7 @@ namespace vallerix.AA3_0.Container
         private void txtMonthS_geventClickedButton(object sender, EventArgs e)
         {
             sltBox.Text = "S";
-            sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Month12;
+            sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Month12;
             sltBox.Left = txtMonthS.Right - sltBox.Width;
             sltBox.Top = txtMonthS.Bottom - sltBox.Height;
             sltBox.Visible = true;
@@ -698,7 +698,7 @@ namespace vallerix.AA3_0.Container
         private void txtMonthE_geventClickedButton(object sender, EventArgs e)
         {
             sltBox.Text = "E";
-            sltBox.SelectBoxFormate = vallerix.AA3_0.Component.Common.enumSelectBoxFormate.Month12;
+            sltBox.SelectBoxFormat = vallerix.AA3_0.Component.Common.enumSelectBoxFormat.Month12;
             sltBox.Left = txtMonthE.Right - sltBox.Width;
             sltBox.Top = txtMonthE.Bottom - sltBox.Height;
             sltBox.Visible = true;

@@ -308,11 +308,11 @@ namespace vallerix.AA3_0.Forms
 		{
 			Button btn = (Button)sender;
 			if (btn == this.btnRank)
-				this.sltMenu.SelectBoxFormate = this.dataPanel.bolShowRankingInf ? enumSelectBoxFormate.hideRank : enumSelectBoxFormate.showRank;
+				this.sltMenu.SelectBoxFormat = this.dataPanel.bolShowRankingInf ? enumSelectBoxFormat.hideRank : enumSelectBoxFormat.showRank;
 			else if (btn == this.btnVar)
-				this.sltMenu.SelectBoxFormate = this.dataPanel.bolVariatePillar ? enumSelectBoxFormate.hideVariate : enumSelectBoxFormate.showVariate;
+				this.sltMenu.SelectBoxFormat = this.dataPanel.bolVariatePillar ? enumSelectBoxFormat.hideVariate : enumSelectBoxFormat.showVariate;
 			else if (btn == this.btnTraffic)
-				this.sltMenu.SelectBoxFormate = this.dataPanel.bolTrafficLight ? enumSelectBoxFormate.hideTraffic : enumSelectBoxFormate.showTraffic;
+				this.sltMenu.SelectBoxFormat = this.dataPanel.bolTrafficLight ? enumSelectBoxFormat.hideTraffic : enumSelectBoxFormat.showTraffic;
 			else
 			{
 				this.DataTransfer();

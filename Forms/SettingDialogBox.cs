@@ -105,11 +105,11 @@ namespace vallerix.AA3_0.Forms
 		{
 			this.mtxtSelecting = (FilletTextBox)sender;
 			if (sender == this.txtDF)
-				this.sltBox.SelectBoxFormate = enumSelectBoxFormate.dataFormat;
+				this.sltBox.SelectBoxFormat = enumSelectBoxFormat.dataFormat;
 			else if (sender == this.txtTF)
-				this.sltBox.SelectBoxFormate = enumSelectBoxFormate.timeFormat;
+				this.sltBox.SelectBoxFormat = enumSelectBoxFormat.timeFormat;
 			else
-				this.sltBox.SelectBoxFormate = enumSelectBoxFormate.searchType;
+				this.sltBox.SelectBoxFormat = enumSelectBoxFormat.searchType;
 			this.sltBox.Location = new Point(this.mtxtSelecting.Left + 130, this.mtxtSelecting.Top);
 			this.sltBox.Visible = true;
 			this.sltBox.BringToFront();

@@ -182,7 +182,7 @@ namespace PeakFlow.Tests
 			TestData.Box(form.patientPanel, "txtYear").strText = "2000";
 			TestData.Box(form.patientPanel, "txtMonth").strText = "13";
 			TestData.Call(form.patientPanel, "txtDay_geventClickedButton", form.patientPanel, EventArgs.Empty);
-			Assert.Equal(enumSelectBoxFormate.daySet1, TestData.Get<SelectBox>(form.patientPanel, "sltBox").SelectBoxFormate);
+			Assert.Equal(enumSelectBoxFormat.daySet1, TestData.Get<SelectBox>(form.patientPanel, "sltBox").SelectBoxFormat);
 			form.Close();
 		}
 

@@ -101,7 +101,7 @@ namespace vallerix.AA3_0.Component.Common
 	/// <summary>
 	/// Define select box formate
 	/// </summary>
-	public enum enumSelectBoxFormate
+	public enum enumSelectBoxFormat
 	{
 		/// <summary>
 		/// Every value is explicit, so reordering members keeps their numbers; a new member needs
