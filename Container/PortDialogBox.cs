@@ -14,7 +14,7 @@ namespace vallerix.AA3_0.Container
         private System.Windows.Forms.PictureBox mbmpHome;
         private System.Windows.Forms.PictureBox mbmpFolder;
         private const int mintGap = 10;
-        private vallerix.AA3_0.Component.RoundConnerButton btnImport;
+        private vallerix.AA3_0.Component.RoundCornerButton btnImport;
         private System.ComponentModel.IContainer components;
 
         string mstrCurrentPath = "C:\\";
@@ -40,7 +40,7 @@ namespace vallerix.AA3_0.Container
             this.mbmpHome = new System.Windows.Forms.PictureBox();
             this.mbmpFolder = new System.Windows.Forms.PictureBox();
             this.lowerFolderSelector = new vallerix.AA3_0.Control.LowerFolderSelector();
-            this.btnImport = new vallerix.AA3_0.Component.RoundConnerButton();
+            this.btnImport = new vallerix.AA3_0.Component.RoundCornerButton();
             this.SuspendLayout();
             // 
             // btnYes

@@ -49,9 +49,9 @@ namespace vallerix.AA3_0.Container
         private vallerix.AA3_0.Component.RoundButton btnNextPage;
         private Label lblPageInf;
         private vallerix.AA3_0.Component.RadioButton radVariant;
-        private vallerix.AA3_0.Component.RoundConnerButton BtnPrint;
+        private vallerix.AA3_0.Component.RoundCornerButton BtnPrint;
         private vallerix.AA3_0.Component.RadioButton radSetPrint;
-        private vallerix.AA3_0.Component.RoundConnerButton btnSetPrint;
+        private vallerix.AA3_0.Component.RoundCornerButton btnSetPrint;
 
         private System.Drawing.Printing.PrintDocument mpd;
 
@@ -158,9 +158,9 @@ namespace vallerix.AA3_0.Container
             this.btnNextPage = new vallerix.AA3_0.Component.RoundButton();
             this.lblPageInf = new System.Windows.Forms.Label();
             this.radVariant = new vallerix.AA3_0.Component.RadioButton();
-            this.BtnPrint = new vallerix.AA3_0.Component.RoundConnerButton();
+            this.BtnPrint = new vallerix.AA3_0.Component.RoundCornerButton();
             this.radSetPrint = new vallerix.AA3_0.Component.RadioButton();
-            this.btnSetPrint = new vallerix.AA3_0.Component.RoundConnerButton();
+            this.btnSetPrint = new vallerix.AA3_0.Component.RoundCornerButton();
             this.timerActivate = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 

@@ -34,7 +34,7 @@ namespace vallerix.AA3_0.Container
         private vallerix.AA3_0.Component.District district2;
         private vallerix.AA3_0.Component.District district3;
         private vallerix.AA3_0.Component.District district4;
-        private vallerix.AA3_0.Component.RoundConnerButton BtnPrint;
+        private vallerix.AA3_0.Component.RoundCornerButton BtnPrint;
         private Label label2;
         private IContainer components = null;
         private int sdd;
@@ -104,7 +104,7 @@ namespace vallerix.AA3_0.Container
             this.district2 = new vallerix.AA3_0.Component.District();
             this.district3 = new vallerix.AA3_0.Component.District();
             this.district4 = new vallerix.AA3_0.Component.District();
-            this.BtnPrint = new vallerix.AA3_0.Component.RoundConnerButton();
+            this.BtnPrint = new vallerix.AA3_0.Component.RoundCornerButton();
             this.lblSimpleVaraite = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.SuspendLayout();

@@ -46,10 +46,10 @@ namespace vallerix.AA3_0.Container
         private Label LblDelete;
         private Label LblSend;
         private Label LblData;
-        private Component.RoundConnerButton BtnData;
-        private Component.RoundConnerButton BtnSend;
-        private Component.RoundConnerButton BtnDelete;
-        private Component.RoundConnerButton BtnNew;
+        private Component.RoundCornerButton BtnData;
+        private Component.RoundCornerButton BtnSend;
+        private Component.RoundCornerButton BtnDelete;
+        private Component.RoundCornerButton BtnNew;
 
         /// <summary>
         /// The variable designs the collection of components
@@ -66,10 +66,10 @@ namespace vallerix.AA3_0.Container
             this.LblDelete = new System.Windows.Forms.Label();
             this.LblSend = new System.Windows.Forms.Label();
             this.LblData = new System.Windows.Forms.Label();
-            this.BtnData = new vallerix.AA3_0.Component.RoundConnerButton();
-            this.BtnSend = new vallerix.AA3_0.Component.RoundConnerButton();
-            this.BtnDelete = new vallerix.AA3_0.Component.RoundConnerButton();
-            this.BtnNew = new vallerix.AA3_0.Component.RoundConnerButton();
+            this.BtnData = new vallerix.AA3_0.Component.RoundCornerButton();
+            this.BtnSend = new vallerix.AA3_0.Component.RoundCornerButton();
+            this.BtnDelete = new vallerix.AA3_0.Component.RoundCornerButton();
+            this.BtnNew = new vallerix.AA3_0.Component.RoundCornerButton();
             this.SuspendLayout();
             this.LblNew.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
             this.LblNew.AutoSize = true;

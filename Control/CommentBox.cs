@@ -32,7 +32,7 @@ namespace vallerix.AA3_0.Control
 		private int mintStringH;									//使用的字符的高度
 		private bool mbolReDrawBackground = false;					//是否重绘画
 		private vallerix.AA3_0.Component.ScrollBar ScrollBarV;
-		private vallerix.AA3_0.Component.RoundConnerButton btnDeleteComment;
+		private vallerix.AA3_0.Component.RoundCornerButton btnDeleteComment;
 		private vallerix.AA3_0.Component.District dttBottom;
 		private vallerix.AA3_0.Component.District dttTop;
 		private int mintScrollBarHLastSection = 0;
@@ -71,7 +71,7 @@ namespace vallerix.AA3_0.Control
             this.PeriodBox = new vallerix.AA3_0.Component.PeriodBox();
             this.lblGapTop = new System.Windows.Forms.Label();
             this.scrollBarH = new vallerix.AA3_0.Component.ScrollBar();
-            this.btnDeleteComment = new vallerix.AA3_0.Component.RoundConnerButton();
+            this.btnDeleteComment = new vallerix.AA3_0.Component.RoundCornerButton();
             this.txtThis = new System.Windows.Forms.TextBox();
             this.dttBottom = new vallerix.AA3_0.Component.District();
             this.dttTop = new vallerix.AA3_0.Component.District();

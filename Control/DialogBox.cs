@@ -16,8 +16,8 @@ namespace vallerix.AA3_0.Control
 	public class DialogBox : Form
 	{
 		private System.Windows.Forms.PictureBox picThis;
-		private vallerix.AA3_0.Component.RoundConnerButton btnNO;
-		public vallerix.AA3_0.Component.RoundConnerButton btnYes;
+		private vallerix.AA3_0.Component.RoundCornerButton btnNO;
+		public vallerix.AA3_0.Component.RoundCornerButton btnYes;
 
 		private const int mintGap = 10;
 		private System.Windows.Forms.Label lblThis;
@@ -44,8 +44,8 @@ namespace vallerix.AA3_0.Control
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DialogBox));
 			this.picThis = new System.Windows.Forms.PictureBox();
-			this.btnNO = new vallerix.AA3_0.Component.RoundConnerButton();
-			this.btnYes = new vallerix.AA3_0.Component.RoundConnerButton();
+			this.btnNO = new vallerix.AA3_0.Component.RoundCornerButton();
+			this.btnYes = new vallerix.AA3_0.Component.RoundCornerButton();
 			this.lblThis = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 

@@ -16,13 +16,13 @@ namespace vallerix.AA3_0.Control
 	public class MeasurePanel : System.Windows.Forms.UserControl
 	{
 		private vallerix.AA3_0.Component.ScrollBar ScrollBarH;
-		private vallerix.AA3_0.Component.RoundConnerButton btnHZoomOut;
-		private vallerix.AA3_0.Component.RoundConnerButton btnHZoomIn;
-		private vallerix.AA3_0.Component.RoundConnerButton btnVZoomIn;
-		private vallerix.AA3_0.Component.RoundConnerButton btnVZoomOut;
+		private vallerix.AA3_0.Component.RoundCornerButton btnHZoomOut;
+		private vallerix.AA3_0.Component.RoundCornerButton btnHZoomIn;
+		private vallerix.AA3_0.Component.RoundCornerButton btnVZoomIn;
+		private vallerix.AA3_0.Component.RoundCornerButton btnVZoomOut;
 		private vallerix.AA3_0.Component.CommentBar CommentBar;
 		private vallerix.AA3_0.Component.CommentSelectBox CommentSelectBox;
-		private vallerix.AA3_0.Component.RoundConnerButton btnNewComment;
+		private vallerix.AA3_0.Component.RoundCornerButton btnNewComment;
 		private vallerix.AA3_0.Component.MeasureChart measureChart;
 		private vallerix.AA3_0.Component.ScrollBar scrollBarV;
 
@@ -68,14 +68,14 @@ namespace vallerix.AA3_0.Control
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MeasurePanel));
 			this.ScrollBarH = new vallerix.AA3_0.Component.ScrollBar();
-			this.btnHZoomOut = new vallerix.AA3_0.Component.RoundConnerButton();
-			this.btnHZoomIn = new vallerix.AA3_0.Component.RoundConnerButton();
-			this.btnVZoomIn = new vallerix.AA3_0.Component.RoundConnerButton();
-			this.btnVZoomOut = new vallerix.AA3_0.Component.RoundConnerButton();
+			this.btnHZoomOut = new vallerix.AA3_0.Component.RoundCornerButton();
+			this.btnHZoomIn = new vallerix.AA3_0.Component.RoundCornerButton();
+			this.btnVZoomIn = new vallerix.AA3_0.Component.RoundCornerButton();
+			this.btnVZoomOut = new vallerix.AA3_0.Component.RoundCornerButton();
 			this.scrollBarV = new vallerix.AA3_0.Component.ScrollBar();
 			this.CommentBar = new vallerix.AA3_0.Component.CommentBar();
 			this.CommentSelectBox = new vallerix.AA3_0.Component.CommentSelectBox();
-			this.btnNewComment = new vallerix.AA3_0.Component.RoundConnerButton();
+			this.btnNewComment = new vallerix.AA3_0.Component.RoundCornerButton();
 			this.measureChart = new vallerix.AA3_0.Component.MeasureChart();
 			this.filletPanel = new vallerix.AA3_0.Component.FilletPanel();
 			this.SuspendLayout();

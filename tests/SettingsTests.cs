@@ -137,12 +137,12 @@ namespace PeakFlow.Tests
 				TestData.Pick(box, "txtDayS", 1);
 				TestData.Pick(box, "txtMonthS", 11);
 				TestData.Pick(box, "txtDayE", 5);
-				TestData.Get<RoundConnerButton>(box, "BtnPrint").PerformClick();
+				TestData.Get<RoundCornerButton>(box, "BtnPrint").PerformClick();
 				picked = new[] { TestData.Box(box, "txtDayS").strText, TestData.Box(box, "txtMonthS").strText, TestData.Box(box, "txtDayE").strText, TestData.Get<Label>(box, "lblSimpleVaraite").Text };
 				// 20 to 31 November, a day that November lacks; the 20th has one afternoon reading.
 				TestData.Box(box, "txtDayS").strText = "20";
 				TestData.Box(box, "txtDayE").strText = "31";
-				TestData.Get<RoundConnerButton>(box, "BtnPrint").PerformClick();
+				TestData.Get<RoundCornerButton>(box, "BtnPrint").PerformClick();
 				afternoon = new[] { TestData.Box(box, "txtDayE").strText, TestData.Get<Label>(box, "lblSimpleVaraite").Text };
 				return DialogResult.No;
 			};
@@ -216,7 +216,7 @@ namespace PeakFlow.Tests
 					return DialogResult.No;
 				ChooseRow(box, folder, rows[next++]);
 				if (button == "btnImport")
-					TestData.Get<vallerix.AA3_0.Component.RoundConnerButton>(box, "btnImport").PerformClick();
+					TestData.Get<vallerix.AA3_0.Component.RoundCornerButton>(box, "btnImport").PerformClick();
 				else
 					box.btnYes.PerformClick();
 				return DialogResult.None;

@@ -13,14 +13,14 @@ namespace vallerix.AA3_0.Component
 	/// ButtonState缺省为 Normal。
 	/// 当ButtonState 为 Normal 。DialogResult Event 处理 缺省。
 	/// </summary>
-	public class RoundConnerButton : System.Windows.Forms.Control, IButtonControl
+	public class RoundCornerButton : System.Windows.Forms.Control, IButtonControl
 	{
 		#region 构造函数
 		#region 构造函数: LVK2_PushButton - 方角按钮控件
 		/// <summary>
 		/// Without ResizeRedraw, resizes are repainted by OnSizeChanged instead.
 		/// </summary>
-		public RoundConnerButton()
+		public RoundCornerButton()
 		{
 			SetStyle(ControlStyles.UserPaint 
 				| ControlStyles.SupportsTransparentBackColor
