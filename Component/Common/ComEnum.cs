@@ -1,3 +1,6 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
 namespace vallerix.AA3_0.Component.Common
 {
 	/// <summary>
